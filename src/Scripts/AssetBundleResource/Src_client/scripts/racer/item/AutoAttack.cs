@@ -1,0 +1,210 @@
+using System.Collections;
+using UnityEngine;
+public class AutoAttack : MonoBehaviour
+{
+	public float aimed_distance = 50f;
+
+	public float pre_attack_distance = 10f;
+
+	public float start_attack_distance = 4f;
+
+	public Color m_color = new Color(1f, 0f, 0f, 0.1f);
+
+	public Vector3 offset = new Vector3(0f, 1.1f, 0f);
+
+	public Vector3 scale1 = new Vector3(0.7f, 0.7f, 1f);
+
+	public Vector3 scale2 = new Vector3(0.4f, 0.4f, 1f);
+
+	private RaceUI_NGUI r_n;
+
+	public bool disabelAttack = false;
+
+	public bool isAttack = false;
+
+	public GameObject collimator;
+
+	private GameObject aimed_go;
+
+	private Vector3 select_v;
+
+	private bool isRun = false;
+
+	// Use this for initialization
+	private void Start()
+	{
+		collimator = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Component/collimator")) as GameObject;
+		if (collimator != null)
+		{
+			collimator.SetActive(false);
+		}
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		Attack(other.gameObject);
+	}
+
+	private void Attack(GameObject other)
+	{
+		if (r_n == null)
+		{
+			GameObject gameObject = GameObject.Find("_RaceUI(Clone)");
+			if (gameObject != null)
+			{
+				r_n = gameObject.GetComponent<RaceUI_NGUI>();
+			}
+		}
+		try
+		{
+			if (r_n.itemAttackLeft.ItemProgress > 0f || r_n.itemAttackRight.ItemProgress > 0f)
+			{
+				return;
+			}
+		}
+		catch (System.Exception ex)
+		{
+			Debug.LogError(ex.Message);
+			return;
+		}
+		Vector3 from = other.transform.position - base.transform.position;
+		if (other.tag.Equals("enemy") && !disabelAttack)
+		{
+			isAttack = false;
+			if (Vector3.Cross(base.transform.forward, from).y > 0f)
+			{
+				if (r_n != null)
+				{
+					r_n.AttackRight();
+				}
+			}
+			else if (r_n != null)
+			{
+				r_n.AttackLeft();
+			}
+		}
+	}
+
+	// Update is called once per frame
+	private void Update()
+	{
+		if (collimator == null)
+		{
+			collimator = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Component/Collimator")) as GameObject;
+			if (collimator != null)
+			{
+				collimator.SetActive(false);
+			}
+		}
+		GameObject[] array = GameObject.FindGameObjectsWithTag("enemy");
+		float num = 0f;
+		GameObject gameObject = null;
+		bool flag = true;
+		for (int i = 0; i < array.Length; i++)
+		{
+			GameObject gameObject2 = array[i];
+			Vector3 vector = -base.transform.position + gameObject2.transform.position;
+			if (vector.z * base.transform.forward.z > 0f)
+			{
+				float magnitude = vector.magnitude;
+				if (flag)
+				{
+					flag = false;
+					num = magnitude;
+					gameObject = gameObject2;
+					select_v = vector;
+				}
+				else if (magnitude < num)
+				{
+					gameObject = gameObject2;
+					num = magnitude;
+					select_v = vector;
+				}
+			}
+		}
+		if (gameObject != null)
+		{
+			if (aimed_distance >= num)
+			{
+				if (!isAttack)
+				{
+					isAttack = true;
+					aimed_go = gameObject;
+					collimator.SetActive(true);
+					collimator.transform.parent = gameObject.transform;
+					collimator.transform.localPosition = offset;
+					collimator.transform.localScale = scale1;
+					collimator.transform.rotation = gameObject.transform.rotation;
+				}
+				else if (aimed_go != gameObject)
+				{
+					isAttack = true;
+					aimed_go = gameObject;
+					collimator.SetActive(true);
+					collimator.transform.parent = gameObject.transform;
+					collimator.transform.localPosition = offset;
+					collimator.transform.localScale = scale1;
+					collimator.transform.rotation = gameObject.transform.rotation;
+				}
+				if (pre_attack_distance >= num)
+				{
+					if (isAttack)
+					{
+						collimator.SetActive(true);
+						collimator.transform.parent = gameObject.transform;
+						collimator.transform.localPosition = offset;
+						collimator.transform.localScale = scale1;
+						StartCoroutine(ScaleAmim(gameObject));
+					}
+					if (gameObject.name.StartsWith("TCar"))
+					{
+						if (start_attack_distance + 20f >= num && isAttack)
+						{
+							Attack(gameObject.gameObject);
+						}
+					}
+					else if (start_attack_distance >= num && isAttack)
+					{
+						Attack(gameObject.gameObject);
+					}
+				}
+			}
+			else
+			{
+				collimator.SetActive(false);
+				isAttack = false;
+			}
+		}
+		else
+		{
+			collimator.SetActive(false);
+			isAttack = false;
+		}
+	}
+
+	private IEnumerator ScaleAmim(GameObject other)
+	{
+		if (isRun)
+		{
+			yield break;
+		}
+		isRun = true;
+		Vector3 curScale = collimator.transform.localScale;
+		float i = 0f;
+		while (i <= 1f)
+		{
+			collimator.transform.localScale = Vector3.Lerp(curScale, scale2, i);
+			yield return new WaitForFixedUpdate();
+			i += 0.05f;
+		}
+		isRun = false;
+	}
+
+	private void OnDrawGizmos()
+	{
+		Gizmos.color = m_color;
+		Gizmos.DrawSphere(base.transform.position, aimed_distance);
+		Gizmos.color = Color.yellow;
+		Gizmos.DrawLine(base.transform.position, base.transform.position + select_v);
+	}
+}
