@@ -1,6 +1,4 @@
 using UnityEngine;
-using PomeloNet;
-using MellaFen;
 
 public class CarShowWidget : AbstractWidget
 {

@@ -1,7 +1,5 @@
-using PomeloNet;
 using UnityEngine;
 using System.Collections.Generic;
-using MellaFen;
 
 public class CarUpgradeView : AbstractView
 {

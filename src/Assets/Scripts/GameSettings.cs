@@ -240,6 +240,7 @@ public class GameSettings
         set
         {
             controlWay = value;
+            PlayerPrefs.SetInt("control_way", controlWay);
         }
     }
 

@@ -159,7 +159,7 @@ public class AbstractWidget : MonoBehaviour
 	/// 新手引导（0：左，1：右，2：上，3：下）
 	/// </summary>
 	public void ShowGuide (List<string> objNameList, int minDepth, 
-		int direction, System.Nullable<int> tipId, UIEventListener.VoidDelegate delGuide
+		int direction = 0, System.Nullable<int> tipId = null, UIEventListener.VoidDelegate delGuide = null
 	)
 	{
 		ShowGuide (objNameList, minDepth, direction, tipId, delGuide, null);

@@ -32,7 +32,11 @@ public class SoundController : MonoBehaviour
         AUDIO_USEBullet,
         AUDIO_USEAttack,
         AUDIO_COUNT,        
-        AUDIO_EXPLODE
+        AUDIO_EXPLODE,
+        AUDIO_RACE_START = AUDIO_CARMULTI,
+        AUDIO_BGM = AUDIO_CARSOLO,
+        CAR_PASS = AUDIO_BIGCAR,
+        MINI_CAR_PASS = AUDIO_SMALLCAR
     }
     
     public AudioClip[] raceSounds;

@@ -7,6 +7,7 @@ public class RaceConst
     {
         Positive = 1,
         Reverse = -1,
+        POSITIVE = Positive,
     }
     
     public const int PROP_COUNT = 4;
@@ -18,11 +19,16 @@ public class RaceConst
         SHADOW = 1,
         NITRO = 2,
         POWER = 3,
+        None = NONE,
+        Magnet = MANGENT,
     }
 
     public const float DESIGN_SCREEN_WIDTH = 960.0f;
     public const float DESIGN_SCREEN_HEIGHT = 540.0f;    
     
+    public const int MODE_CIRCUIT_SINGLE_PLAYER = ModeInfoData.MODE_TIME;     // 独自跑圈: 计时赛
+    public const int MODE_CIRCUIT_MULTI_PLAYER = ModeInfoData.MODE_RANK;      // 与电脑车跑圈: 排名赛
+
     public const int MAX_PLAYERS = 6;
     public const int MAX_CIRCLES = 3;
     public const int CRASH_POWER_LEVEL1 = 0;
@@ -85,7 +91,8 @@ public class RaceConst
         NITRO = 0,
         BULLET = 1,
         MAGNET = 2,
-        DASH = 3
+        DASH = 3,
+        N2O = NITRO
     };
     
     public static readonly String[] spriteNums={

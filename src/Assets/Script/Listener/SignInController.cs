@@ -59,6 +59,15 @@ public class SignInController : AbstractController
 		} else if(itemType.Equals(GameData.ItemTypeEnum.dash.ToString())) {
 			GameSettings.AddCountDash(itemCount);
 			itemName = i18n.GetString(127);
+		} else if(itemType.Equals("bullet")) {
+			GameSettings.AddCountBullet(itemCount);
+			itemName = i18n.GetString(dailyInfo.AwardDescId);
+		} else if(itemType.Equals(GameData.ItemTypeEnum.super.ToString())) {
+			GameSettings.AddCountSuper(itemCount);
+			itemName = i18n.GetString(dailyInfo.AwardDescId);
+		} else if(itemType.Equals(GameData.ItemTypeEnum.diamond.ToString())) {
+			GameSettings.AddCountDiamond(itemCount);
+			itemName = i18n.GetString(dailyInfo.AwardDescId);
 		}
 
 		float delay = 0.5f;

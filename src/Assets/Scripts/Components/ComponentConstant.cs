@@ -12,7 +12,7 @@ public class ComponentConstant : MonoBehaviour
     /// <param name="msg">Message.</param>
     /// <param name="delConfirm">Del confirm.</param>
     /// <param name="delCancel">Del cancel.</param>
-    public static DialogCommonController CreateDialog(CommonController commonController, AbstractController parent, string msg, UIEventListener.VoidDelegate delConfirm, UIEventListener.VoidDelegate delCancel)
+    public static DialogCommonController CreateDialog(CommonController commonController, AbstractController parent, string msg, UIEventListener.VoidDelegate delConfirm, UIEventListener.VoidDelegate delCancel = null)
     {
         return CreateDialog(commonController, GameObject.FindGameObjectWithTag("PanelRoot"), parent, msg, delConfirm, delCancel);
     }
@@ -54,7 +54,7 @@ public class ComponentConstant : MonoBehaviour
     /// <param name="msg">Message.</param>
     /// <param name="delConfirm">Del confirm.</param>
     /// <param name="delCancel">Del cancel.</param>
-    public static AbstractController CreateAlert(CommonController commonController, AbstractController parent, string msg, UIEventListener.VoidDelegate delConfirm, UIEventListener.VoidDelegate delCancel)
+    public static AbstractController CreateAlert(CommonController commonController, AbstractController parent, string msg, UIEventListener.VoidDelegate delConfirm = null, UIEventListener.VoidDelegate delCancel = null)
     {
         //生成缩放动画, 设置蒙盘遮罩.
         GameObject obj = (GameObject)Instantiate(Resources.Load("Prefabs/View/DialogCommon"));

@@ -6,7 +6,9 @@ public abstract class RaceUIBase : AbstractController, ItemSettingWidget.Setting
         public enum InputMode
         {
             ScreenMode,
-            SensorMode
+            SensorMode,
+            KEY = ScreenMode,
+            GRAVITY = SensorMode
         };
         public enum HelpStep
         {

@@ -78,7 +78,7 @@ public class TaskInfoModel
 		return null;
 	}
 	
-	public static void CompleteTask(string scope, string condition, string typeTask, float? countTask)
+	public static void CompleteTask(string scope, string condition, string typeTask, float? countTask = null)
 	{
 		for (int i=0; i<TaskInfoData.datas.Length; i++)
 		{

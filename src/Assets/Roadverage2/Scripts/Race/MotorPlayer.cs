@@ -18,7 +18,7 @@ public class MotorPlayer : MotorControl
     public MotorControl mt;
     public GameObject ZiDan;
     protected float coinTimeInterval = 0.0f;
-    float n2oStartDistance;
+    public float n2oStartDistance;
 
     private Collider[] DedectedObjects;
     public float DedectedRacerCount;

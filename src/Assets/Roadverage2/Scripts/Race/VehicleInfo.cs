@@ -22,7 +22,7 @@ public class VehicleInfo
     public MotorInfo motorInfo;
 
     public VehicleInfo(bool isHero, string namePlayer, string imgHead, 
-        MotorInfo info, float? intelligent)
+        MotorInfo info, float? intelligent = null)
     {
         this.motorInfo = info;
         this.isHero = isHero;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.game.vo;
-using com.google.play;
 
 public class ResultController : AbstractController
 {

@@ -1,5 +1,3 @@
-using com.game.vo;
-
 public class ResultInfo
 {
     private LevelInfo levelInfo;

@@ -78,7 +78,7 @@ public class ItemAssistantWidget : AbstractWidget
 		return this;
 	}
 
-	public static ItemAssistantWidget Create(GameObject parent, int minDepth, Vector3 pos, string chatStr, bool hasNextChat, UIEventListener.VoidDelegate del)
+	public static ItemAssistantWidget Create(GameObject parent, int minDepth, Vector3 pos, string chatStr, bool hasNextChat, UIEventListener.VoidDelegate del = null)
 	{
 		GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/View/ItemAssistant"));
 

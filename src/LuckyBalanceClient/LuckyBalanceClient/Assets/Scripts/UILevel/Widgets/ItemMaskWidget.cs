@@ -39,7 +39,7 @@ public class ItemMaskWidget : AbstractWidget {
 		return this;
 	}
 
-	public static ItemMaskWidget Create(GameObject parent, float initAlpha, int? depth, bool isStatic){
+	public static ItemMaskWidget Create(GameObject parent, float initAlpha, int? depth = null, bool isStatic = false){
 		GameObject obj=(GameObject)GameObject.Instantiate(Resources.Load("Prefabs/View/ItemMask"));
 		obj.transform.parent=parent.transform;
 		obj.transform.localPosition=new Vector3(0f,0f,0f);

@@ -1,0 +1,198 @@
+// The player: does Unity's part for the game in a console. It loads the first scene, runs frames,
+// prints the screen (every active object that shows a label's text or can be clicked) and takes typed commands.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+    public const string FirstScene = "StartLoading";
+
+    public static int Main(string[] args)
+    {
+        TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+        World.Reset();
+        World.LoadScene(FirstScene);
+        Show();
+        string line;
+        while (!World.QuitRequested && (line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#"))
+            {
+                continue;
+            }
+            Console.WriteLine("> " + line);
+            if (line == "quit")
+            {
+                break;
+            }
+            try
+            {
+                Do(line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries));
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("! " + e.Message);
+                continue;
+            }
+            if (World.QuitRequested)
+            {
+                break;
+            }
+            Show();
+        }
+        Console.WriteLine(World.QuitRequested ? "The game quit." : "Bye.");
+        return 0;
+    }
+
+    static void Do(string[] words)
+    {
+        string arg = words.Length > 1 ? words[1].Trim() : "";
+        switch (words[0])
+        {
+            case "click":
+                Find(arg).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                break;
+            case "press":
+                GameObject pressed = Find(arg);
+                pressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                World.RunSeconds(0.5f);
+                pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                break;
+            case "drag":
+                string[] drag = arg.Split(' ');
+                Find(drag[0]).SendMessage("OnDrag", new Vector2(Number(drag[1]), drag.Length > 2 ? Number(drag[2]) : 0f), SendMessageOptions.DontRequireReceiver);
+                break;
+            case "key":
+                KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), arg, true);
+                Input.SetKey(key, true);
+                World.Step();
+                Input.SetKey(key, false);
+                break;
+            case "axis":
+                string[] axis = arg.Split(' ');
+                Input.SetAxis(axis[0], Number(axis[1]));
+                break;
+            case "tilt":
+                Input.SetAcceleration(new Vector3(Number(arg), 0f, 0f));
+                break;
+            case "wait":
+                World.RunSeconds(Number(arg));
+                return;
+            default:
+                throw new ArgumentException("unknown command: " + words[0]);
+        }
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    // an object by its path from a root, or by a name that only one active object has
+    public static GameObject Find(string path)
+    {
+        List<GameObject> found = new List<GameObject>();
+        foreach (GameObject root in World.Roots)
+        {
+            Collect(root.transform, "", path, found);
+        }
+        if (found.Count != 1)
+        {
+            throw new ArgumentException(found.Count == 0 ? "nothing on the screen is called " + path : path + " names " + found.Count + " objects; give its path");
+        }
+        return found[0];
+    }
+
+    static void Collect(Transform t, string parentPath, string wanted, List<GameObject> found)
+    {
+        if (!t.gameObject.activeSelf)
+        {
+            return;
+        }
+        string path = parentPath.Length == 0 ? t.name : parentPath + "/" + t.name;
+        if (path == wanted || (!wanted.Contains("/") && t.name == wanted))
+        {
+            found.Add(t.gameObject);
+        }
+        foreach (Transform child in t)
+        {
+            Collect(child, path, wanted, found);
+        }
+    }
+
+    static int errorsShown;
+
+    // runs half a second of game time and prints the screen
+    public static void Show()
+    {
+        World.RunSeconds(0.5f);
+        for (; errorsShown < World.Errors.Count; errorsShown++)
+        {
+            Console.WriteLine("! " + World.Errors[errorsShown].GetType().Name + ": " + World.Errors[errorsShown].Message);
+        }
+        Console.WriteLine("--- screen ---");
+        foreach (GameObject root in World.Roots)
+        {
+            foreach (string line in Lines(root.transform, 0, ""))
+            {
+                Console.WriteLine(line);
+            }
+        }
+        Console.WriteLine("--------------");
+    }
+
+    static List<string> Lines(Transform t, int depth, string parentPath)
+    {
+        List<string> lines = new List<string>();
+        if (!t.gameObject.activeSelf)
+        {
+            return lines;
+        }
+        string path = parentPath.Length == 0 ? t.name : parentPath + "/" + t.name;
+        foreach (Transform child in t)
+        {
+            lines.AddRange(Lines(child, depth + 1, path));
+        }
+        UILabel label = t.GetComponent<UILabel>();
+        bool shows = label != null && label.enabled && !string.IsNullOrEmpty(label.text);
+        bool clickable = Clickable(t.gameObject);
+        if (shows || clickable || lines.Count > 0)
+        {
+            string text = new string(' ', depth * 2) + t.name;
+            if (clickable)
+            {
+                text += " [click]";
+            }
+            if (shows)
+            {
+                text += " \"" + NGUIText.StripSymbols(label.text).Replace("\n", " ") + "\"";
+            }
+            if (shows || clickable)
+            {
+                text += "   (" + path + ")";
+            }
+            lines.Insert(0, text);
+        }
+        return lines;
+    }
+
+    static bool Clickable(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener != null && (listener.onClick != null || listener.onPress != null))
+        {
+            return true;
+        }
+        UIButton button = go.GetComponent<UIButton>();
+        if (button != null && button.onClick.Count > 0)
+        {
+            return true;
+        }
+        return go.GetComponent<UIToggle>() != null;
+    }
+}

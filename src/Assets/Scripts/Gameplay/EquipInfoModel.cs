@@ -1,0 +1,7 @@
+public class EquipInfoModel
+{
+    public static int GetTotalCount()
+    {
+        return EquipInfoData.datas.Length;
+    }
+}

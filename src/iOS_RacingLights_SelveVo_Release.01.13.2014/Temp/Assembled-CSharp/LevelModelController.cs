@@ -1,0 +1,31 @@
+using UnityEngine;
+
+// 比赛模式界面控制器（SceneConstant.SceneEnum.LevelModel）
+public class LevelModelController : AbstractController
+{
+    public TitleBarNormalWidget titleBar;
+
+    void Awake()
+    {
+        titleBar.SetDelBack(Back);
+    }
+
+    public void Init(CommonController commonController)
+    {
+        if ((bool)commonController)
+        {
+            commonController.HideCarView();
+        }
+    }
+
+    override public void Back(GameObject button)
+    {
+        SceneConstant.ReplaceScene(this, 1, 0);
+    }
+
+    public static void Create(CommonController commonController)
+    {
+        GameObject go = (GameObject)GameObject.Instantiate(Resources.Load(Constant.RES_VIEW_LEVELMODEL));
+        go.GetComponent<LevelModelController>().Init(commonController);
+    }
+}

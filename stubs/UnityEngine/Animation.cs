@@ -1,0 +1,78 @@
+// Stand-in for Unity's legacy Animation and AnimationState: named clips with a length; nothing moves.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animation : Behaviour
+    {
+        // The clips this animation holds, from the data: their names and lengths in seconds, by index.
+        public string[] clips = new string[0];
+        public float[] clipLengths = new float[0];
+
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        AnimationState playing;
+
+        public Animation()
+        {
+        }
+
+        // The state of the named clip, or null when there is no such clip.
+        public AnimationState this[string name]
+        {
+            get
+            {
+                AnimationState state;
+                if (states.TryGetValue(name, out state))
+                    return state;
+                int index = clips == null ? -1 : System.Array.IndexOf(clips, name);
+                if (index < 0)
+                    return null;
+                state = new AnimationState(name, clipLengths != null && index < clipLengths.Length ? clipLengths[index] : 0f);
+                states[name] = state;
+                return state;
+            }
+        }
+
+        public bool isPlaying { get { return playing != null; } }
+
+        public bool Play()
+        {
+            return clips != null && clips.Length > 0 && Play(clips[0]);
+        }
+
+        public bool Play(string animation)
+        {
+            AnimationState state = this[animation];
+            if (state == null)
+                return false;
+            state.time = 0f;
+            playing = state;
+            return true;
+        }
+
+        public bool IsPlaying(string name)
+        {
+            return playing != null && playing.name == name;
+        }
+
+        public void Stop()
+        {
+            playing = null;
+        }
+    }
+
+    public class AnimationState
+    {
+        public AnimationState(string name, float length)
+        {
+            this.name = name;
+            this.length = length;
+            speed = 1f;
+        }
+
+        public string name { get; set; }
+        public float length { get; private set; }
+        public float speed { get; set; }
+        public float time { get; set; }
+    }
+}

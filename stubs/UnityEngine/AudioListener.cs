@@ -1,0 +1,18 @@
+// Stand-in for Unity's AudioListener: the global volume and pause; hears nothing.
+namespace UnityEngine
+{
+    public class AudioListener : Behaviour
+    {
+        static AudioListener()
+        {
+            volume = 1f;
+        }
+
+        public AudioListener()
+        {
+        }
+
+        public static float volume { get; set; }
+        public static bool pause { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for Unity's Font and FontStyle: a named font asset; no glyphs.
+namespace UnityEngine
+{
+    public class Font : Object
+    {
+        public Font()
+        {
+        }
+
+        public Font(string name)
+        {
+            this.name = name;
+        }
+    }
+
+    public enum FontStyle
+    {
+        Normal = 0,
+        Bold = 1,
+        Italic = 2,
+        BoldAndItalic = 3
+    }
+}
