@@ -93,7 +93,7 @@ public static class Program
         return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
-    // an object by its path from a root, or by a name that only one active object has
+    // an object by its path, or by the end of its path (its name) where only one active object has it
     public static GameObject Find(string path)
     {
         List<GameObject> found = new List<GameObject>();
@@ -115,7 +115,7 @@ public static class Program
             return;
         }
         string path = parentPath.Length == 0 ? t.name : parentPath + "/" + t.name;
-        if (path == wanted || (!wanted.Contains("/") && t.name == wanted))
+        if (path == wanted || path.EndsWith("/" + wanted))
         {
             found.Add(t.gameObject);
         }

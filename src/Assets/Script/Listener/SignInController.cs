@@ -40,6 +40,7 @@ public class SignInController : AbstractController
 		if(null != itemSign){
 			itemSign.SetStateGetted();
 		}
+		signInView.UnableBtnSignIn();
 
 		DailyInfo dailyInfo = DailyInfoData.datas[signInCount];
 		string itemType = dailyInfo.AwardType;
