@@ -171,6 +171,11 @@ public static class Program
             if (shows)
             {
                 text += " \"" + NGUIText.StripSymbols(label.text).Replace("\n", " ") + "\"";
+                if (label.color != Color.white)
+                {
+                    // the game marks states (a switch that is on, a greyed choice) by the text's colour
+                    text += " {" + ((int)(label.color.r * 255)).ToString("x2") + ((int)(label.color.g * 255)).ToString("x2") + ((int)(label.color.b * 255)).ToString("x2") + "}";
+                }
             }
             if (shows || clickable)
             {

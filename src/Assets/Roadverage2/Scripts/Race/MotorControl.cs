@@ -44,7 +44,7 @@ public class MotorControl : MonoBehaviour
 	public MotorInfo motorInfo;
 	public UserControlInput userInput;
 	public SoundController sound;
-	public GameState CurrentState = GameState.prepare;
+	public GameState CurrentState;
 	public bool IsStartGame;
 	public bool isHero;
 	public bool autoDrive;		// 自动驾驶: 电脑车手, 或比赛结束后的玩家
@@ -70,7 +70,7 @@ public class MotorControl : MonoBehaviour
 	public float torque;
 	public float wantedShiftSpeed;	// 引擎声音最高音调时的速度
 	public MotorSpeed motorSpeed;
-	public float steer;				// -1 ~ 1
+	public float steer;				// 转向: 负数向左, 正数向右
 	public float aniSteer;			// 车手动画的转向
 	public bool brake;
 	public bool isReadyToBrake;
@@ -99,12 +99,11 @@ public class MotorControl : MonoBehaviour
 	public int currentWaypoint;
 	public int targetWaypoint;
 	public Vector3 relativeBackWP;
-	public Vector3 relativeTargetWP;
 	public float currentDistance;
 	#endregion
 
-	protected RaceWay way;
-	protected float maxSpeed;
+	private RaceWay way;
+	private float maxSpeed;
 	private float shiftTorque;
 	private float maxTurn;
 	private float maxSteerAngle;
@@ -119,6 +118,7 @@ public class MotorControl : MonoBehaviour
 	private Vector3 ridingVelocity;		// 上一次设置的速度; 刚体速度被别人改了就是被撞飞了
 	private Vector3 pausedVelocity;
 
+	private Vector3 relativeTargetWP;
 	private float laneOffset;			// 电脑车手相对路中间的位置
 	private Vector3 targetPosition;
 	private Vector3 lastPosition;
