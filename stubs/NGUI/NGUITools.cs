@@ -3,13 +3,11 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	static float mGlobalVolume = 1f;
-
-	// The volume of NGUI's UI sounds, 0..1.
+	// The volume of NGUI's UI sounds, 0..1, kept in the saved data so that it lasts from one start to the next.
 	public static float soundVolume
 	{
-		get { return mGlobalVolume; }
-		set { mGlobalVolume = value; }
+		get { return PlayerPrefs.GetFloat("Sound", 1f); }
+		set { PlayerPrefs.SetFloat("Sound", value); }
 	}
 
 	public static AudioSource PlaySound(AudioClip clip)

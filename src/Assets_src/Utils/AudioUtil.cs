@@ -49,7 +49,7 @@ public class AudioUtil
         int switchid = GameSettings.SoundSwitch;
 
         GameObject obj = GameObject.FindGameObjectWithTag("SoundEffect");
-        if (null != obj)
+        if (null != obj && switchid > 0)
         {
             obj.audio.clip = clip;
             obj.audio.Play();
