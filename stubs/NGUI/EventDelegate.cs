@@ -21,24 +21,8 @@ public class EventDelegate
 
 	public EventDelegate(Callback call) { Set(call); }
 
+	// Also how the scene data builds its { "target", "method" } delegates.
 	public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
-
-	public MonoBehaviour target
-	{
-		get { return mTarget; }
-		set { mTarget = value; mCallback = null; }
-	}
-
-	public string methodName
-	{
-		get { return mMethodName; }
-		set { mMethodName = value; mCallback = null; }
-	}
-
-	public bool isValid
-	{
-		get { return mCallback != null || (mTarget != null && !string.IsNullOrEmpty(mMethodName)); }
-	}
 
 	// A call to a behaviour is kept as target and method name, so that a copied object calls its copy.
 	public void Set(Callback call)
@@ -145,48 +129,6 @@ public class EventDelegate
 		}
 	}
 
-	public static bool IsValid(List<EventDelegate> list)
-	{
-		if (list == null) return false;
-		for (int i = 0; i < list.Count; ++i)
-		{
-			EventDelegate del = list[i];
-			if (del != null && del.isValid) return true;
-		}
-		return false;
-	}
-
-	public static void Set(List<EventDelegate> list, Callback callback)
-	{
-		if (list == null) return;
-		list.Clear();
-		if (callback != null) list.Add(new EventDelegate(callback));
-	}
-
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
-	{
-		return Add(list, callback, false);
-	}
-
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
-	{
-		if (list == null) return null;
-		EventDelegate del = new EventDelegate(callback);
-		for (int i = 0; i < list.Count; ++i)
-		{
-			EventDelegate d = list[i];
-			if (d != null && d.Same(del)) return d;
-		}
-		del.oneShot = oneShot;
-		list.Add(del);
-		return del;
-	}
-
-	public static void Add(List<EventDelegate> list, EventDelegate ev)
-	{
-		Add(list, ev, ev != null && ev.oneShot);
-	}
-
 	public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
 	{
 		if (list == null || ev == null) return;
@@ -201,22 +143,6 @@ public class EventDelegate
 		copy.mCallback = ev.mCallback;
 		copy.oneShot = oneShot;
 		list.Add(copy);
-	}
-
-	public static bool Remove(List<EventDelegate> list, Callback callback)
-	{
-		if (list == null) return false;
-		EventDelegate del = new EventDelegate(callback);
-		for (int i = 0; i < list.Count; ++i)
-		{
-			EventDelegate d = list[i];
-			if (d != null && d.Same(del))
-			{
-				list.RemoveAt(i);
-				return true;
-			}
-		}
-		return false;
 	}
 
 	bool Same(EventDelegate other)

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's NGUITools: adding children and widgets, activation, the UI sound volume, and sound playing (which plays nothing here).
+// Stand-in for NGUI's NGUITools: adding children and widgets, the UI sound volume, and sound playing (which plays nothing here).
 using UnityEngine;
 
 public static class NGUITools
@@ -8,16 +8,6 @@ public static class NGUITools
 	{
 		get { return PlayerPrefs.GetFloat("Sound", 1f); }
 		set { PlayerPrefs.SetFloat("Sound", value); }
-	}
-
-	public static AudioSource PlaySound(AudioClip clip)
-	{
-		return PlaySound(clip, 1f, 1f);
-	}
-
-	public static AudioSource PlaySound(AudioClip clip, float volume)
-	{
-		return PlaySound(clip, volume, 1f);
 	}
 
 	// Hands the clip to an AudioSource on the scene's AudioListener, as NGUI does; null when it is silent
@@ -40,14 +30,6 @@ public static class NGUITools
 	{
 		GameObject go = new GameObject();
 		Place(go, parent);
-		return go;
-	}
-
-	// A copy of the prefab under the parent, at its origin, with its layer.
-	public static GameObject AddChild(GameObject parent, GameObject prefab)
-	{
-		GameObject go = Object.Instantiate(prefab) as GameObject;
-		if (go != null) Place(go, parent);
 		return go;
 	}
 
@@ -93,16 +75,6 @@ public static class NGUITools
 		sprite.atlas = atlas;
 		sprite.spriteName = spriteName;
 		return sprite;
-	}
-
-	public static bool GetActive(GameObject go)
-	{
-		return go != null && go.activeInHierarchy;
-	}
-
-	public static void SetActive(GameObject go, bool state)
-	{
-		if (go != null) go.SetActive(state);
 	}
 
 	// The first component of that type on the object or above it.

@@ -27,17 +27,4 @@ public class TweenVolume : UITweener
 	{
 		value = from * (1f - factor) + to * factor;
 	}
-
-	public static TweenVolume Begin(GameObject go, float duration, float targetVolume)
-	{
-		TweenVolume comp = UITweener.Begin<TweenVolume>(go, duration);
-		comp.from = comp.value;
-		comp.to = targetVolume;
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
-		return comp;
-	}
 }

@@ -12,17 +12,7 @@ public abstract class UIBasicSprite : UIWidget
 		Advanced,
 	}
 
-	public enum FillDirection
-	{
-		Horizontal,
-		Vertical,
-		Radial90,
-		Radial180,
-		Radial360,
-	}
-
 	public Type type = Type.Simple;
-	public FillDirection fillDirection = FillDirection.Radial360;
 
 	[SerializeField] protected float mFillAmount = 1f;
 

@@ -15,7 +15,6 @@ public class UIButtonColor : MonoBehaviour
 	public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
 	public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
 	public Color disabledColor = Color.grey;
-	public float duration = 0.2f;
 
 	protected Color mDefaultColor = Color.white;
 	protected bool mInitDone = false;
@@ -36,12 +35,6 @@ public class UIButtonColor : MonoBehaviour
 			mDefaultColor = value;
 			SetState(mState, true);
 		}
-	}
-
-	public State state
-	{
-		get { return mState; }
-		set { SetState(value, false); }
 	}
 
 	public virtual bool isEnabled

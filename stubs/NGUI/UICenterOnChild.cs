@@ -22,11 +22,6 @@ public class UICenterOnChild : MonoBehaviour
 		}
 	}
 
-	public GameObject centeredObject
-	{
-		get { return mClosest != null ? mClosest.gameObject : null; }
-	}
-
 	void OnEnable()
 	{
 		Recenter();

@@ -1,19 +1,15 @@
-// Stand-in for NGUI's UIInput: a text field keeping its value (shown on its label, or the default text when empty); submitting runs its On Submit list.
+// Stand-in for NGUI's UIInput: a text field keeping its value (shown on its label, or the default text when empty); a change runs its On Change list.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-	// The input whose On Submit or On Change list is running.
+	// The input whose On Change list is running.
 	public static UIInput current;
-
-	// The input that has the keyboard focus.
-	public static UIInput selection;
 
 	public UILabel label;
 	public string defaultText = "";
 	public int characterLimit = 0;
-	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	[SerializeField] protected string mValue = "";
@@ -47,41 +43,12 @@ public class UIInput : MonoBehaviour
 		}
 	}
 
-	public bool isSelected
-	{
-		get { return selection == this; }
-		set
-		{
-			if (value) selection = this;
-			else if (selection == this) selection = null;
-		}
-	}
-
 	// The label's text in the prefab is the default text, as in NGUI.
 	void Awake()
 	{
 		mInitDone = true;
 		if (label != null && string.IsNullOrEmpty(defaultText)) defaultText = label.text;
 		UpdateLabel();
-	}
-
-	void OnSelect(bool isSelected) { this.isSelected = isSelected; }
-
-	void OnSubmit() { Submit(); }
-
-	// Runs the On Submit list, as the return key does.
-	public void Submit()
-	{
-		if (current != null) return;
-		current = this;
-		try
-		{
-			EventDelegate.Execute(onSubmit);
-		}
-		finally
-		{
-			current = null;
-		}
 	}
 
 	void UpdateLabel()

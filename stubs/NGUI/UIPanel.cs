@@ -4,7 +4,6 @@ using UnityEngine;
 public class UIPanel : UIRect
 {
 	public int depth = 0;
-	public UIDrawCall.Clipping clipping = UIDrawCall.Clipping.None;
 	public Vector4 clipRange = Vector4.zero;
 
 	[SerializeField] float mAlpha = 1f;

@@ -1,7 +1,6 @@
-// Stand-in for NGUI's UIRoot: the top of a UI tree, with the height the UI is laid out for.
+// Stand-in for NGUI's UIRoot: marks the top of a UI tree; lays nothing out.
 using UnityEngine;
 
 public class UIRoot : MonoBehaviour
 {
-	public int manualHeight = 720;
 }

@@ -1,9 +1,7 @@
-// Stand-in for NGUI's UISpriteData: one sprite of an atlas, its place, size and border.
+// Stand-in for NGUI's UISpriteData: one sprite of an atlas, its size and border.
 public class UISpriteData
 {
 	public string name = "Sprite";
-	public int x = 0;
-	public int y = 0;
 	public int width = 0;
 	public int height = 0;
 	public int borderLeft = 0;

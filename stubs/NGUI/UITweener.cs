@@ -56,13 +56,6 @@ public abstract class UITweener : MonoBehaviour
 		}
 	}
 
-	// How far the tween has gone, 0..1.
-	public float tweenFactor
-	{
-		get { return mFactor; }
-		set { mFactor = Mathf.Clamp01(value); }
-	}
-
 	protected virtual void Start()
 	{
 		Update();
@@ -195,46 +188,6 @@ public abstract class UITweener : MonoBehaviour
 		else if (val < 0.90909f) val = 7.5625f * (val -= 0.818181f) * val + 0.9375f;
 		else val = 7.5625f * (val -= 0.9545454f) * val + 0.984375f;
 		return val;
-	}
-
-	public void Play()
-	{
-		Play(true);
-	}
-
-	public void PlayForward()
-	{
-		Play(true);
-	}
-
-	public void PlayReverse()
-	{
-		Play(false);
-	}
-
-	// Plays on from the current factor, towards 'to' (forward) or 'from'.
-	public void Play(bool forward)
-	{
-		mAmountPerDelta = Mathf.Abs(amountPerDelta);
-		if (!forward) mAmountPerDelta = -mAmountPerDelta;
-		enabled = true;
-		Update();
-	}
-
-	// Back to the start of the current direction; the delay counts again.
-	public void ResetToBeginning()
-	{
-		mStarted = false;
-		mFactor = amountPerDelta < 0f ? 1f : 0f;
-		Sample(mFactor, false);
-	}
-
-	// Reverses the direction and plays.
-	public void Toggle()
-	{
-		if (mFactor > 0f) mAmountPerDelta = -amountPerDelta;
-		else mAmountPerDelta = Mathf.Abs(amountPerDelta);
-		enabled = true;
 	}
 
 	protected abstract void OnUpdate(float factor, bool isFinished);

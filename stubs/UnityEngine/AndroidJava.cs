@@ -1,9 +1,7 @@
 // Stand-in for Unity's AndroidJavaObject and AndroidJavaClass: there is no Java here, so calls do nothing and return default values.
-using System;
-
 namespace UnityEngine
 {
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         public AndroidJavaObject(string className, params object[] args)
         {
@@ -12,11 +10,7 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args) { }
         public T Call<T>(string methodName, params object[] args) { return default(T); }
         public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-        public T Get<T>(string fieldName) { return default(T); }
         public T GetStatic<T>(string fieldName) { return default(T); }
-
-        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

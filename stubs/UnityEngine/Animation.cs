@@ -10,7 +10,6 @@ namespace UnityEngine
         public float[] clipLengths = new float[0];
 
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        AnimationState playing;
 
         public Animation()
         {
@@ -32,33 +31,6 @@ namespace UnityEngine
                 return state;
             }
         }
-
-        public bool isPlaying { get { return playing != null; } }
-
-        public bool Play()
-        {
-            return clips != null && clips.Length > 0 && Play(clips[0]);
-        }
-
-        public bool Play(string animation)
-        {
-            AnimationState state = this[animation];
-            if (state == null)
-                return false;
-            state.time = 0f;
-            playing = state;
-            return true;
-        }
-
-        public bool IsPlaying(string name)
-        {
-            return playing != null && playing.name == name;
-        }
-
-        public void Stop()
-        {
-            playing = null;
-        }
     }
 
     public class AnimationState
@@ -73,6 +45,5 @@ namespace UnityEngine
         public string name { get; set; }
         public float length { get; private set; }
         public float speed { get; set; }
-        public float time { get; set; }
     }
 }

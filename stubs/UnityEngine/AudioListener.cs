@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioListener: the global volume and pause; hears nothing.
+// Stand-in for Unity's AudioListener: the global volume; hears nothing.
 namespace UnityEngine
 {
     public class AudioListener : Behaviour
@@ -13,6 +13,5 @@ namespace UnityEngine
         }
 
         public static float volume { get; set; }
-        public static bool pause { get; set; }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
         public float time;
 
@@ -34,10 +33,6 @@ namespace UnityEngine
         public void Pause()
         {
             m_Playing = false;
-        }
-
-        public void PlayOneShot(AudioClip clip)
-        {
         }
 
         public void PlayOneShot(AudioClip clip, float volumeScale)

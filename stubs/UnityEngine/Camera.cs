@@ -9,12 +9,7 @@ namespace UnityEngine
         float[] m_LayerCullDistances = new float[32];
 
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
         public float farClipPlane = 1000f;
-        public bool orthographic;
-        public float orthographicSize = 5f;
-        public float depth;
-        public int cullingMask = -1;
 
         public Camera()
         {
@@ -27,11 +22,6 @@ namespace UnityEngine
             set { m_Aspect = value; }
         }
 
-        public void ResetAspect()
-        {
-            m_Aspect = -1f;
-        }
-
         public float[] layerCullDistances
         {
             get { return (float[])m_LayerCullDistances.Clone(); }
@@ -40,24 +30,6 @@ namespace UnityEngine
                 if (value == null || value.Length != 32)
                     throw new ArgumentException("Array needs to contain exactly 32 floats for layerCullDistances.");
                 m_LayerCullDistances = (float[])value.Clone();
-            }
-        }
-
-        // The first enabled camera on an active object tagged "MainCamera".
-        public static Camera main
-        {
-            get
-            {
-                GameObject[] tagged = GameObject.FindGameObjectsWithTag("MainCamera");
-                if (tagged == null)
-                    return null;
-                foreach (GameObject go in tagged)
-                {
-                    Camera cam = go.GetComponent<Camera>();
-                    if (cam != null && cam.enabled && go.activeInHierarchy)
-                        return cam;
-                }
-                return null;
             }
         }
     }

@@ -20,12 +20,6 @@ namespace UnityEngine
             Console.Error.WriteLine("Error: " + message);
         }
 
-        public static void LogException(Exception exception)
-        {
-            Console.Error.WriteLine(exception);
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 }

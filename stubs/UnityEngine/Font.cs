@@ -6,11 +6,6 @@ namespace UnityEngine
         public Font()
         {
         }
-
-        public Font(string name)
-        {
-            this.name = name;
-        }
     }
 
     public enum FontStyle

@@ -76,11 +76,6 @@ namespace UnityEngine
             m_ActiveSelf = value;
         }
 
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
-
         // ---- components ----
 
         public Component GetComponent(Type type)
@@ -98,38 +93,7 @@ namespace UnityEngine
             return (T)GetComponent(typeof(T));
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components)
-            {
-                if (c.GetType().Name == type || c.GetType().FullName == type)
-                    return c;
-            }
-            return null;
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> found = new List<Component>();
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c))
-                    found.Add(c);
-            }
-            return found.ToArray();
-        }
-
-        public T[] GetComponents<T>() where T : Component
-        {
-            return ToTyped<T>(GetComponents(typeof(T)));
-        }
-
         // Depth first, this object first; only active objects unless includeInactive.
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentInChildren(type, false);
-        }
-
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             if (!includeInactive && !activeInTree)
@@ -156,11 +120,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : Component
         {
             return (T)GetComponentInChildren(typeof(T), false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive) where T : Component
-        {
-            return (T)GetComponentInChildren(typeof(T), includeInactive);
         }
 
         public Component[] GetComponentsInChildren(Type type)
@@ -197,22 +156,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
         {
             return ToTyped<T>(GetComponentsInChildren(typeof(T), includeInactive));
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = transform; t != null; t = t.parentInternal)
-            {
-                Component c = t.gameObject.GetComponent(type);
-                if (c != null)
-                    return c;
-            }
-            return null;
-        }
-
-        public T GetComponentInParent<T>() where T : Component
-        {
-            return (T)GetComponentInParent(typeof(T));
         }
 
         internal static T[] ToTyped<T>(Component[] found) where T : Component
@@ -269,22 +212,9 @@ namespace UnityEngine
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
-        public Animation animation { get { return GetComponent<Animation>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
 
         // ---- messages ----
-
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
 
         public void SendMessage(string methodName, SendMessageOptions options)
         {
@@ -296,60 +226,6 @@ namespace UnityEngine
             bool received = World.Deliver(this, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            BroadcastMessage(methodName, null, options);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool received = Broadcast(this, methodName, parameter);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-
-        static bool Broadcast(GameObject go, string methodName, object parameter)
-        {
-            bool received = World.Deliver(go, methodName, parameter);
-            foreach (Transform child in go.transform.children.ToArray())
-                received |= Broadcast(child.gameObject, methodName, parameter);
-            return received;
-        }
-
-        public void SendMessageUpwards(string methodName)
-        {
-            SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessageUpwards(string methodName, object value)
-        {
-            SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessageUpwards(string methodName, SendMessageOptions options)
-        {
-            SendMessageUpwards(methodName, null, options);
-        }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            bool received = false;
-            for (Transform t = transform; t != null; t = t.parentInternal)
-                received |= World.Deliver(t.gameObject, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
         }
 
         // ---- finding ----

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input: the keys, axes, mouse, touches and acceleration that the player or a test sets.
+// Stand-in for Unity's Input: the keys, axes and acceleration that the player or a test sets; no mouse button is ever down and no finger touches.
 using System;
 using System.Collections.Generic;
 
@@ -69,24 +69,6 @@ namespace UnityEngine
         public static void SetAcceleration(Vector3 value)
         {
             acceleration = value;
-        }
-
-        // The mouse position and the left button (0).
-        public static void SetMouse(Vector3 position, bool down)
-        {
-            mousePosition = position;
-            if (down && !mouseHeld[0])
-                mouseDown[0] = true;
-            else if (!down && mouseHeld[0])
-                mouseUp[0] = true;
-            mouseHeld[0] = down;
-        }
-
-        public static void SetTouches(params Touch[] newTouches)
-        {
-            touchList.Clear();
-            if (newTouches != null)
-                touchList.AddRange(newTouches);
         }
 
         // --- Called by World ---

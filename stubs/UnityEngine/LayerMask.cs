@@ -7,8 +7,6 @@ namespace UnityEngine
 
         static readonly string[] builtinNames = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 
-        public int value { get { return m_Mask; } set { m_Mask = value; } }
-
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 
         public static implicit operator LayerMask(int intVal)
@@ -16,15 +14,6 @@ namespace UnityEngine
             LayerMask mask;
             mask.m_Mask = intVal;
             return mask;
-        }
-
-        public static string LayerToName(int layer)
-        {
-            if (layer >= 0 && layer < builtinNames.Length && builtinNames[layer] != "")
-                return builtinNames[layer];
-            if (layer >= 0 && layer < 32)
-                return layer.ToString();
-            return "";
         }
 
         public static int NameToLayer(string layerName)

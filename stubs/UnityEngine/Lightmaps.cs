@@ -4,7 +4,6 @@ namespace UnityEngine
     public class LightmapData
     {
         public Texture2D lightmapFar { get; set; }
-        public Texture2D lightmapNear { get; set; }
     }
 
     public static class LightmapSettings

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Material and Shader: hold their colours, textures, floats and render queue.
+// Stand-in for Unity's Material and Shader: hold their colours, textures and render queue.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
         public Shader shader;
         public int renderQueue = 2000;
@@ -16,11 +15,6 @@ namespace UnityEngine
 
         public Material()
         {
-        }
-
-        public Material(Shader shader)
-        {
-            this.shader = shader;
         }
 
         public Material(Material source)
@@ -32,7 +26,6 @@ namespace UnityEngine
             mainTextureOffset = source.mainTextureOffset;
             colors = new Dictionary<string, Color>(source.colors);
             textures = new Dictionary<string, Texture>(source.textures);
-            floats = new Dictionary<string, float>(source.floats);
         }
 
         public Color color
@@ -68,31 +61,12 @@ namespace UnityEngine
         {
             textures[propertyName] = value;
         }
-
-        public float GetFloat(string propertyName)
-        {
-            float f;
-            return floats.TryGetValue(propertyName, out f) ? f : 0f;
-        }
-
-        public void SetFloat(string propertyName, float value)
-        {
-            floats[propertyName] = value;
-        }
     }
 
     public class Shader : Object
     {
         public Shader()
         {
-        }
-
-        // Every shader is built in here, so Find gives one of that name.
-        public static Shader Find(string name)
-        {
-            Shader s = new Shader();
-            s.name = name;
-            return s;
         }
     }
 }

@@ -31,11 +31,6 @@ namespace UnityEngine
             World.CancelInvokes(this, methodName);
         }
 
-        public bool IsInvoking()
-        {
-            return World.IsInvoking(this, null);
-        }
-
         public bool IsInvoking(string methodName)
         {
             return World.IsInvoking(this, methodName);
@@ -77,11 +72,6 @@ namespace UnityEngine
         public void StopCoroutine(string methodName)
         {
             World.StopCoroutines(this, methodName);
-        }
-
-        public void StopAllCoroutines()
-        {
-            World.StopCoroutines(this, null);
         }
 
         public static void print(object message)

@@ -91,23 +91,12 @@ namespace UnityEngine
         // Removed at the end of the frame.
         public static void Destroy(Object obj)
         {
-            World.ScheduleDestroy(obj, 0f, false);
-        }
-
-        // Removed t seconds of game time from now.
-        public static void Destroy(Object obj, float t)
-        {
-            World.ScheduleDestroy(obj, t, true);
+            World.ScheduleDestroy(obj);
         }
 
         public static void DestroyObject(Object obj)
         {
             Destroy(obj);
-        }
-
-        public static void DestroyObject(Object obj, float t)
-        {
-            Destroy(obj, t);
         }
 
         public static void DestroyImmediate(Object obj)
@@ -153,15 +142,6 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object
         {
             return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] found = FindObjectsOfType(typeof(T));
-            T[] result = new T[found.Length];
-            for (int i = 0; i < found.Length; i++)
-                result[i] = (T)found[i];
-            return result;
         }
     }
 }

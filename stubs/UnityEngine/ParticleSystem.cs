@@ -1,10 +1,8 @@
-// Stand-in for Unity's ParticleSystem (Shuriken): keeps its settings and whether it plays; emits nothing.
+// Stand-in for Unity's ParticleSystem (Shuriken): keeps its settings and time; emits nothing.
 namespace UnityEngine
 {
     public class ParticleSystem : Component
     {
-        bool m_Playing;
-
         public float startSize = 1f;
         public float startLifetime = 5f;
         public bool enableEmission = true;
@@ -15,23 +13,14 @@ namespace UnityEngine
         {
         }
 
-        public bool isPlaying { get { return m_Playing; } }
-
         public void Play()
         {
-            m_Playing = true;
         }
 
-        public void Stop()
-        {
-            m_Playing = false;
-        }
-
-        // Fast-forwards by t seconds and leaves the system paused, as Unity does.
+        // Fast-forwards by t seconds.
         public void Simulate(float t)
         {
             time += t;
-            m_Playing = false;
         }
     }
 }

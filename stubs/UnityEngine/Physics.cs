@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
 
         static Vector3 m_Gravity = new Vector3(0f, -9.81f, 0f);
 
@@ -19,29 +18,6 @@ namespace UnityEngine
         }
 
         // ---- casts ----
-
-        public static bool Raycast(Vector3 origin, Vector3 direction)
-        {
-            RaycastHit hit;
-            return Raycast(origin, direction, out hit, Mathf.Infinity, DefaultRaycastLayers);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
-        {
-            RaycastHit hit;
-            return Raycast(origin, direction, out hit, distance, DefaultRaycastLayers);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask)
-        {
-            RaycastHit hit;
-            return Raycast(origin, direction, out hit, distance, layerMask);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-        {
-            return Raycast(origin, direction, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-        }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
         {
@@ -58,16 +34,6 @@ namespace UnityEngine
             return Cast(ray.origin, ray.direction, 0f, Mathf.Infinity, DefaultRaycastLayers, out hitInfo);
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-        {
-            return Cast(ray.origin, ray.direction, 0f, distance, DefaultRaycastLayers, out hitInfo);
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
-        {
-            return Cast(ray.origin, ray.direction, 0f, distance, layerMask, out hitInfo);
-        }
-
         public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo)
         {
             return Cast(ray.origin, ray.direction, radius, Mathf.Infinity, DefaultRaycastLayers, out hitInfo);
@@ -76,16 +42,6 @@ namespace UnityEngine
         public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float distance)
         {
             return Cast(ray.origin, ray.direction, radius, distance, DefaultRaycastLayers, out hitInfo);
-        }
-
-        public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float distance, int layerMask)
-        {
-            return Cast(ray.origin, ray.direction, radius, distance, layerMask, out hitInfo);
-        }
-
-        public static Collider[] OverlapSphere(Vector3 position, float radius)
-        {
-            return OverlapSphere(position, radius, AllLayers);
         }
 
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
@@ -120,7 +76,7 @@ namespace UnityEngine
                     continue;
                 any = true;
                 best = distance;
-                hitInfo = new RaycastHit(origin + dir * distance - normal * radius, normal, distance, c);
+                hitInfo = new RaycastHit(origin + dir * distance - normal * radius);
             }
             return any;
         }
@@ -305,7 +261,7 @@ namespace UnityEngine
         {
             if (Object.IsNull(self) || Object.IsNull(other))
                 return;
-            object argument = trigger ? (object)other : new Collision(self, other);
+            object argument = trigger ? (object)other : new Collision(other);
             GameObject own = self.gameObject;
             World.Deliver(own, message, argument, true, false);
             Rigidbody body = self.attachedRigidbody;

@@ -171,53 +171,12 @@ namespace UnityEngine
             return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         }
 
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-        }
-
         public static Quaternion Inverse(Quaternion rotation)
         {
             float n = Dot(rotation, rotation);
             if (n < float.Epsilon)
                 return identity;
             return new Quaternion(-rotation.x / n, -rotation.y / n, -rotation.z / n, rotation.w / n);
-        }
-
-        public static Quaternion Slerp(Quaternion from, Quaternion to, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float cos = Dot(from, to);
-            if (cos < 0f)
-            {
-                cos = -cos;
-                to = new Quaternion(-to.x, -to.y, -to.z, -to.w);
-            }
-            float k0, k1;
-            if (cos > 0.9995f)
-            {
-                k0 = 1f - t;
-                k1 = t;
-            }
-            else
-            {
-                double theta = Math.Acos(cos);
-                double sin = Math.Sin(theta);
-                k0 = (float)(Math.Sin((1.0 - t) * theta) / sin);
-                k1 = (float)(Math.Sin(t * theta) / sin);
-            }
-            return Normalize(new Quaternion(from.x * k0 + to.x * k1, from.y * k0 + to.y * k1,
-                                            from.z * k0 + to.z * k1, from.w * k0 + to.w * k1));
-        }
-
-        public static Quaternion Lerp(Quaternion from, Quaternion to, float t)
-        {
-            t = Mathf.Clamp01(t);
-            if (Dot(from, to) < 0f)
-                to = new Quaternion(-to.x, -to.y, -to.z, -to.w);
-            return Normalize(new Quaternion(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t,
-                                            from.z + (to.z - from.z) * t, from.w + (to.w - from.w) * t));
         }
 
         public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
@@ -239,16 +198,6 @@ namespace UnityEngine
                 (1f - (yy + zz)) * point.x + (xy - wz) * point.y + (xz + wy) * point.z,
                 (xy + wz) * point.x + (1f - (xx + zz)) * point.y + (yz - wx) * point.z,
                 (xz - wy) * point.x + (yz + wx) * point.y + (1f - (xx + yy)) * point.z);
-        }
-
-        public static bool operator ==(Quaternion lhs, Quaternion rhs)
-        {
-            return Dot(lhs, rhs) > 0.999999f;
-        }
-
-        public static bool operator !=(Quaternion lhs, Quaternion rhs)
-        {
-            return !(lhs == rhs);
         }
 
         public override bool Equals(object other)

@@ -1,20 +1,9 @@
-// Stand-in for Unity's Random: Range (int max exclusive, float max inclusive), value and seed over System.Random.
+// Stand-in for Unity's Random: Range (int max exclusive, float max inclusive) and value over System.Random.
 namespace UnityEngine
 {
     public static class Random
     {
-        static System.Random rng = new System.Random();
-        static int currentSeed;
-
-        public static int seed
-        {
-            get { return currentSeed; }
-            set
-            {
-                currentSeed = value;
-                rng = new System.Random(value);
-            }
-        }
+        static readonly System.Random rng = new System.Random();
 
         // A float in [0, 1], both ends included.
         public static float value

@@ -1,26 +1,15 @@
-// Stand-in for Unity's RaycastHit: where a ray (or sphere cast) met a collider.
+// Stand-in for Unity's RaycastHit: the point where a ray (or sphere cast) met a collider.
 namespace UnityEngine
 {
     public struct RaycastHit
     {
         Vector3 m_Point;
-        Vector3 m_Normal;
-        float m_Distance;
-        Collider m_Collider;
 
-        internal RaycastHit(Vector3 point, Vector3 normal, float distance, Collider collider)
+        internal RaycastHit(Vector3 point)
         {
             m_Point = point;
-            m_Normal = normal;
-            m_Distance = distance;
-            m_Collider = collider;
         }
 
         public Vector3 point { get { return m_Point; } set { m_Point = value; } }
-        public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-        public float distance { get { return m_Distance; } set { m_Distance = value; } }
-        public Collider collider { get { return m_Collider; } }
-        public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
-        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Renderer: keeps its materials and switches; draws nothing.
+// Stand-in for Unity's Renderer: keeps its materials and size; draws nothing.
 namespace UnityEngine
 {
     public class Renderer : Component
@@ -6,8 +6,6 @@ namespace UnityEngine
         Material m_Material;
         // Not copied by Instantiate: a copy makes its own instance again.
         [System.NonSerialized] bool m_HasInstance;
-
-        public bool enabled = true;
 
         // The world size of what this renderer would draw; there are no meshes, so it comes from the data (default none).
         public Vector3 meshSize;

@@ -15,9 +15,8 @@ namespace UnityEngine
         public float maxAngularVelocity = 7f;
         public Vector3 centerOfMass;
 
-        // Forces and torques added since the last fixed step.
+        // Forces added since the last fixed step.
         [NonSerialized] Vector3 force;
-        [NonSerialized] Vector3 torque;
 
         public Vector3 worldCenterOfMass { get { return transform.TransformPoint(centerOfMass); } }
 
@@ -31,35 +30,10 @@ namespace UnityEngine
             AddForce(new Vector3(x, y, z));
         }
 
-        public void AddRelativeForce(Vector3 force)
-        {
-            AddForce(transform.TransformDirection(force));
-        }
-
-        public void AddTorque(Vector3 torque)
-        {
-            this.torque += torque;
-        }
-
-        public void AddTorque(float x, float y, float z)
-        {
-            AddTorque(new Vector3(x, y, z));
-        }
-
         // The velocity of a world point moving with this body.
         public Vector3 GetPointVelocity(Vector3 worldPoint)
         {
             return velocity + Vector3.Cross(angularVelocity, worldPoint - worldCenterOfMass);
-        }
-
-        public void MovePosition(Vector3 position)
-        {
-            transform.position = position;
-        }
-
-        public void MoveRotation(Quaternion rot)
-        {
-            transform.rotation = rot;
         }
 
         internal void Simulate(float dt)
@@ -67,18 +41,15 @@ namespace UnityEngine
             if (isKinematic)
             {
                 force = Vector3.zero;
-                torque = Vector3.zero;
                 return;
             }
             float m = mass > 0f ? mass : 1f;
             velocity += force / m * dt;
             velocity *= Mathf.Clamp01(1f - drag * dt);
-            angularVelocity += torque / m * dt;
             angularVelocity *= Mathf.Clamp01(1f - angularDrag * dt);
             if (angularVelocity.magnitude > maxAngularVelocity)
                 angularVelocity = angularVelocity.normalized * maxAngularVelocity;
             force = Vector3.zero;
-            torque = Vector3.zero;
 
             transform.position += velocity * dt;
             float turn = angularVelocity.magnitude * dt * Mathf.Rad2Deg;

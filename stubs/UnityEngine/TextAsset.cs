@@ -14,8 +14,6 @@ namespace UnityEngine
             m_Text = text ?? "";
         }
 
-        public string text { get { return m_Text; } }
-
         public override string ToString()
         {
             return m_Text;

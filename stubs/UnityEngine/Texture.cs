@@ -16,11 +16,5 @@ namespace UnityEngine
         public Texture2D()
         {
         }
-
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
     }
 }

@@ -8,15 +8,11 @@ namespace UnityEngine
         public JointSpring suspensionSpring;
         public WheelFrictionCurve forwardFriction;
         public WheelFrictionCurve sidewaysFriction;
-        public float motorTorque;
-        public float brakeTorque;
-        public float steerAngle;
 
         public WheelCollider()
         {
         }
 
-        public float rpm { get { return 0f; } }
         public bool isGrounded { get { return false; } }
 
         public bool GetGroundHit(out WheelHit hit)
@@ -29,9 +25,6 @@ namespace UnityEngine
     public struct WheelHit
     {
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float force { get; set; }
-        public Collider collider { get; set; }
     }
 
     public struct WheelFrictionCurve
@@ -47,6 +40,5 @@ namespace UnityEngine
     {
         public float spring;
         public float damper;
-        public float targetPosition;
     }
 }

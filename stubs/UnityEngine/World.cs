@@ -18,7 +18,6 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<InvokeCall> invokes = new List<InvokeCall>();
         static readonly List<Object> destroyQueue = new List<Object>();
-        static readonly List<TimedDestroy> timedDestroys = new List<TimedDestroy>();
         static string pendingScene;
         static readonly List<AsyncOperation> pendingOperations = new List<AsyncOperation>();
 
@@ -32,12 +31,6 @@ namespace UnityEngine
             public float due;
             public float repeatRate;
             public int lastPhase;
-        }
-
-        class TimedDestroy
-        {
-            public Object target;
-            public float due;
         }
 
         enum CoroutinePhase { Frame, Fixed, EndOfFrame }
@@ -124,7 +117,6 @@ namespace UnityEngine
             coroutines.Clear();
             invokes.Clear();
             destroyQueue.Clear();
-            timedDestroys.Clear();
             pendingScene = null;
             pendingOperations.Clear();
             Physics.Reset();
@@ -149,18 +141,6 @@ namespace UnityEngine
             }
             Application.loadedLevelName = name;
             SceneData.BuildScene(File.ReadAllText(path), "Scenes/" + name + ".json");
-        }
-
-        // The prefab template of Resources/<path>.json (outside the world; Instantiate copies it in).
-        public static GameObject LoadPrefab(string path)
-        {
-            return Resources.Load(path, typeof(GameObject)) as GameObject;
-        }
-
-        // Builds an object tree (or a scene's roots) from JSON into the world; returns the (first) root.
-        public static GameObject Build(string json)
-        {
-            return SceneData.BuildIntoWorld(json, "(json)");
         }
 
         internal static string ScenePath(string name)
@@ -276,15 +256,10 @@ namespace UnityEngine
 
         // ---- destroying ----
 
-        internal static void ScheduleDestroy(Object obj, float t, bool timed)
+        internal static void ScheduleDestroy(Object obj)
         {
             if (Object.IsNull(obj))
                 return;
-            if (timed && t > 0f)
-            {
-                timedDestroys.Add(new TimedDestroy { target = obj, due = Time.time + t });
-                return;
-            }
             GameObject go = obj as GameObject;
             if (go != null)
             {
@@ -297,14 +272,6 @@ namespace UnityEngine
 
         static void ProcessDestroys()
         {
-            foreach (TimedDestroy timed in timedDestroys.ToArray())
-            {
-                if (Due(timed.due))
-                {
-                    timedDestroys.Remove(timed);
-                    destroyQueue.Add(timed.target);
-                }
-            }
             for (int pass = 0; pass < 100 && destroyQueue.Count > 0; pass++)
             {
                 Object[] batch = destroyQueue.ToArray();
