@@ -31,6 +31,19 @@ public abstract class GameTest
         return NGUIText.StripSymbols(Program.Find(path).GetComponent<UILabel>().text);
     }
 
+    protected static bool OnScreen(string path)
+    {
+        try
+        {
+            Program.Find(path);
+            return true;
+        }
+        catch (ArgumentException)
+        {
+            return false;
+        }
+    }
+
     protected static bool IsOpen(string tag)
     {
         GameObject view = GameObject.FindGameObjectWithTag(tag);

@@ -95,6 +95,12 @@ public class MainMenuTests : GameTest
         Assert.Equal(1, GameSettings.HasTestChance);
         Assert.False(GameSettings.GetTaskCompleted(daily));
         Assert.Equal(DateTime.Now.Date, new DateTime(0).AddSeconds(Convert.ToDouble(GameSettings.LaunchTime)).Date);
+
+        // a second start the same day keeps the day's counters
+        GameSettings.DailyCountMedal = 2;
+        World.Reset();
+        StartGame();
+        Assert.Equal(2, GameSettings.DailyCountMedal);
         NoErrors();
     }
 }

@@ -32,6 +32,7 @@ public class SignInTests : GameTest
         int coins = GameSettings.CountCoin;
 
         Click("ViewSignIn(Clone)/PanMain/BtnSignIn");
+        Assert.False(OnScreen("ViewSignIn(Clone)/PanMain/BtnSignIn"));
         // the same day, Check in shows the day as signed and grants nothing more
         Click("ViewSignIn(Clone)/PanMain/BtnExit");
         Click("PanelRoot/PanMain/BtnSignIn");
