@@ -1,16 +1,20 @@
 // Stand-in for the app store's billing service, which takes real money for diamonds and gift packs.
-// It answers unpaid.
+// It answers unpaid; only a test's own call to PayNextForTest makes the next purchase pay.
 using System;
-using System.Collections.Generic;
 
 public static class Billing
 {
-    // the goods asked for, in order
-    public static readonly List<int> asked = new List<int>();
+    private static bool payNext;
 
     public static void Purchase(int goodsId, Action<bool> answer)
     {
-        asked.Add(goodsId);
-        answer(false);
+        bool paid = payNext;
+        payNext = false;
+        answer(paid);
+    }
+
+    public static void PayNextForTest()
+    {
+        payNext = true;
     }
 }
