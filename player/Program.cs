@@ -80,6 +80,12 @@ public static class Program
             case "tilt":
                 Input.SetAcceleration(new Vector3(Number(arg), 0f, 0f));
                 break;
+            case "type":
+                string[] typed = arg.Split(new[] { ' ' }, 2);
+                UIInput field = Find(typed[0]).GetComponent<UIInput>();
+                field.value = typed.Length > 1 ? typed[1] : "";
+                field.Submit();
+                break;
             case "wait":
                 World.RunSeconds(Number(arg));
                 return;
@@ -93,13 +99,29 @@ public static class Program
         return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
-    // an object by its path, or by the end of its path (its name) where only one active object has it
+    // an object by its path, or by the end of its path (its name) where only one active object has it;
+    // PATH[n] is the n-th (from 1) of the objects that share that path, as copies of one prefab do
     public static GameObject Find(string path)
     {
+        int nth = 0;
+        if (path.EndsWith("]") && path.LastIndexOf('[') > 0)
+        {
+            int open = path.LastIndexOf('[');
+            nth = int.Parse(path.Substring(open + 1, path.Length - open - 2), CultureInfo.InvariantCulture);
+            path = path.Substring(0, open);
+        }
         List<GameObject> found = new List<GameObject>();
         foreach (GameObject root in World.Roots)
         {
             Collect(root.transform, "", path, found);
+        }
+        if (nth > 0)
+        {
+            if (nth > found.Count)
+            {
+                throw new ArgumentException("only " + found.Count + " objects on the screen are called " + path);
+            }
+            return found[nth - 1];
         }
         if (found.Count != 1)
         {

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIInput: a text field keeping its value (shown on its label, or the default text when empty); a change runs its On Change list.
+// Stand-in for NGUI's UIInput: a text field keeping its value (shown on its label, or the default text when empty); a change runs its On Change list, a submit (the keyboard's Enter) its On Submit list.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,6 +11,7 @@ public class UIInput : MonoBehaviour
 	public string defaultText = "";
 	public int characterLimit = 0;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
+	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
 	[SerializeField] protected string mValue = "";
 
@@ -39,6 +40,23 @@ public class UIInput : MonoBehaviour
 				{
 					current = null;
 				}
+			}
+		}
+	}
+
+	// The typed text is done: runs the On Submit list.
+	public void Submit()
+	{
+		if (current == null)
+		{
+			current = this;
+			try
+			{
+				EventDelegate.Execute(onSubmit);
+			}
+			finally
+			{
+				current = null;
 			}
 		}
 	}

@@ -18,15 +18,15 @@ public class BuyInfoData
 		new BuyInfo(114,	"diamond",	200,	"level",	1,		null,	339),
 
 		// 摩托车 (MotorInfoData)
-		new BuyInfo(10,		"diamond",	10,		"motor",	1,		null,	68),
-		new BuyInfo(11,		"diamond",	30,		"motor",	1,		null,	69),
-		new BuyInfo(12,		"diamond",	50,		"motor",	1,		null,	70),
-		new BuyInfo(13,		"diamond",	80,		"motor",	1,		null,	71),
-		new BuyInfo(14,		"diamond",	120,	"motor",	1,		null,	72),
-		new BuyInfo(15,		"diamond",	160,	"motor",	1,		null,	73),
-		new BuyInfo(16,		"diamond",	200,	"motor",	1,		null,	74),
-		new BuyInfo(17,		"diamond",	260,	"motor",	1,		null,	76),
-		new BuyInfo(18,		"diamond",	320,	"motor",	1,		null,	78),
+		new BuyInfo(10,		"coin",		2000,	"motor",	1,		null,	68),
+		new BuyInfo(11,		"coin",		6000,	"motor",	1,		null,	69),
+		new BuyInfo(12,		"coin",		10000,	"motor",	1,		null,	70),
+		new BuyInfo(13,		"coin",		16000,	"motor",	1,		null,	71),
+		new BuyInfo(14,		"coin",		24000,	"motor",	1,		null,	72),
+		new BuyInfo(15,		"coin",		32000,	"motor",	1,		null,	73),
+		new BuyInfo(16,		"coin",		40000,	"motor",	1,		null,	74),
+		new BuyInfo(17,		"coin",		52000,	"motor",	1,		null,	76),
+		new BuyInfo(18,		"coin",		64000,	"motor",	1,		null,	78),
 
 		// 商城: 钻石包 (人民币), 金币包 (钻石); 32-38, 110 为 iOS 的同一商品
 		new BuyInfo(19,		"rmb",		1,		"diamond",	20,		null,	220),
