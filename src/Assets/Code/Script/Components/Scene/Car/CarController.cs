@@ -32,6 +32,7 @@ public class CarController : AbstractController
 		
 		carView.delBuyDuoBao = ShowDuoBao;
 		carView.delTask = ShowTask;
+		carView.delShop = ShowShop;
 		carView.delTestDrive = TestDirve;
 		
 	}
@@ -280,6 +281,10 @@ public class CarController : AbstractController
 	void ShowTask(GameObject button)
 	{
 		TaskController.Create(this,0,CarView.UpdateTaskCount);
+	}
+	void ShowShop(GameObject button)
+	{
+		StoreController.Create(this,0,commonController);
 	}
 	
 	public override void Back (GameObject button )
