@@ -1,0 +1,164 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class ShopTaskTests : GameTest
+{
+    const string Garage = "ViewCar(Clone)/PanelRoot/";
+    const string Tasks = Garage + "ViewTask(Clone)/PanMain/";
+    const string Shop = "ViewCar(Clone)/ViewGift(Clone)/";
+
+    // the main menu's Start, the day's sign-in closed first
+    static void OpenGarage()
+    {
+        StartGame();
+        if (IsOpen("ViewSignIn"))
+        {
+            Click("ViewSignIn(Clone)/PanMain/BtnExit");
+        }
+        Click("BtnStart");
+        Assert.True(OnScreen(Garage + "PanMain"));
+    }
+
+    // saved data with 20 medals won: of all the tasks only the story task "Get 20 stars in total" is finished.
+    // The game keeps its tasks and counts in statics, which outlive a test's fresh saved data, so they are set here.
+    static TaskInfo TwentyMedalsWon()
+    {
+        GameSettings.LoadData();
+        GameSettings.CountMedal = 20;
+        foreach (TaskInfo[] list in TaskInfoData.datas)
+        {
+            foreach (TaskInfo info in list)
+            {
+                GameSettings.ResetTask(info);
+            }
+        }
+        return TaskInfoModel.GetTaskInfo(TaskInfoData.MISSION_27);
+    }
+
+    // the task rows are copies of one prefab, told apart by their place; a finished one waiting to be claimed comes first
+    static Transform Row(string page, int index)
+    {
+        return Program.Find(Tasks + "ViewScroll/Grid/" + page).transform.GetChild(index);
+    }
+
+    static string RowText(Transform row, string label)
+    {
+        return NGUIText.StripSymbols(row.Find(label).GetComponent<UILabel>().text);
+    }
+
+    static void Tap(Transform row)
+    {
+        row.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        World.RunSeconds(0.5f);
+    }
+
+    [Fact]
+    public void TasksShowTheirProgressAndAFinishedOneIsClaimedWithAToast()
+    {
+        TaskInfo finished = TwentyMedalsWon();
+        OpenGarage();
+        Assert.Equal("1", Text(Garage + "PanMain/BtnTask/MarkCorner/Label"));
+
+        Click(Garage + "PanMain/BtnTask");
+        Assert.Equal(i18n.GetString(271), Text(Tasks + "BtnDaily/Label"));
+        Assert.Equal(TaskInfoData.datas[0].Length, Program.Find(Tasks + "ViewScroll/Grid/PanDaily").transform.childCount);
+        Assert.False(OnScreen(Tasks + "ViewScroll/Grid/PanStory"));
+        Assert.False(Row("PanDaily", 0).Find("BtnGet").gameObject.activeSelf);
+
+        Click(Tasks + "BtnStory");
+        Assert.False(OnScreen(Tasks + "ViewScroll/Grid/PanDaily"));
+        Transform row = Row("PanStory", 0);
+        Assert.Equal(i18n.GetString(finished.TitleId), RowText(row, "LabelTitle"));
+        Assert.Equal("Get 20 stars in total", RowText(row, "LabelDesc").Replace("  ", " "));
+        Assert.Equal(i18n.GetString(269), RowText(row, "BtnGet/Label"));
+        Assert.False(Row("PanStory", 1).Find("BtnGet").gameObject.activeSelf);
+
+        int dash = GameSettings.CountDash;
+        Tap(row);
+        Assert.Equal(dash + 2, GameSettings.CountDash);
+        Assert.Equal(string.Format(i18n.GetString(125), i18n.GetString(127), 2), Text(Garage + "ItemToast(Clone)/Label"));
+        Assert.Equal(i18n.GetString(267), RowText(row, "LabelGot"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TASK_GOT_" + finished.Id, -1));
+        Assert.False(OnScreen(Garage + "PanMain/BtnTask/MarkCorner"));
+
+        Click(Tasks + "BtnClose");
+        Assert.False(OnScreen(Garage + "ViewTask(Clone)"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void AFinishedTaskIsClaimedOnlyOnce()
+    {
+        TwentyMedalsWon();
+        OpenGarage();
+        Click(Garage + "PanMain/BtnTask");
+        Click(Tasks + "BtnStory");
+        Tap(Row("PanStory", 0));
+        int dash = GameSettings.CountDash;
+
+        Tap(Row("PanStory", 0));
+        Assert.Equal(dash, GameSettings.CountDash);
+
+        // opened again, the claimed task is shown got among the others and takes no tap
+        Click(Tasks + "BtnClose");
+        Click(Garage + "PanMain/BtnTask");
+        Click(Tasks + "BtnStory");
+        Transform claimed = Program.Find(Tasks + "ViewScroll/Grid/PanStory/ItemTask(Clone)/LabelGot").transform.parent;
+        Assert.False(claimed.Find("BtnGet").gameObject.activeSelf);
+        Tap(claimed);
+        Assert.Equal(dash, GameSettings.CountDash);
+        Assert.Equal(dash, PlayerPrefs.GetInt("count_dash", -1));
+        Assert.False(OnScreen(Garage + "PanMain/BtnTask/MarkCorner"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheShopShowsTheDiamondPacksAndAnUnpaidPackGrantsNothing()
+    {
+        OpenGarage();
+        Click(Garage + "PanMain/BtnShop");
+        Assert.True(IsOpen("ViewStore"));
+
+        // diamonds, bonus and price of StoreInfoData's four diamond packs, buy ids 19 to 22, a page each
+        string[,] packs = { { "20", "0", "1" }, { "46", "6", "2" }, { "145", "25", "6" }, { "728", "128", "30" } };
+        for (int i = 0; i < 4; i++)
+        {
+            string pack = Shop + "ViewScroll/Grid/Page" + i + "/ItemGiftGoodsScroll(Clone)/";
+            Assert.Equal(packs[i, 0], Text(pack + "LabelDiamond").Trim());
+            Assert.Equal(packs[i, 1], Text(pack + "LabelCoin").Trim());
+            Assert.Equal(packs[i, 2], Text(pack + "BtnPurchase/Label"));
+        }
+
+        StoreView store = GameObject.FindGameObjectWithTag("ViewStore").GetComponent<StoreView>();
+        Assert.Same(store.panStorePage[0].transform, store.storeGrid.closestObj);
+        Click(Shop + "PanTab/TabExchange");
+        Assert.Same(store.panStorePage[1].transform, store.storeGrid.closestObj);
+
+        int diamonds = GameSettings.CountDiamond;
+        Click(Shop + "ViewScroll/Grid/Page1/ItemGiftGoodsScroll(Clone)/BtnPurchase");
+        Assert.Equal(diamonds, GameSettings.CountDiamond);
+        Assert.Equal(diamonds.ToString(), Text(Garage + "TitleBar/PanDiamond/LabelCountDiamond"));
+        Assert.False(OnScreen(Shop + "ItemToast01(Clone)"));
+
+        // back closes the shop and the garage takes taps again
+        string bike = Text(Garage + "PanSymbol/LabelCarName");
+        Click(Shop + "BtnBack");
+        Assert.False(IsOpen("ViewStore"));
+        Click(Garage + "PanSwitch/BtnNext");
+        Assert.NotEqual(bike, Text(Garage + "PanSymbol/LabelCarName"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheTreasureHuntShowsItsTitleAndBackClosesIt()
+    {
+        OpenGarage();
+        Click(Garage + "PanMain/BtnBuyDuoBao");
+        Assert.Equal(i18n.GetString(223), Text("ViewCar(Clone)/ViewDuoBao(Clone)/TitleBar/Title"));
+
+        Click("ViewCar(Clone)/ViewDuoBao(Clone)/TitleBar/BtnBack");
+        Assert.False(OnScreen("ViewCar(Clone)/ViewDuoBao(Clone)"));
+        NoErrors();
+    }
+}
