@@ -147,8 +147,8 @@ public class Constant{
 	public const string VAL_DEFAULT_PHONE_MODEL = "unknown";
 	
 	public const string KEY_COUNT_DAILY_MEDAL = "daily_count_medal";
-	public const string KEY_COUNT_DAILY_LEVEL = "daily_count_medal";
-	public const string KEY_DIST_N2O = "daily_count_medal";
+	public const string KEY_COUNT_DAILY_LEVEL = "daily_count_level";
+	public const string KEY_DIST_N2O = "dist_n2o";
 	public const string KEY_COUNT_COINGET = "daily_count_coinGet";
 	
 	public const string KEY_INDEX_CAR_CLASS = "index_car_class";

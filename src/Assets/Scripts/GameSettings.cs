@@ -437,6 +437,10 @@ public class GameSettings
         countTestChance = PlayerPrefs.GetInt("count_chance", 0);
         // 钻石数量
         countDiamond = PlayerPrefs.GetInt("count_diamond", 10);
+        // 氮气数量
+        countN2O = PlayerPrefs.GetInt("count_n2o", 0);
+        // 加速数量
+        countDash = PlayerPrefs.GetInt("count_dash", 0);
         // 子弹数量
         countBullet = PlayerPrefs.GetInt("count_bullet", 5);
         // 磁铁数量
@@ -472,8 +476,8 @@ public class GameSettings
         // 常用数据
         coinGet = PlayerPrefs.GetInt("daily_count_coinGet", 0);
         dailyCountMedal = PlayerPrefs.GetInt("daily_count_medal", 0);
-        dailyPassLevel = PlayerPrefs.GetInt("daily_count_medal", 0);
-        n2oDist = PlayerPrefs.GetFloat("daily_count_medal", 0);
+        dailyPassLevel = PlayerPrefs.GetInt("daily_count_level", 0);
+        n2oDist = PlayerPrefs.GetFloat("dist_n2o", 0);
 
         // 初始化数据
         MetaData.LoadDatas();
@@ -1562,7 +1566,7 @@ public class GameSettings
         set
         {
             dailyPassLevel = value;
-            PlayerPrefs.SetInt("daily_count_medal", dailyPassLevel);
+            PlayerPrefs.SetInt("daily_count_level", dailyPassLevel);
         }
     }
 
@@ -1580,7 +1584,7 @@ public class GameSettings
         set
         {
             n2oDist = value;
-            PlayerPrefs.SetFloat("daily_count_medal", n2oDist);
+            PlayerPrefs.SetFloat("dist_n2o", n2oDist);
         }
     }
 
