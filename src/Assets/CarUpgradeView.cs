@@ -83,6 +83,8 @@ public class CarUpgradeView : AbstractView
 
             //用于显示一键升级
             float total = 0f;
+            foreach (BuyInfo buyInfo in buyArray)
+                total += buyInfo.Currency;
             return (int)total;
         }
     }
