@@ -50,6 +50,20 @@ public class UpgradePaintTests : GameTest, IDisposable
         World.RunSeconds(0.5f);
     }
 
+    // a row's level: its lit segments, one more than the upgrades bought
+    static int Lit(string row)
+    {
+        int lit = 0;
+        foreach (Transform segment in Program.Find(UPGRADE + row + "/Progress").transform)
+        {
+            if (segment.GetComponent<UISprite>().spriteName == "upgrade_level_fore")
+            {
+                lit++;
+            }
+        }
+        return lit;
+    }
+
     static CarShowWidget Garage()
     {
         return GameObject.FindGameObjectWithTag("CameraBG").GetComponent<CarShowWidget>();
@@ -66,12 +80,14 @@ public class UpgradePaintTests : GameTest, IDisposable
         Assert.Equal("120", Text(UPGRADE + "ItemMaxspeed/LabelValueCurrent"));
         Assert.Equal("125", Text(UPGRADE + "ItemMaxspeed/LabelValueNext"));
         Assert.Equal("500", Text(UPGRADE + "ItemMaxspeed/BtnUpgrade/Label"));
+        Assert.Equal(1, Lit("ItemMaxspeed"));
         Click(UPGRADE + "ItemMaxspeed/BtnUpgrade");
 
         Assert.Equal(coins - 500, GameSettings.CountCoin);
         Assert.Equal(1, PlayerPrefs.GetInt(Constant.GetKeyLevelMaxspeed(bike.Id)));
         Assert.Equal("125", Text(UPGRADE + "ItemMaxspeed/LabelValueCurrent"));
         Assert.Equal("1000", Text(UPGRADE + "ItemMaxspeed/BtnUpgrade/Label"));
+        Assert.Equal(2, Lit("ItemMaxspeed"));
         Assert.Equal("125", Text("PanMain/ProgressMaxspeed/LabelValue"));
 
         // the rest: 1000 + 1500 + 2000 for the speed, 500 + 1000 + 1500 + 2000 each for acceleration and handling
@@ -83,6 +99,7 @@ public class UpgradePaintTests : GameTest, IDisposable
         Assert.Equal(4, PlayerPrefs.GetInt(Constant.GetKeyLevelAccele(bike.Id)));
         Assert.Equal(4, PlayerPrefs.GetInt(Constant.GetKeyLevelControl(bike.Id)));
         Assert.Equal(i18n.GetString(159), Text(UPGRADE + "ItemControl/BtnUpgrade/Label"));
+        Assert.Equal(5, Lit("ItemControl"));
         Assert.False(OnScreen(UPGRADE + "BtnUpgradeMax"));
         Assert.Equal("140", Text("PanMain/ProgressMaxspeed/LabelValue"));
         Assert.Equal("62.5", Text("PanMain/ProgressControl/LabelValue"));
