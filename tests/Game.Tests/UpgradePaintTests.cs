@@ -43,13 +43,6 @@ public class UpgradePaintTests : GameTest, IDisposable
         Click("PanMain/" + button);
     }
 
-    // taps the swatch at that place of the list
-    static void Choose(string list, int index)
-    {
-        Program.Find(list).transform.GetChild(index).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        World.RunSeconds(0.5f);
-    }
-
     // a row's level: its lit segments, one more than the upgrades bought
     static int Lit(string row)
     {
@@ -133,7 +126,7 @@ public class UpgradePaintTests : GameTest, IDisposable
         int diamonds = GameSettings.CountDiamond;
         OpenFromTheGarage("BtnChangePaint");
 
-        Choose(PAINT + "HuanQi/PanPaintList", 1);
+        Click(PAINT + "HuanQi/PanPaintList/ItemPaint(Clone)[2]");
         Assert.Equal(paint.MatImg, Garage().carCube.transform.Find("Body/Motor").renderer.material.mainTexture.name);
         Assert.Equal(0, PlayerPrefs.GetInt(Constant.GetKeyCarPaintIndex(bike.Id), -1));
         Assert.Equal("2000", Text(PAINT + "BtnBuyPaint/Label"));
@@ -145,7 +138,7 @@ public class UpgradePaintTests : GameTest, IDisposable
         Assert.Equal((coins - 2000).ToString(), Text("LabelCountCoin"));
 
         Click(PAINT + "BtnHuangZhuang");
-        Choose(PAINT + "HuanZhuang/PanPaintYiFuList", 1);
+        Click(PAINT + "HuanZhuang/PanPaintYiFuList/ItemPaintYiFu(Clone)[2]");
         Assert.Equal("10", Text(PAINT + "BtnBuyPaintYiFu/Label"));
         Click(PAINT + "BtnBuyPaintYiFu");
 
