@@ -64,8 +64,17 @@ public static class Program
                 pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                 break;
             case "drag":
+                // the mouse is pressed mid-screen, moved by that much and let go; the object gets OnDrag on the way
                 string[] drag = arg.Split(' ');
-                Find(drag[0]).SendMessage("OnDrag", new Vector2(Number(drag[1]), drag.Length > 2 ? Number(drag[2]) : 0f), SendMessageOptions.DontRequireReceiver);
+                Vector2 delta = new Vector2(Number(drag[1]), drag.Length > 2 ? Number(drag[2]) : 0f);
+                GameObject dragged = Find(drag[0]);
+                Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+                Input.SetMouseButton(0, true);
+                World.Step();
+                dragged.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+                Input.mousePosition += new Vector3(delta.x, delta.y, 0f);
+                World.Step();
+                Input.SetMouseButton(0, false);
                 break;
             case "key":
                 KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), arg, true);
@@ -136,7 +145,7 @@ public static class Program
         {
             return;
         }
-        string path = parentPath.Length == 0 ? t.name : parentPath + "/" + t.name;
+        string path = parentPath.Length == 0 ? t.name : parentPath + "/" + Segment(t);
         if (path == wanted || path.EndsWith("/" + wanted))
         {
             found.Add(t.gameObject);
@@ -145,6 +154,24 @@ public static class Program
         {
             Collect(child, path, wanted, found);
         }
+    }
+
+    // an object's name in a path; one that an earlier shown sibling has too gets its rank: Item, Item[2], Item[3] ...
+    static string Segment(Transform t)
+    {
+        int rank = 1;
+        foreach (Transform sibling in t.parent)
+        {
+            if (sibling == t)
+            {
+                break;
+            }
+            if (sibling.gameObject.activeSelf && sibling.name == t.name)
+            {
+                rank++;
+            }
+        }
+        return rank == 1 ? t.name : t.name + "[" + rank + "]";
     }
 
     static int errorsShown;
@@ -175,7 +202,7 @@ public static class Program
         {
             return lines;
         }
-        string path = parentPath.Length == 0 ? t.name : parentPath + "/" + t.name;
+        string path = parentPath.Length == 0 ? t.name : parentPath + "/" + Segment(t);
         foreach (Transform child in t)
         {
             lines.AddRange(Lines(child, depth + 1, path));

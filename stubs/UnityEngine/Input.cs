@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input: the keys, axes and acceleration that the player or a test sets; no mouse button is ever down and no finger touches.
+// Stand-in for Unity's Input: the keys, axes, mouse and acceleration that the player or a test sets; no finger touches.
 using System;
 using System.Collections.Generic;
 
@@ -59,6 +59,16 @@ namespace UnityEngine
                 wentDown.Add(key);
             else if (!down && held.Remove(key))
                 wentUp.Add(key);
+        }
+
+        // A mouse button going down shows in GetMouseButtonDown for the next frame, going up in GetMouseButtonUp likewise.
+        public static void SetMouseButton(int button, bool down)
+        {
+            if (down && !mouseHeld[button])
+                mouseDown[button] = true;
+            else if (!down && mouseHeld[button])
+                mouseUp[button] = true;
+            mouseHeld[button] = down;
         }
 
         public static void SetAxis(string axisName, float value)
