@@ -60,6 +60,7 @@ public class RaceStartTests : GameTest
         World.RunSeconds(3.5f);
 
         Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
+        Assert.Equal(MotorInfoModel.GetSelected().Alias + "(Clone)", RaceManager.instance.racer.name);
         int riders = RaceManager.instance.PlayerCount;
         Assert.Equal(LevelInfoModel.GetSelected().PlayerArray.Length + 1, riders);
         Assert.Equal(riders.ToString(), Text("_RaceUI(Clone)/Condition/Rank/Position"));
