@@ -108,29 +108,13 @@ public static class Program
         return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
-    // an object by its path, or by the end of its path (its name) where only one active object has it;
-    // PATH[n] is the n-th (from 1) of the objects that share that path, as copies of one prefab do
+    // an object by its path, or by the end of its path (its name) where only one active object has it
     public static GameObject Find(string path)
     {
-        int nth = 0;
-        if (path.EndsWith("]") && path.LastIndexOf('[') > 0)
-        {
-            int open = path.LastIndexOf('[');
-            nth = int.Parse(path.Substring(open + 1, path.Length - open - 2), CultureInfo.InvariantCulture);
-            path = path.Substring(0, open);
-        }
         List<GameObject> found = new List<GameObject>();
         foreach (GameObject root in World.Roots)
         {
             Collect(root.transform, "", path, found);
-        }
-        if (nth > 0)
-        {
-            if (nth > found.Count)
-            {
-                throw new ArgumentException("only " + found.Count + " objects on the screen are called " + path);
-            }
-            return found[nth - 1];
         }
         if (found.Count != 1)
         {
