@@ -201,6 +201,12 @@ public static class Program
             {
                 text += " [click]";
             }
+            UIToggle toggle = t.GetComponent<UIToggle>();
+            if (toggle != null && toggle.value)
+            {
+                // a checked box, the chosen tab of a group
+                text += " [on]";
+            }
             if (shows)
             {
                 text += " \"" + NGUIText.StripSymbols(label.text).Replace("\n", " ") + "\"";
