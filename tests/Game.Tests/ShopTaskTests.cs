@@ -104,7 +104,14 @@ public class ShopTaskTests : GameTest
         Click(Tasks + "BtnClose");
         Click(Garage + "PanMain/BtnTask");
         Click(Tasks + "BtnStory");
-        Transform claimed = Program.Find(Tasks + "ViewScroll/Grid/PanStory/ItemTask(Clone)/LabelGot").transform.parent;
+        Transform claimed = null;
+        foreach (Transform row in Program.Find(Tasks + "ViewScroll/Grid/PanStory").transform)
+        {
+            if (row.Find("LabelGot").gameObject.activeSelf)
+            {
+                claimed = row;
+            }
+        }
         Assert.False(claimed.Find("BtnGet").gameObject.activeSelf);
         Tap(claimed);
         Assert.Equal(dash, GameSettings.CountDash);
