@@ -20,6 +20,18 @@ public abstract class GameTest
         World.RunSeconds(2f);
     }
 
+    // the main menu's Start, the day's sign-in closed first
+    protected static void OpenGarage()
+    {
+        StartGame();
+        if (IsOpen("ViewSignIn"))
+        {
+            Click("ViewSignIn(Clone)/PanMain/BtnExit");
+        }
+        Click("BtnStart");
+        Assert.True(OnScreen("ViewCar(Clone)/PanelRoot/PanMain"));
+    }
+
     protected static void Click(string path)
     {
         Program.Find(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);

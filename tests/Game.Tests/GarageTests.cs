@@ -6,18 +6,6 @@ public class GarageTests : GameTest
 {
     const string Garage = "ViewCar(Clone)/PanelRoot/";
 
-    // the main menu's Start, the day's sign-in closed first
-    static void OpenGarage()
-    {
-        StartGame();
-        if (IsOpen("ViewSignIn"))
-        {
-            Click("ViewSignIn(Clone)/PanMain/BtnExit");
-        }
-        Click("BtnStart");
-        Assert.True(OnScreen(Garage + "PanMain"));
-    }
-
     // the second bike of the first class, locked, shown after Next from the first
     static MotorInfo LockedSecondBike()
     {

@@ -8,18 +8,6 @@ public class ShopTaskTests : GameTest
     const string Tasks = Garage + "ViewTask(Clone)/PanMain/";
     const string Shop = "ViewCar(Clone)/ViewGift(Clone)/";
 
-    // the main menu's Start, the day's sign-in closed first
-    static void OpenGarage()
-    {
-        StartGame();
-        if (IsOpen("ViewSignIn"))
-        {
-            Click("ViewSignIn(Clone)/PanMain/BtnExit");
-        }
-        Click("BtnStart");
-        Assert.True(OnScreen(Garage + "PanMain"));
-    }
-
     // saved data with 20 medals won: of all the tasks only the story task "Get 20 stars in total" is finished.
     // The game keeps its tasks and counts in statics, which outlive a test's fresh saved data, so they are set here.
     static TaskInfo TwentyMedalsWon()

@@ -34,12 +34,7 @@ public class UpgradePaintTests : GameTest, IDisposable
     // the main menu's Start, then that button of the garage
     static void OpenFromTheGarage(string button)
     {
-        StartGame();
-        if (IsOpen("ViewSignIn"))
-        {
-            Click("ViewSignIn(Clone)/PanMain/BtnExit");
-        }
-        Click("BtnStart");
+        OpenGarage();
         Click("PanMain/" + button);
     }
 
