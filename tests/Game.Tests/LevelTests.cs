@@ -49,6 +49,7 @@ public class LevelTests : GameTest, IDisposable
         }
         LevelInfoModel.AppointedLevel = null;
         CarController.TestMotor = false;
+        CarController.showAfterWinTest = false;
     }
 
     static void OpenLevels()
@@ -255,6 +256,23 @@ public class LevelTests : GameTest, IDisposable
         Assert.False(OnScreen("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive"));
         Assert.Equal(NGUIText.StripSymbols(i18n.GetString(348)), Text("DialogCommon(Clone)/PanMain/Content"));
         Assert.False(OnScreen("ViewLevelHao(Clone)"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void BackFromATestDrivesResultWithNoChanceLeftChooseOnlySaysSo()
+    {
+        GameSettings.CountTestChance = 2;
+        GameSettings.UseTestChance();
+        // the garage opening again after a test drive's result
+        CarController.showAfterWinTest = true;
+        StartGame();
+        Click("BtnStart");
+        Click(TestDrive + "BtnChoose");
+
+        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(348)), Text("DialogCommon(Clone)/PanMain/Content"));
+        Assert.Null(Constant.SceneName2Load);
+        Assert.Equal(2, PlayerPrefs.GetInt("count_chance", -1));
         NoErrors();
     }
 }
