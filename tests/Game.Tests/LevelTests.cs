@@ -54,8 +54,7 @@ public class LevelTests : GameTest, IDisposable
 
     static void OpenLevels()
     {
-        StartGame();
-        Click("BtnStart");
+        OpenGarage();
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
     }
 
@@ -197,8 +196,7 @@ public class LevelTests : GameTest, IDisposable
     [Fact]
     public void TheTestDriveShowsALevelForALockedBikeAndChooseRacesIt()
     {
-        StartGame();
-        Click("BtnStart");
+        OpenGarage();
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive");
 
         LevelInfo level = LevelInfoModel.GetSelected();
@@ -222,23 +220,20 @@ public class LevelTests : GameTest, IDisposable
     {
         // one test drive earlier today
         GameSettings.CountTestChance = 1;
-        StartGame();
-        Click("BtnStart");
+        OpenGarage();
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive");
         Tap(TestDrive + "BtnChoose");
         Assert.Equal(-1, PlayerPrefs.GetInt("has_test_chance", 0));
 
         // back in the garage the same day: the button takes no tap
         World.Reset();
-        StartGame();
-        Click("BtnStart");
+        OpenGarage();
         Assert.False(Clickable("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive"));
 
         // the next day it does again
         GameSettings.LaunchTime = new TimeSpan(DateTime.Now.AddDays(-1).Ticks).TotalSeconds.ToString();
         World.Reset();
-        StartGame();
-        Click("BtnStart");
+        OpenGarage();
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive");
         Assert.True(OnScreen(TestDrive + "BtnChoose"));
         Assert.Equal(1, PlayerPrefs.GetInt("has_test_chance", 0));
@@ -248,8 +243,7 @@ public class LevelTests : GameTest, IDisposable
     [Fact]
     public void WithNoChanceLeftTheTestDriveButtonHidesAndSaysSo()
     {
-        StartGame();
-        Click("BtnStart");
+        OpenGarage();
         GameSettings.UseTestChance();
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive");
 
