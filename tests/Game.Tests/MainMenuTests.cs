@@ -35,6 +35,8 @@ public class MainMenuTests : GameTest
     [Fact]
     public void SettingsSwitchSaveAndTakeEffect()
     {
+        // a race run earlier in the session leaves the flag on; the game clears it when the garage opens, on the way back
+        SettingController.isRacing = false;
         StartGame();
         Click("PanFoot/BtnSteUp");
         Assert.True(IsOpen("ViewSetting"));
