@@ -86,6 +86,14 @@ public static class Program
                 string[] axis = arg.Split(' ');
                 Input.SetAxis(axis[0], Number(axis[1]));
                 break;
+            case "touch":
+                // a finger held on the screen at that point (pixels from the bottom left) for that long, then lifted
+                string[] touch = arg.Split(' ');
+                Vector2 point = new Vector2(Number(touch[0]), Number(touch[1]));
+                Input.SetTouch(0, point, TouchPhase.Began);
+                World.RunSeconds(Number(touch[2]));
+                Input.SetTouch(0, point, TouchPhase.Ended);
+                break;
             case "tilt":
                 Input.SetAcceleration(new Vector3(Number(arg), 0f, 0f));
                 break;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input: the keys, axes, mouse and acceleration that the player or a test sets; no finger touches.
+// Stand-in for Unity's Input: the keys, axes, mouse, finger touches and acceleration that the player or a test sets.
 using System;
 using System.Collections.Generic;
 
@@ -74,6 +74,17 @@ namespace UnityEngine
         public static void SetAxis(string axisName, float value)
         {
             axes[axisName] = value;
+        }
+
+        // A finger touches the screen at a point (Began), or lifts there (Ended: gone after that frame).
+        public static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
+        {
+            touchList.RemoveAll(t => t.fingerId == fingerId);
+            Touch touch = new Touch();
+            touch.fingerId = fingerId;
+            touch.position = position;
+            touch.phase = phase;
+            touchList.Add(touch);
         }
 
         public static void SetAcceleration(Vector3 value)

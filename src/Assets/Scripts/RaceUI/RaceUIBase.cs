@@ -69,7 +69,7 @@ public abstract class RaceUIBase : AbstractController, ItemSettingWidget.Setting
                 }
                 else
                 {
-                    this.motorSteer = 0f;
+                    this.InputEditor();
                 }
                 this.UpdateControls();
                 if (Input.GetKeyUp(KeyCode.Escape))

@@ -22,7 +22,7 @@ public class Mode_Servival : RaceUI_Mode
         raceUI.survival_redWords.text = "30 s";
         if (showStanding)
         {
-            raceUI.impact_total.text = "/6";
+            raceUI.survival_mingcitotal.text = "/6";
         }
         playerCount = raceMgr.PlayerCount;
     }

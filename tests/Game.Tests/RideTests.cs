@@ -1,0 +1,182 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The race itself (J21): riding the road under the stand-in's physics, steering, laps, standings, and the five modes' rules.
+public class RideTests : GameTest, IDisposable
+{
+    const string Hud = "_RaceUI(Clone)/";
+
+    // the control way is kept by the game beside its saved value
+    public void Dispose()
+    {
+        GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.DEFAULT;
+    }
+
+    // the level of that id chosen on the level screens, started as the level detail's Choose starts it; waits for the start
+    static RaceManager Race(int levelId)
+    {
+        StartGame();
+        for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
+        {
+            for (int item = 0; item < LevelInfoModel.levelPageList[page].Count; item++)
+            {
+                if (LevelInfoModel.levelPageList[page][item].Id == levelId)
+                {
+                    GameSettings.IndexLevelPage = page;
+                    GameSettings.IndexLevelItem = item;
+                }
+            }
+        }
+        LevelInfo level = LevelInfoModel.GetSelected();
+        Assert.Equal(levelId, level.Id);
+        RaceConfig config = RaceConfig.GetLevelConfig(level);
+        VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
+        RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
+        World.RunSeconds(1f);
+        Click("RaceInfo(Clone)/BtnSkip");
+        RunUntil(() => RaceManager.instance.Status == RaceStatus.Racing, 10f);
+        return RaceManager.instance;
+    }
+
+    // runs the game until the condition holds, for at most that long
+    static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0f; t < seconds && !done(); t += 0.1f)
+        {
+            World.RunSeconds(0.1f);
+        }
+        Assert.True(done());
+    }
+
+    // the rider comes round to the finish line a few metres before it, on the road's way
+    static void RideAcrossTheLine(RaceManager race, MotorControl rider)
+    {
+        Transform line = race.Way.StartPoint;
+        rider.transform.position = line.position - line.forward * 5f;
+        rider.transform.rotation = line.rotation;
+        rider.SetupRaceWay(race.Way);
+        RunUntil(() => rider.register.finished, 2f);
+    }
+
+    static float Heading(MotorControl rider)
+    {
+        return rider.transform.eulerAngles.y;
+    }
+
+    static RaceUI_Mode Mode(RaceManager race)
+    {
+        return ((RaceUI_NGUI)race.raceUI).raceModeUI;
+    }
+
+    [Fact]
+    public void TheHeroRidesTheCircuitWithTheAiToTheFinishSteeredByKeysAndTouch()
+    {
+        RaceManager race = Race(1);
+        MotorPlayer hero = race.racer;
+
+        // the keys steer left, the right touch button steers right
+        float heading = Heading(hero);
+        Input.SetAxis("Horizontal", -1f);
+        World.RunSeconds(0.3f);
+        Input.SetAxis("Horizontal", 0f);
+        Assert.True(Mathf.DeltaAngle(heading, Heading(hero)) < -1f);
+        heading = Heading(hero);
+        Input.SetTouch(0, new Vector2(Screen.width - 50f, 50f), TouchPhase.Began);
+        World.RunSeconds(0.5f);
+        Input.SetTouch(0, new Vector2(Screen.width - 50f, 50f), TouchPhase.Ended);
+        World.Step();
+        Assert.True(Mathf.DeltaAngle(heading, Heading(hero)) > 1f);
+        World.RunSeconds(2f);
+
+        // speed on the HUD, the riders moving along the road, the nearby riders on the minimap
+        Assert.True(hero.speed > 50f);
+        Assert.Equal(((int)hero.speed).ToString("000"), Program.Find(Hud + "Speed/Num1").GetComponent<UISprite>().spriteName.Replace("num_speed_", "")
+            + Program.Find(Hud + "Speed/Num2").GetComponent<UISprite>().spriteName.Replace("num_speed_", "")
+            + Program.Find(Hud + "Speed/Num3").GetComponent<UISprite>().spriteName.Replace("num_speed_", ""));
+        foreach (MotorControl rider in race.motors)
+        {
+            Assert.True(rider.register.currentDistance > 10f);
+        }
+        Assert.True(OnScreen(Hud + "Map/MapPlane/AIPoint(Clone)"));
+
+        // with no steering at all the hero follows the road round and crosses the finish first
+        RunUntil(() => race.Status == RaceStatus.Stoped, 150f);
+        Assert.Equal(0, race.finishedStatus);
+        Assert.True(hero.register.finished);
+        Assert.Equal(1, hero.register.currentLap);
+        Assert.Same(hero.register, race.registers[0]);
+        Assert.Equal(0, hero.register.standing);
+        Assert.True(hero.register.totalTime < RaceManager.levelConfig.info.TimeLimit);
+        NoErrors();
+    }
+
+    [Fact]
+    public void WithGravityControlTheTiltSteersAndTheKeysDoNot()
+    {
+        GameSettings.ControlWay = 0;
+        RaceManager race = Race(1);
+        MotorPlayer hero = race.racer;
+        World.RunSeconds(1f);
+
+        float heading = Heading(hero);
+        Input.SetAxis("Horizontal", 1f);
+        World.RunSeconds(0.3f);
+        Input.SetAxis("Horizontal", 0f);
+        Assert.Equal(heading, Heading(hero), 1);
+
+        Input.SetAcceleration(new Vector3(-0.8f, 0f, 0f));
+        World.RunSeconds(0.3f);
+        Input.SetAcceleration(Vector3.zero);
+        Assert.True(Mathf.DeltaAngle(heading, Heading(hero)) < -1f);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ALapCountsOnlyWhenTheLineIsCrossedOnTheRoadsWay()
+    {
+        RaceManager race = Race(1);
+        MotorPlayer hero = race.racer;
+        Transform line = race.Way.StartPoint;
+        RunUntil(() => line.InverseTransformPoint(hero.transform.position).z > 20f, 10f);
+        Assert.Equal(0, hero.register.reachCounter);
+
+        // back across the line against the road's way, then on across it again
+        hero.transform.rotation = line.rotation * Quaternion.Euler(0f, 180f, 0f);
+        RunUntil(() => line.InverseTransformPoint(hero.transform.position).z < -20f, 10f);
+        Assert.Equal(-1, hero.register.reachCounter);
+        hero.transform.rotation = line.rotation;
+        RunUntil(() => line.InverseTransformPoint(hero.transform.position).z > 20f, 10f);
+
+        Assert.Equal(0, hero.register.reachCounter);
+        Assert.Equal(0, hero.register.currentLap);
+        Assert.Equal(RaceStatus.Racing, race.Status);
+        Assert.Equal("1", Text(Hud + "InfoPanel/Lap"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void StandingsPutFinishedRidersFirstByTimeThenTheOthersByTheRoadLeft()
+    {
+        RaceManager race = Race(1);
+        RaceRegister[] riders = race.motors.ConvertAll(rider => rider.register).ToArray();
+        for (int i = 0; i < riders.Length; i++)
+        {
+            riders[i].leftDistance = 1000f + 100f * i;
+        }
+        RaceRegister hero = race.racer.register;
+        hero.leftDistance = 1250f;
+        riders[3].finished = true;
+        riders[3].totalTime = 90f;
+        riders[4].finished = true;
+        riders[4].totalTime = 80f;
+        race.UpdateStandings(true);
+
+        Assert.Equal(new[] { riders[4], riders[3], riders[0], riders[1], riders[2], hero }, race.registers);
+        Assert.Equal(new[] { 2, 3, 4, 1, 0, 5 }, Array.ConvertAll(riders, rider => rider.standing));
+        World.Step();
+        Assert.Equal("6", Text(Hud + "Condition/Rank/Position"));
+        Assert.Equal(Color.red, Program.Find(Hud + "Condition/Rank/Position").GetComponent<UILabel>().color);
+        NoErrors();
+    }
+}
