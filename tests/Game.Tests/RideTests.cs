@@ -14,7 +14,8 @@ public class RideTests : GameTest, IDisposable
     }
 
     // the level of that id chosen on the level screens, started as the level detail's Choose starts it; waits for the start
-    static RaceManager Race(int levelId)
+    // (the traffic cars are the traffic's job: a level may be ridden here without them)
+    static RaceManager Race(int levelId, bool traffic = true)
     {
         StartGame();
         for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
@@ -31,6 +32,10 @@ public class RideTests : GameTest, IDisposable
         LevelInfo level = LevelInfoModel.GetSelected();
         Assert.Equal(levelId, level.Id);
         RaceConfig config = RaceConfig.GetLevelConfig(level);
+        if (!traffic)
+        {
+            config.trafficId = 0;
+        }
         VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
         RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
         World.RunSeconds(1f);
@@ -49,13 +54,20 @@ public class RideTests : GameTest, IDisposable
         Assert.True(done());
     }
 
-    // the rider comes round to the finish line a few metres before it, on the road's way
+    // once past the start, the rider is a few metres before that waypoint, on the road's way (0: the finish line)
+    static void RideFrom(RaceManager race, MotorControl rider, int waypoint)
+    {
+        RunUntil(() => rider.register.reachCounter == 0, 10f);
+        Transform point = race.Way.GetWayPoint(waypoint).t;
+        rider.transform.position = point.position - point.forward * 5f;
+        rider.transform.rotation = point.rotation;
+        rider.SetupRaceWay(race.Way);
+        World.Step();
+    }
+
     static void RideAcrossTheLine(RaceManager race, MotorControl rider)
     {
-        Transform line = race.Way.StartPoint;
-        rider.transform.position = line.position - line.forward * 5f;
-        rider.transform.rotation = line.rotation;
-        rider.SetupRaceWay(race.Way);
+        RideFrom(race, rider, 0);
         RunUntil(() => rider.register.finished, 2f);
     }
 
@@ -177,6 +189,131 @@ public class RideTests : GameTest, IDisposable
         World.Step();
         Assert.Equal("6", Text(Hud + "Condition/Rank/Position"));
         Assert.Equal(Color.red, Program.Find(Hud + "Condition/Rank/Position").GetComponent<UILabel>().color);
+        NoErrors();
+    }
+
+    static Color Colour(string path)
+    {
+        return Program.Find(Hud + path).GetComponent<UILabel>().color;
+    }
+
+    [Fact]
+    public void TheCircuitIsWonWithinTheRankToReachAndLostBehindIt()
+    {
+        // first over the line
+        RaceManager race = Race(1);
+        Assert.Equal("/6", Text(Hud + "Condition/Rank/Total"));
+        RideAcrossTheLine(race, race.racer);
+        Assert.Equal(RaceStatus.Stoped, race.Status);
+        Assert.Equal(0, race.finishedStatus);
+        Assert.InRange(race.racer.register.standing + 1, 1, RaceManager.levelConfig.conditionPass);
+
+        // three riders over the line before the hero: fourth, behind the third place to reach
+        race = Race(1);
+        RideFrom(race, race.racer, 12);
+        for (int i = 0; i < 3; i++)
+        {
+            RideAcrossTheLine(race, race.motors[i]);
+        }
+        World.RunSeconds(0.5f);
+        Assert.Equal("4", Text(Hud + "Condition/Rank/Position"));
+        Assert.Equal(Color.red, Colour("Condition/Rank/Position"));
+        RideAcrossTheLine(race, race.racer);
+        Assert.Equal(RaceStatus.Stoped, race.Status);
+        Assert.Equal(3, race.racer.register.standing);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheTimedModesFailWhenTheLevelsTimeRunsOut()
+    {
+        // time attack, impact, coin, survival
+        foreach (int levelId in new[] { 77, 4, 39, 6 })
+        {
+            RaceManager race = Race(levelId, false);
+            World.RunSeconds(1f);
+            Assert.Equal(RaceStatus.Racing, race.Status);
+            race.racer.register.timeRecords[0] = RaceManager.levelConfig.timeLimitation - 0.5f;
+            World.RunSeconds(1f);
+            Assert.Equal(RaceStatus.Stoped, race.Status);
+            Assert.Equal(GameConst.RACE_RESULT_FAIL, race.finishedStatus);
+        }
+        NoErrors();
+    }
+
+    [Fact]
+    public void TimeAttackImpactAndCoinShowTheirGoalAndEndOnTheLineWithinTheTime()
+    {
+        // time attack: the level's time counts down
+        RaceManager race = Race(77);
+        LevelInfo level = RaceManager.levelConfig.info;
+        Assert.Equal(level.ConditionPass + "s", Text(Hud + "Condition/Time/RedWords"));
+        World.RunSeconds(2f);
+        Assert.InRange(Mode(race).lastTime, level.ConditionPass - 10f, level.ConditionPass - 2f);
+        Assert.Equal(RaceUIBase.FormatSeconds(-1, (int)(Mode(race).lastTime * 100)), Text(Hud + "Condition/Time/Left"));
+        RideAcrossTheLine(race, race.racer);
+        Assert.Equal(0, race.finishedStatus);
+        Assert.True(race.racer.register.totalTime < level.ConditionPass);
+
+        // impact: the traffic cars struck against the number to strike
+        race = Race(4, false);
+        level = RaceManager.levelConfig.info;
+        Assert.Equal("/ " + level.ConditionPass, Text(Hud + "Condition/Impact/Total"));
+        race.racer.register.destoryCars = level.ConditionPass - 1;
+        World.Step();
+        Assert.Equal((level.ConditionPass - 1).ToString(), Text(Hud + "Condition/Impact/Now"));
+        Assert.Equal(Color.red, Colour("Condition/Impact/Now"));
+        race.racer.register.destoryCars = level.ConditionPass;
+        World.Step();
+        Assert.Equal(Color.yellow, Colour("Condition/Impact/Now"));
+        RideAcrossTheLine(race, race.racer);
+        Assert.Equal(0, race.finishedStatus);
+
+        // coin: the coins gathered against the number to gather
+        race = Race(39);
+        level = RaceManager.levelConfig.info;
+        Assert.Equal("/ " + level.ConditionPass, Text(Hud + "Condition/Coin/Total"));
+        Assert.Equal(Color.red, Colour("Condition/Coin/Now"));
+        race.racer.register.coins = level.ConditionPass;
+        World.Step();
+        Assert.Equal(level.ConditionPass.ToString(), Text(Hud + "Condition/Coin/Now"));
+        Assert.Equal(Color.yellow, Colour("Condition/Coin/Now"));
+        RideAcrossTheLine(race, race.racer);
+        Assert.Equal(0, race.finishedStatus);
+        NoErrors();
+    }
+
+    [Fact]
+    public void SurvivalDropsTheLastRiderInTurnAndFailsWhenItIsTheHero()
+    {
+        // the hero starts last: when the time runs out the hero is dropped
+        RaceManager race = Race(6);
+        Assert.Equal("/6", Text(Hud + "Condition/Survival/Total"));
+        Assert.Equal(5, race.racer.register.standing);
+        ((Mode_Servival)Mode(race)).curTime = 0f;
+        World.RunSeconds(0.2f);
+        Assert.Equal(5, race.PlayerCount);
+        Assert.DoesNotContain(race.racer, race.motors);
+        Assert.Equal(RaceStatus.Stoped, race.Status);
+        Assert.Equal(GameConst.RACE_RESULT_FAIL, race.finishedStatus);
+
+        // ahead, the hero sees the last riders dropped down to three, then rides on to the line
+        race = Race(6);
+        RideFrom(race, race.racer, 12);
+        RunUntil(() => race.racer.register.standing == 0, 1f);
+        for (int left = 5; left >= 3; left--)
+        {
+            MotorControl last = race.motors.Find(rider => rider.register.standing == left);
+            ((Mode_Servival)Mode(race)).curTime = 0f;
+            World.RunSeconds(2f);
+            Assert.Equal(left, race.PlayerCount);
+            Assert.False(last.gameObject.activeSelf);
+            Assert.Equal("/ " + left, Text(Hud + "Condition/Survival/Total"));
+        }
+        Assert.Equal("∞ s", Text(Hud + "Condition/Survival/RedWords"));
+        RideAcrossTheLine(race, race.racer);
+        Assert.Equal(0, race.finishedStatus);
+        Assert.Equal(0, race.racer.register.standing);
         NoErrors();
     }
 }
