@@ -80,9 +80,9 @@ public class ResultController : AbstractController
             levelInfo.Id == 40 || levelInfo.Id == 52 || levelInfo.Id == 61 ||
             levelInfo.Id == 71 || levelInfo.Id == 80 || levelInfo.Id == 89)
         {
-            if (GameSettings.CountMedal < ChapterInfoData.datas[LevelInfoModel.chapterIdList.IndexOf(levelInfo.ChapterId - 1)].XingXingCount)
+            if (GameSettings.CountMedal < ChapterInfoData.datas[LevelInfoModel.chapterIdList.IndexOf(levelInfo.ChapterId) - 1].XingXingCount)
             {
-				ComponentConstant.CreateAlert (null, null, i18n.GetString(456), new UIEventListener.VoidDelegate(ShowMainView));
+				ComponentConstant.CreateAlert (null, this, i18n.GetString(456), new UIEventListener.VoidDelegate(ShowMainView));
             }
             else
             {
