@@ -49,7 +49,7 @@ namespace UnityEngine
         // The named method (returning IEnumerator, with no or one parameter) as a coroutine that StopCoroutine(name) can stop.
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            MethodInfo method = World.FindMessageMethod(GetType(), methodName, value != null);
+            MethodInfo method = World.FindMessageMethod(GetType(), methodName, value, value != null);
             if (method == null || !typeof(IEnumerator).IsAssignableFrom(method.ReturnType))
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");

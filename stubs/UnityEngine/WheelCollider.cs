@@ -1,4 +1,4 @@
-// Stand-in for Unity's WheelCollider, WheelHit, WheelFrictionCurve and JointSpring: hold the wheel's settings; no wheel physics, so it never touches ground.
+// Stand-in for Unity's WheelCollider, WheelHit, WheelFrictionCurve and JointSpring: hold the wheel's settings; the wheel touches ground when a collider lies below it within its radius and suspension; no wheel forces.
 namespace UnityEngine
 {
     public class WheelCollider : Collider
@@ -13,12 +13,24 @@ namespace UnityEngine
         {
         }
 
-        public bool isGrounded { get { return false; } }
+        public bool isGrounded
+        {
+            get
+            {
+                WheelHit hit;
+                return GetGroundHit(out hit);
+            }
+        }
 
+        // The ground under the wheel: the first collider straight below its centre, within radius and suspension.
         public bool GetGroundHit(out WheelHit hit)
         {
             hit = new WheelHit();
-            return false;
+            RaycastHit ground;
+            if (!enabled || !gameObject.activeInHierarchy || !Physics.Raycast(transform.position, -transform.up, out ground, radius + suspensionDistance))
+                return false;
+            hit.point = ground.point;
+            return true;
         }
     }
 

@@ -22,9 +22,12 @@ public class MotorFacotry
 		return CreateCar(VIEW_PATH + name, position, rotation);
 	}
 
+	//交通车放在一个空物体下, 交通车离开视野时连同它一起销毁 (TrafficInfo.DestroyInvisableCars)
 	public static GameObject CreateTrafficCar(string name, Vector3 position, Quaternion rotation)
 	{
-		return CreateCar(TRAFFIC_PATH + name, position, rotation);
+		GameObject car = CreateCar(TRAFFIC_PATH + name, position, rotation);
+		car.transform.parent = new GameObject(name).transform;
+		return car;
 	}
 
 	//释放缓存的模型, 之后由 Resources.UnloadUnusedAssets 卸载

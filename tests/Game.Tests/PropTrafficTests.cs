@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Props (J22) and traffic and barricades (J23) in the race: pick-ups on the road, the stocked props and their refill, traffic cars struck or hit, barricades struck.
+public class PropTrafficTests : GameTest
+{
+    const string Hud = "_RaceUI(Clone)/";
+
+    // the level of that id chosen on the level screens and started as the level detail's Choose starts it; waits for the start
+    static RaceManager Race(int levelId)
+    {
+        StartGame();
+        for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
+        {
+            for (int item = 0; item < LevelInfoModel.levelPageList[page].Count; item++)
+            {
+                if (LevelInfoModel.levelPageList[page][item].Id == levelId)
+                {
+                    GameSettings.IndexLevelPage = page;
+                    GameSettings.IndexLevelItem = item;
+                }
+            }
+        }
+        RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoModel.GetSelected());
+        VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
+        RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
+        World.RunSeconds(1f);
+        if (OnScreen("RaceInfo(Clone)/BtnSkip"))
+        {
+            Click("RaceInfo(Clone)/BtnSkip");
+        }
+        World.RunSeconds(3.5f);
+        Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
+        return RaceManager.instance;
+    }
+
+    static void Key(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        World.Step();
+        Input.SetKey(key, false);
+        World.RunSeconds(0.5f);
+    }
+
+    // a point on the road that far ahead of the rider, at that height
+    static Vector3 Ahead(MotorControl rider, float distance, float height)
+    {
+        Vector3 point = rider.transform.position + rider.transform.forward * distance;
+        point.y = height;
+        return point;
+    }
+
+    static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (int frames = (int)(seconds * 30); frames > 0 && !done(); frames--)
+        {
+            World.Step();
+        }
+        Assert.True(done());
+    }
+
+    static List<TCarTest> TrafficCars()
+    {
+        List<TCarTest> cars = new List<TCarTest>();
+        foreach (TCarTest car in UnityEngine.Object.FindObjectsOfType(typeof(TCarTest)))
+        {
+            cars.Add(car);
+        }
+        return cars;
+    }
+
+    [Fact]
+    public void PropsAreTakenOnTheRoadAndTheStockedOnesFireFromTheHudAndTheKeys()
+    {
+        StartGame();
+        GameSettings.CountBullet = 1;
+        GameSettings.CountSuper = 1;
+        GameSettings.CountMagnet = 1;
+        RaceManager race = Race(1);
+        MotorPlayer hero = race.racer;
+        Assert.Equal("1", Text(Hud + "ItemBullet/Count"));
+        Assert.Equal("1", Text(Hud + "ItemSuper/Count"));
+
+        // the missile, at the rider ahead
+        Click(Hud + "ItemBullet");
+        World.RunSeconds(1f);
+        Assert.Equal(1, hero.register.destoryCars);
+        Assert.Equal("0", Text(Hud + "ItemBullet/Count"));
+        Assert.Equal(0, PlayerPrefs.GetInt("count_bullet"));
+
+        // N nitro, B super, M magnet
+        Key(KeyCode.N);
+        Assert.Equal(1, hero.register.nitroFireCount);
+        Key(KeyCode.B);
+        Assert.Equal(RaceConst.CRASH_POWER_LEVEL4, hero.crashPower);
+        Assert.Equal("0", Text(Hud + "ItemSuper/Count"));
+        Assert.Equal(0, PlayerPrefs.GetInt("count_super"));
+        Key(KeyCode.M);
+        Assert.True(hero.magnet);
+        Assert.Equal("0", Text(Hud + "ItemMagnet/Count"));
+        Assert.Equal(0, PlayerPrefs.GetInt("count_magnet"));
+
+        // a coin and a missile box on the road, ridden through
+        Transform coin = GameObject.Find("Coin(Clone)").transform;
+        Transform box = GameObject.FindGameObjectWithTag(RaceConst.TAG_PROPBULLET).transform;
+        coin.position = Ahead(hero, 6f, 1f);
+        box.position = Ahead(hero, 10f, 0.3f);
+        World.RunSeconds(1f);
+        Assert.False(coin.gameObject.activeSelf);
+        Assert.Equal("1", Text(Hud + "InfoPanel/Coin"));
+        Assert.False(box.gameObject.activeSelf);
+        Assert.Equal("1", Text(Hud + "ItemBullet/Count"));
+        Assert.Equal(1, PlayerPrefs.GetInt("count_bullet"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void AnEmptyStockIsRefilledForCoinsMidRaceAndRefusedWithoutEnoughCoins()
+    {
+        StartGame();
+        GameSettings.CountSuper = 0;
+        GameSettings.CountMagnet = 0;
+        GameSettings.CountCoin = 1200;
+        RaceManager race = Race(1);
+        MotorPlayer hero = race.racer;
+        Assert.Equal("0", Text(Hud + "ItemSuper/Count"));
+        Assert.Equal("1000", Text(Hud + "ItemSuper/Cost"));
+        Assert.Equal("500", Text(Hud + "ItemMagnet/Cost"));
+
+        // the super's refill, paid: one in stock, not yet used
+        Click(Hud + "ItemSuper");
+        Assert.Equal(200, PlayerPrefs.GetInt("count_coin"));
+        Assert.Equal("1", Text(Hud + "ItemSuper/Count"));
+        Assert.Equal(1, PlayerPrefs.GetInt("count_super"));
+        Assert.NotEqual(RaceConst.CRASH_POWER_LEVEL4, hero.crashPower);
+        Assert.Equal("-1000Gold", Text(Hud + "PanelRoot/ItemToast01(Clone)/Label"));
+        Assert.Equal(RaceStatus.Racing, race.Status);
+
+        // the magnet's refill, refused for want of coins
+        Click(Hud + "ItemMagnet");
+        Assert.Equal(200, PlayerPrefs.GetInt("count_coin"));
+        Assert.Equal("0", Text(Hud + "ItemMagnet/Count"));
+        Assert.Equal(0, PlayerPrefs.GetInt("count_magnet"));
+        Assert.False(hero.magnet);
+        Assert.Contains("not enough", Text(Hud + "PanelRoot/ItemToast01(Clone)[2]/Label"));
+
+        // the bought super, used
+        Click(Hud + "ItemSuper");
+        Assert.Equal(RaceConst.CRASH_POWER_LEVEL4, hero.crashPower);
+        Assert.Equal(0, PlayerPrefs.GetInt("count_super"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TrafficCarsRideTheRoadWhereTheLevelHasTrafficAndAreStruckWithSuper()
+    {
+        RaceManager race = Race(2);
+        MotorPlayer hero = race.racer;
+        RunUntil(() => TrafficCars().Count > 0, 5f);
+        foreach (TCarTest car in TrafficCars())
+        {
+            Assert.StartsWith("TCar_", car.name);
+            Assert.Contains(car.transform.parent.name, TrafficManager.trafficCarNames);
+            Assert.InRange(car.transform.position.y, -0.5f, 0.5f);
+        }
+
+        // with super the hero rides into a car and strikes it (his sword not out)
+        Key(KeyCode.B);
+        RunUntil(() => !hero.attack, 2f);
+        TCarTest struck = TrafficCars()[0];
+        struck.transform.position = Ahead(hero, 3f, 0f);
+        World.RunSeconds(0.5f);
+        Assert.True(struck.attacked);
+        Assert.Equal(1, hero.register.destoryCars);
+        Assert.True(struck.transform.position.y > 1f);
+        Assert.True(hero.speed > 50f);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ARiderWhoHitsATrafficCarWithoutSuperIsSlowed()
+    {
+        RaceManager race = Race(2);
+        MotorPlayer hero = race.racer;
+        RunUntil(() => TrafficCars().Count > 0 && hero.speed > 100f && !hero.attack, 10f);
+        TCarTest car = TrafficCars()[0];
+        car.transform.position = Ahead(hero, 3f, 0f);
+        World.Step();
+        Assert.False(car.attacked);
+        Assert.Equal(0, hero.register.destoryCars);
+        Assert.True(hero.speed < 50f);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ABarricadeStruckFastFliesOffAndOneStruckSlowlyOnlyFalls()
+    {
+        RaceManager race = Race(1);
+        MotorPlayer hero = race.racer;
+        List<Transform> barricades = BarricadeManager.instance.barricades;
+
+        // slowly: the barricade falls where it stands and the rider is slowed
+        Assert.True(hero.speed < 100f);
+        float speed = hero.speed;
+        barricades[0].position = Ahead(hero, 1.5f, 0f);
+        World.RunSeconds(0.1f);
+        Assert.True(hero.speed < speed);
+        World.RunSeconds(0.2f);
+        Assert.InRange(barricades[0].position.y, -0.1f, 0.1f);
+        World.RunSeconds(0.5f);
+        Assert.False(barricades[0].gameObject.activeSelf);
+
+        // fast: it flies off
+        RunUntil(() => hero.speed >= RaceConst.STRIKE_SPEED_MIN, 10f);
+        barricades[1].position = Ahead(hero, 1.5f, 0f);
+        World.RunSeconds(0.3f);
+        Assert.True(barricades[1].position.y > 1f);
+        World.RunSeconds(0.5f);
+        Assert.False(barricades[1].gameObject.activeSelf);
+        NoErrors();
+    }
+}
