@@ -8,10 +8,11 @@ public class PropTrafficTests : GameTest
 {
     const string Hud = "_RaceUI(Clone)/";
 
-    // the level of that id chosen on the level screens and started as the level detail's Choose starts it; waits for the start
+    // the level of that id chosen on the level screens and started as the level detail's Choose starts it, steered by keys; waits for the start
     static RaceManager Race(int levelId)
     {
         StartGame();
+        GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
         for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
         {
             for (int item = 0; item < LevelInfoModel.levelPageList[page].Count; item++)
@@ -113,6 +114,43 @@ public class PropTrafficTests : GameTest
         Assert.False(box.gameObject.activeSelf);
         Assert.Equal("1", Text(Hud + "ItemBullet/Count"));
         Assert.Equal(1, PlayerPrefs.GetInt("count_bullet"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheNitroMagnetAndDashBoxesGiveTheirEffectAndTheMagnetDrawsTheCoins()
+    {
+        StartGame();
+        GameSettings.CountMagnet = 1;
+        RaceManager race = Race(1);
+        MotorPlayer hero = race.racer;
+
+        // nitro: a full nitro bar
+        GameObject.FindGameObjectWithTag(RaceConst.TAG_PROPNITRO).transform.position = Ahead(hero, 6f, 0.3f);
+        World.RunSeconds(1f);
+        Assert.Equal(1f, Program.Find(Hud + "ShiftPower").GetComponent<UISprite>().fillAmount, 2);
+
+        // magnet: one more in stock
+        GameObject.FindGameObjectWithTag(RaceConst.TAG_PROPMAGNET).transform.position = Ahead(hero, 6f, 0.3f);
+        World.RunSeconds(1f);
+        Assert.Equal("2", Text(Hud + "ItemMagnet/Count"));
+        Assert.Equal(2, PlayerPrefs.GetInt("count_magnet"));
+
+        // dash: a burst of speed; the dash box stays on the road
+        GameObject dash = GameObject.FindGameObjectWithTag(RaceConst.TAG_PROPDASH);
+        dash.transform.position = Ahead(hero, 6f, 0f);
+        World.RunSeconds(1f);
+        Assert.True(hero.dashShift);
+        Assert.True(dash.activeSelf);
+
+        // the magnet draws the coins near the rider to him
+        Transform coin = GameObject.Find("Coin(Clone)").transform;
+        RunUntil(() => Vector3.Distance(hero.transform.position, coin.position) < 40f, 30f);
+        Assert.Equal("0", Text(Hud + "InfoPanel/Coin"));
+        Key(KeyCode.M);
+        World.RunSeconds(1f);
+        Assert.False(coin.gameObject.activeSelf);
+        Assert.NotEqual("0", Text(Hud + "InfoPanel/Coin"));
         NoErrors();
     }
 
