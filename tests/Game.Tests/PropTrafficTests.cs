@@ -37,6 +37,13 @@ public class PropTrafficTests : GameTest
         return RaceManager.instance;
     }
 
+    // a tap on the HUD, and one frame
+    static void Tap(string path)
+    {
+        Program.Find(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        World.Step();
+    }
+
     static void Key(KeyCode key)
     {
         Input.SetKey(key, true);
@@ -102,6 +109,12 @@ public class PropTrafficTests : GameTest
         Assert.True(hero.magnet);
         Assert.Equal("0", Text(Hud + "ItemMagnet/Count"));
         Assert.Equal(0, PlayerPrefs.GetInt("count_magnet"));
+
+        // the sword, swung to the left for half a second
+        Tap(Hud + "ItemAttackLeft");
+        Assert.True(Array.Exists(hero.swordsLeft, sword => sword.gameObject.activeSelf));
+        World.RunSeconds(0.5f);
+        Assert.False(Array.Exists(hero.swordsLeft, sword => sword.gameObject.activeSelf));
 
         // a coin and a missile box on the road, ridden through
         Transform coin = GameObject.Find("Coin(Clone)").transform;
@@ -229,6 +242,23 @@ public class PropTrafficTests : GameTest
         Assert.False(car.attacked);
         Assert.Equal(0, hero.register.destoryCars);
         Assert.True(hero.speed < 50f);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ATrafficCarMetWithTheSwordOutIsCutAway()
+    {
+        RaceManager race = Race(2);
+        MotorPlayer hero = race.racer;
+        RunUntil(() => TrafficCars().Count > 0 && !hero.attack && hero.canAttack, 10f);
+        Tap(Hud + "ItemAttackRight");
+        Assert.True(hero.attack);
+        TCarTest car = TrafficCars()[0];
+        car.transform.position = Ahead(hero, 3f, 0f);
+        World.RunSeconds(0.5f);
+        Assert.True(car.attacked);
+        Assert.Equal(1, hero.register.destoryCars);
+        Assert.Equal("3", Text(Hud + "InfoPanel/Coin"));
         NoErrors();
     }
 
