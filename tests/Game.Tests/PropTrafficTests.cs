@@ -28,10 +28,7 @@ public class PropTrafficTests : GameTest
         VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
         RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
         World.RunSeconds(1f);
-        if (OnScreen("RaceInfo(Clone)/BtnSkip"))
-        {
-            Click("RaceInfo(Clone)/BtnSkip");
-        }
+        Click("RaceInfo(Clone)/BtnSkip");
         World.RunSeconds(3.5f);
         Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
         return RaceManager.instance;
@@ -280,8 +277,10 @@ public class PropTrafficTests : GameTest
         World.RunSeconds(0.5f);
         Assert.False(barricades[0].gameObject.activeSelf);
 
-        // fast: it flies off
+        // fast: it flies off (the circuit has no traffic)
         RunUntil(() => hero.speed >= RaceConst.STRIKE_SPEED_MIN, 10f);
+        Assert.Null(race.traffic);
+        Assert.Empty(TrafficCars());
         barricades[1].position = Ahead(hero, 1.5f, 0f);
         World.RunSeconds(0.3f);
         Assert.True(barricades[1].position.y > 1f);
