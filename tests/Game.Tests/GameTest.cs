@@ -66,4 +66,72 @@ public abstract class GameTest
     {
         Assert.Empty(World.Errors);
     }
+
+    // the level of that id picked on the level screens and started as the level detail's Choose starts it
+    // (without its traffic where a test wants none); the mode's intro skipped, returns with the race on
+    protected static RaceManager Race(int levelId, bool traffic = true)
+    {
+        StartGame();
+        for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
+        {
+            for (int item = 0; item < LevelInfoModel.levelPageList[page].Count; item++)
+            {
+                if (LevelInfoModel.levelPageList[page][item].Id == levelId)
+                {
+                    GameSettings.IndexLevelPage = page;
+                    GameSettings.IndexLevelItem = item;
+                }
+            }
+        }
+        RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoModel.GetSelected());
+        Assert.Equal(levelId, config.info.Id);
+        if (!traffic)
+        {
+            config.trafficId = 0;
+        }
+        VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
+        RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
+        World.RunSeconds(1f);
+        Click("RaceInfo(Clone)/BtnSkip");
+        World.RunSeconds(3.5f);
+        Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
+        return RaceManager.instance;
+    }
+
+    // runs the game frame by frame until the condition holds, for at most that long
+    protected static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (int frames = (int)(seconds * 30); frames > 0 && !done(); frames--)
+        {
+            World.Step();
+        }
+        Assert.True(done());
+    }
+
+    // a key pressed and released, as the player's key command does
+    protected static void Key(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        World.Step();
+        Input.SetKey(key, false);
+        World.RunSeconds(0.5f);
+    }
+
+    // the chapters and levels locked and unlocked as a start reads them from the (fresh) saved data, whatever an earlier
+    // test unlocked: the game keeps them in statics, which outlive a test's saved data
+    protected static void ReadLevelsAnew()
+    {
+        GameSettings.LoadData();
+        foreach (ChapterInfo chapter in ChapterInfoData.datas)
+        {
+            chapter.Locked = GameSettings.GetChapterLocked(chapter);
+        }
+        foreach (LevelInfo[] chapter in LevelInfoData.datas)
+        {
+            foreach (LevelInfo level in chapter)
+            {
+                level.UpdateState(null, false);
+            }
+        }
+    }
 }

@@ -15,16 +15,11 @@ public class LevelTests : GameTest, IDisposable
     public LevelTests()
     {
         // the level tables as a start reads them from the (fresh) saved data, whatever an earlier test unlocked
-        GameSettings.LoadData();
-        foreach (ChapterInfo chapter in ChapterInfoData.datas)
-        {
-            chapter.Locked = GameSettings.GetChapterLocked(chapter);
-        }
+        ReadLevelsAnew();
         foreach (LevelInfo[] chapter in LevelInfoData.datas)
         {
             foreach (LevelInfo level in chapter)
             {
-                level.UpdateState(null, false);
                 carIds.Add(new KeyValuePair<LevelInfo, int>(level, level.CarId));
             }
         }

@@ -14,18 +14,7 @@ public class PauseResultTests : GameTest
     {
         // the levels, tasks and counts as a start reads them from the (fresh) saved data, whatever an earlier test earned:
         // the game keeps them in statics, which outlive a test's fresh saved data
-        GameSettings.LoadData();
-        foreach (ChapterInfo chapter in ChapterInfoData.datas)
-        {
-            chapter.Locked = GameSettings.GetChapterLocked(chapter);
-        }
-        foreach (LevelInfo[] chapter in LevelInfoData.datas)
-        {
-            foreach (LevelInfo level in chapter)
-            {
-                level.UpdateState(null, false);
-            }
-        }
+        ReadLevelsAnew();
         foreach (TaskInfo[] list in TaskInfoData.datas)
         {
             foreach (TaskInfo info in list)
@@ -40,58 +29,12 @@ public class PauseResultTests : GameTest
         LevelInfoModel.AppointedLevel = null;
     }
 
-    // the level of that id started as its detail's Choose starts it (here without its traffic where wanted); waits for the start
-    static RaceManager Race(int levelId, bool traffic = true)
-    {
-        StartGame();
-        for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
-        {
-            for (int item = 0; item < LevelInfoModel.levelPageList[page].Count; item++)
-            {
-                if (LevelInfoModel.levelPageList[page][item].Id == levelId)
-                {
-                    GameSettings.IndexLevelPage = page;
-                    GameSettings.IndexLevelItem = item;
-                }
-            }
-        }
-        RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoModel.GetSelected());
-        Assert.Equal(levelId, config.info.Id);
-        if (!traffic)
-        {
-            config.trafficId = 0;
-        }
-        VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
-        RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
-        World.RunSeconds(1f);
-        Click("RaceInfo(Clone)/BtnSkip");
-        RunUntil(() => RaceManager.instance.Status == RaceStatus.Racing, 10f);
-        return RaceManager.instance;
-    }
-
     // the race ended through the race manager, as a mode or the finish line ends it; waits for the result's coins
     static void Finish(RaceManager race)
     {
         race.Finished(0);
         RunUntil(() => OnScreen("ViewResult(Clone)"), 5f);
         World.RunSeconds(5f);
-    }
-
-    static void RunUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0f; t < seconds && !done(); t += 0.5f)
-        {
-            World.RunSeconds(0.5f);
-        }
-        Assert.True(done());
-    }
-
-    static void Key(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        World.Step();
-        Input.SetKey(key, false);
-        World.RunSeconds(0.5f);
     }
 
     // the medals left on the result

@@ -8,30 +8,11 @@ public class PropTrafficTests : GameTest
 {
     const string Hud = "_RaceUI(Clone)/";
 
-    // the level of that id chosen on the level screens and started as the level detail's Choose starts it, steered by keys; waits for the start
-    static RaceManager Race(int levelId)
+    // these races are steered by keys, as chosen in the settings
+    public PropTrafficTests()
     {
-        StartGame();
+        GameSettings.LoadData();
         GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
-        for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
-        {
-            for (int item = 0; item < LevelInfoModel.levelPageList[page].Count; item++)
-            {
-                if (LevelInfoModel.levelPageList[page][item].Id == levelId)
-                {
-                    GameSettings.IndexLevelPage = page;
-                    GameSettings.IndexLevelItem = item;
-                }
-            }
-        }
-        RaceConfig config = RaceConfig.GetLevelConfig(LevelInfoModel.GetSelected());
-        VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
-        RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
-        World.RunSeconds(1f);
-        Click("RaceInfo(Clone)/BtnSkip");
-        World.RunSeconds(3.5f);
-        Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
-        return RaceManager.instance;
     }
 
     // a tap on the HUD, and one frame
@@ -41,29 +22,12 @@ public class PropTrafficTests : GameTest
         World.Step();
     }
 
-    static void Key(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        World.Step();
-        Input.SetKey(key, false);
-        World.RunSeconds(0.5f);
-    }
-
     // a point on the road that far ahead of the rider, at that height
     static Vector3 Ahead(MotorControl rider, float distance, float height)
     {
         Vector3 point = rider.transform.position + rider.transform.forward * distance;
         point.y = height;
         return point;
-    }
-
-    static void RunUntil(Func<bool> done, float seconds)
-    {
-        for (int frames = (int)(seconds * 30); frames > 0 && !done(); frames--)
-        {
-            World.Step();
-        }
-        Assert.True(done());
     }
 
     static List<TCarTest> TrafficCars()

@@ -13,47 +13,6 @@ public class RideTests : GameTest, IDisposable
         GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.DEFAULT;
     }
 
-    // the level of that id chosen on the level screens, started as the level detail's Choose starts it; waits for the start
-    // (the traffic cars are the traffic's job: a level may be ridden here without them)
-    static RaceManager Race(int levelId, bool traffic = true)
-    {
-        StartGame();
-        for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
-        {
-            for (int item = 0; item < LevelInfoModel.levelPageList[page].Count; item++)
-            {
-                if (LevelInfoModel.levelPageList[page][item].Id == levelId)
-                {
-                    GameSettings.IndexLevelPage = page;
-                    GameSettings.IndexLevelItem = item;
-                }
-            }
-        }
-        LevelInfo level = LevelInfoModel.GetSelected();
-        Assert.Equal(levelId, level.Id);
-        RaceConfig config = RaceConfig.GetLevelConfig(level);
-        if (!traffic)
-        {
-            config.trafficId = 0;
-        }
-        VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, MotorInfoModel.GetSelected());
-        RaceManager.StartLevel(config, player, config.info.PlayerArray.Length);
-        World.RunSeconds(1f);
-        Click("RaceInfo(Clone)/BtnSkip");
-        RunUntil(() => RaceManager.instance.Status == RaceStatus.Racing, 10f);
-        return RaceManager.instance;
-    }
-
-    // runs the game until the condition holds, for at most that long
-    static void RunUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0f; t < seconds && !done(); t += 0.1f)
-        {
-            World.RunSeconds(0.1f);
-        }
-        Assert.True(done());
-    }
-
     // once past the start, the rider is a few metres before that waypoint, on the road's way (0: the finish line)
     static void RideFrom(RaceManager race, MotorControl rider, int waypoint)
     {
