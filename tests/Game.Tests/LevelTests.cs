@@ -31,6 +31,8 @@ public class LevelTests : GameTest, IDisposable
         GameSettings.CountMedal = 0;
         GameSettings.IndexLevelPage = 0;
         GameSettings.IndexLevelItem = 0;
+        // a player who has done the tutorial, whose Continue opens the levels
+        GameSettings.GuideFinished4Key = true;
         LevelInfoModel.AppointedLevel = null;
         Constant.SceneName2Load = null;
     }

@@ -340,7 +340,7 @@ public class GameSettings
     {
         get
         {
-            return true;
+            return guideFinished4Key;
         }
         set
         {

@@ -14,7 +14,7 @@ public class Help11_Nitro : HelpStepBase
 
     public override bool Update(float deltaTime)
     {
-        if (prepareTime > 0f)
+        if (prepareTime >= 0f)
         {
             prepareTime -= deltaTime;
             if (prepareTime < 0f)

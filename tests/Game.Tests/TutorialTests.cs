@@ -1,0 +1,158 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class TutorialTests : GameTest, IDisposable
+{
+    const string Help = "_RaceUI(Clone)/PanelRoot/Tutorial(Clone)/Camera/";
+
+    public TutorialTests()
+    {
+        // the settings are read once a session: a new player has not done the tutorial
+        GameSettings.LoadData();
+        GameSettings.GuideFinished4Key = false;
+        LevelInfoModel.AppointedLevel = null;
+    }
+
+    public void Dispose()
+    {
+        // as the level screen does when it opens
+        LevelInfoModel.AppointedLevel = null;
+    }
+
+    // the main menu, with the day's sign-in closed if it shows
+    static void StartTheGame()
+    {
+        StartGame();
+        if (IsOpen("ViewSignIn"))
+        {
+            Click("ViewSignIn(Clone)/PanMain/BtnExit");
+        }
+    }
+
+    static void ContinueFromTheGarage()
+    {
+        StartTheGame();
+        Click("BtnStart");
+        Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
+    }
+
+    // the next help step comes (at most twenty seconds on): it begins to say these words and asks for this
+    static void Shows(int words, int ask)
+    {
+        for (int i = 0; i < 600 && !OnScreen(Help + "Condition"); i++)
+        {
+            World.Step();
+        }
+        World.RunSeconds(0.5f);
+        Assert.StartsWith(Text(Help + "Assistant/Chat"), NGUIText.StripSymbols(i18n.GetString(words)));
+        Assert.Equal(i18n.GetString(ask), Text(Help + "Condition"));
+    }
+
+    // no error but those of the traffic's cars and the nitro's camera wind, whose prefabs come with the props' and traffic's job
+    static void NoErrorsButTheTrafficAndWind()
+    {
+        Assert.Empty(World.Errors.FindAll(e =>
+            !e.StackTrace.Contains("TrafficManager.CreateTrafficCar") && !e.StackTrace.Contains("MotorCamera22.Update")));
+    }
+
+    [Fact]
+    public void TheFirstContinueRidesTheTutorialItsStepsFollowWhatTheRiderDoesAndSkipEndsIt()
+    {
+        ContinueFromTheGarage();
+        World.RunSeconds(1f);
+        Assert.Equal("M07_A1", Application.loadedLevelName);
+
+        // the guide's mode, then the race starts and the bike speeds up by itself
+        Shows(282, 304);
+        Click(Help + "Screen");
+        Assert.False(OnScreen(Help));
+        Click("RaceInfo(Clone)/BtnSkip");
+        World.RunSeconds(4f);
+        Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
+        Shows(288, 304);
+        Click(Help + "Screen");
+        // steering: a tap on a turn button
+        Shows(289, 305);
+        Click(Help + "TurnLeft");
+        Assert.False(OnScreen(Help));
+        // attack
+        Shows(357, 358);
+        Assert.True(OnScreen("_RaceUI(Clone)/ItemAttackLeft"));
+
+        Click(Help + "BtnSkip");
+        Assert.Equal(i18n.GetString(273), Text("DialogCommon(Clone)/PanMain/Content"));
+        Click("DialogCommon(Clone)/PanMain/BtnConfirm");
+        World.RunSeconds(1f);
+        Assert.Equal("PrimaryScene", Application.loadedLevelName);
+        Assert.True(OnScreen("PrimaryScene(Clone)/PanelRoot/PanMain/BtnStart"));
+        Assert.Equal(1, PlayerPrefs.GetInt("guide_finished_one", -1));
+        NoErrorsButTheTrafficAndWind();
+    }
+
+    [Fact]
+    public void TheGuideIsSavedAsDoneSoTheSecondContinueOpensTheLevels()
+    {
+        ContinueFromTheGarage();
+        Assert.Equal(1, PlayerPrefs.GetInt("guide_finished4key", 0));
+
+        // the next start of the game
+        typeof(GameSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        GameSettings.LoadData();
+        LevelInfoModel.AppointedLevel = null;
+        StartTheGame();
+        Click("BtnStart");
+        Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
+        Assert.Equal("PrimaryScene", Application.loadedLevelName);
+        Assert.True(OnScreen("ViewLevel(Clone)"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheSettingsGuideButtonRidesTheTutorialToItsEndAndTheSprintStepSetsTheGuidesBarricadesUpAgain()
+    {
+        StartTheGame();
+        Click("BtnSteUp");
+        Click("SettingScene(Clone)/PanMain/BtnGuide");
+        World.RunSeconds(1f);
+        Assert.Equal("M07_A1", Application.loadedLevelName);
+        Shows(282, 304);
+        Click(Help + "Screen");
+        Click("RaceInfo(Clone)/BtnSkip");
+        World.RunSeconds(4f);
+        Shows(288, 304);
+        Click(Help + "Screen");
+        Shows(289, 305);
+        Click(Help + "TurnRight");
+        Shows(357, 358);
+        Click(Help + "SelectorProp");
+        Shows(359, 360);
+        Click(Help + "SelectorProp");
+        Shows(361, 362);
+        Click(Help + "Screen");
+        Shows(292, 309);
+        Click(Help + "SelectorProp");
+
+        // a barricade of the guide's road knocked down is put up again for the sprint
+        MotorControl rider = RaceManager.instance.racer;
+        Transform barricade = BarricadeManager.instance.barricades[0];
+        Assert.Equal("GuideBarricades", barricade.parent.name);
+        BarricadeManager.instance.Strike(0, false, RaceManager.instance, rider);
+        World.RunSeconds(1f);
+        Assert.False(barricade.gameObject.activeSelf);
+        // the magnet once the bike has ridden far enough
+        Shows(293, 310);
+        Assert.True(rider.currentDistance > 780f);
+        Click(Help + "SelectorProp");
+        Assert.True(barricade.gameObject.activeSelf);
+        Shows(294, 312);
+        Click(Help + "SelectorProp");
+
+        // the tutorial is over; the race goes on
+        Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(NewerTutorial)));
+        Assert.False(OnScreen("_RaceUI(Clone)/PanelRoot/Tutorial(Clone)"));
+        Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
+        NoErrorsButTheTrafficAndWind();
+    }
+}
