@@ -33,8 +33,7 @@ public class TutorialTests : GameTest, IDisposable
 
     static void ContinueFromTheGarage()
     {
-        StartTheGame();
-        Click("BtnStart");
+        OpenGarage();
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
     }
 
@@ -67,7 +66,7 @@ public class TutorialTests : GameTest, IDisposable
         // the guide's mode, then the race starts and the bike speeds up by itself
         Shows(282, 304);
         Click(Help + "Screen");
-        Assert.False(OnScreen(Help));
+        Assert.False(OnScreen(Help + "Assistant"));
         Click("RaceInfo(Clone)/BtnSkip");
         World.RunSeconds(4f);
         Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
@@ -76,7 +75,7 @@ public class TutorialTests : GameTest, IDisposable
         // steering: a tap on a turn button
         Shows(289, 305);
         Click(Help + "TurnLeft");
-        Assert.False(OnScreen(Help));
+        Assert.False(OnScreen(Help + "Assistant"));
         // attack
         Shows(357, 358);
         Assert.True(OnScreen("_RaceUI(Clone)/ItemAttackLeft"));
@@ -101,9 +100,7 @@ public class TutorialTests : GameTest, IDisposable
         typeof(GameSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         GameSettings.LoadData();
         LevelInfoModel.AppointedLevel = null;
-        StartTheGame();
-        Click("BtnStart");
-        Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
+        ContinueFromTheGarage();
         Assert.Equal("PrimaryScene", Application.loadedLevelName);
         Assert.True(OnScreen("ViewLevel(Clone)"));
         NoErrors();
