@@ -49,13 +49,6 @@ public class TutorialTests : GameTest, IDisposable
         Assert.Equal(i18n.GetString(ask), Text(Help + "Condition"));
     }
 
-    // no error but those of the traffic's cars and the nitro's camera wind, whose prefabs come with the props' and traffic's job
-    static void NoErrorsButTheTrafficAndWind()
-    {
-        Assert.Empty(World.Errors.FindAll(e =>
-            !e.StackTrace.Contains("TrafficManager.CreateTrafficCar") && !e.StackTrace.Contains("MotorCamera22.Update")));
-    }
-
     [Fact]
     public void TheFirstContinueRidesTheTutorialItsStepsFollowWhatTheRiderDoesAndSkipEndsIt()
     {
@@ -87,7 +80,7 @@ public class TutorialTests : GameTest, IDisposable
         Assert.Equal("PrimaryScene", Application.loadedLevelName);
         Assert.True(OnScreen("PrimaryScene(Clone)/PanelRoot/PanMain/BtnStart"));
         Assert.Equal(1, PlayerPrefs.GetInt("guide_finished_one", -1));
-        NoErrorsButTheTrafficAndWind();
+        NoErrors();
     }
 
     [Fact]
@@ -150,6 +143,6 @@ public class TutorialTests : GameTest, IDisposable
         Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(NewerTutorial)));
         Assert.False(OnScreen("_RaceUI(Clone)/PanelRoot/Tutorial(Clone)"));
         Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
-        NoErrorsButTheTrafficAndWind();
+        NoErrors();
     }
 }
