@@ -8,11 +8,15 @@ public class PropTrafficTests : GameTest
 {
     const string Hud = "_RaceUI(Clone)/";
 
-    // these races are steered by keys, as chosen in the settings
+    // these races are steered by keys, as chosen in the settings, with the props a new player has in stock
+    // (the game keeps its settings and stocks beside the saved data, from one test to the next)
     public PropTrafficTests()
     {
         GameSettings.LoadData();
         GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
+        GameSettings.CountBullet = 5;
+        GameSettings.CountSuper = 5;
+        GameSettings.CountMagnet = 5;
     }
 
     // a tap on the HUD, and one frame
