@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -133,5 +134,12 @@ public abstract class GameTest
                 level.UpdateState(null, false);
             }
         }
+    }
+
+    // a second start of the game reads its saved data anew
+    protected static void StartAgain()
+    {
+        typeof(GameSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        GameSettings.LoadData();
     }
 }

@@ -1,16 +1,8 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class SavedCountsTests : GameTest
 {
-    // a second start of the game reads its saved data anew
-    static void StartAgain()
-    {
-        typeof(GameSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        GameSettings.LoadData();
-    }
-
     [Fact]
     public void TheDayCountsAndThePropStocksOutliveASecondStart()
     {

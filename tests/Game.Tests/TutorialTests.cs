@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -90,8 +89,7 @@ public class TutorialTests : GameTest, IDisposable
         Assert.Equal(1, PlayerPrefs.GetInt("guide_finished4key", 0));
 
         // the next start of the game
-        typeof(GameSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        GameSettings.LoadData();
+        StartAgain();
         LevelInfoModel.AppointedLevel = null;
         ContinueFromTheGarage();
         Assert.Equal("PrimaryScene", Application.loadedLevelName);
