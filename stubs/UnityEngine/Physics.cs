@@ -1,4 +1,5 @@
-// Stand-in for Unity's Physics: ray and sphere casts and overlaps against collider shapes; each fixed step moves rigidbodies and sends trigger/collision messages.
+// Stand-in for Unity's Physics: ray and sphere casts and overlaps against collider shapes, filed by the cells of the ground they lie over so that a query meets only those near it; each fixed step moves rigidbodies and sends trigger/collision messages.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -47,13 +48,14 @@ namespace UnityEngine
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
         {
             List<Collider> found = new List<Collider>();
-            foreach (Collider c in ActiveColliders())
+            foreach (Collider c in Near(position - Vector3.one * radius, position + Vector3.one * radius))
             {
                 if ((layerMask & (1 << c.gameObject.layer)) == 0)
                     continue;
                 if ((c.ClosestPoint(position) - position).sqrMagnitude <= radius * radius)
                     found.Add(c);
             }
+            found.Sort(ByInstanceId);
             return found.ToArray();
         }
 
@@ -64,9 +66,13 @@ namespace UnityEngine
             Vector3 dir = direction.normalized;
             if (dir.sqrMagnitude == 0f)
                 return false;
-            bool any = false;
+            Collider hit = null;
             float best = maxDistance;
-            foreach (Collider c in ActiveColliders())
+            // The box the ray sweeps; an axis the ray does not move along stays narrow, however far it reaches.
+            Vector3 end = new Vector3(Reach(origin.x, dir.x, maxDistance), Reach(origin.y, dir.y, maxDistance), Reach(origin.z, dir.z, maxDistance));
+            Vector3 lo = new Vector3(Mathf.Min(origin.x, end.x), Mathf.Min(origin.y, end.y), Mathf.Min(origin.z, end.z)) - Vector3.one * radius;
+            Vector3 hi = new Vector3(Mathf.Max(origin.x, end.x), Mathf.Max(origin.y, end.y), Mathf.Max(origin.z, end.z)) + Vector3.one * radius;
+            foreach (Collider c in Near(lo, hi))
             {
                 if ((layerMask & (1 << c.gameObject.layer)) == 0)
                     continue;
@@ -74,11 +80,14 @@ namespace UnityEngine
                 Vector3 normal;
                 if (!c.Cast(origin, dir, radius, best, out distance, out normal))
                     continue;
-                any = true;
+                // Of two met at one distance, the one made later, as when they are met in the order they were made.
+                if (hit != null && distance == best && c.GetInstanceID() < hit.GetInstanceID())
+                    continue;
+                hit = c;
                 best = distance;
                 hitInfo = new RaycastHit(origin + dir * distance - normal * radius);
             }
-            return any;
+            return hit != null;
         }
 
         // Slab test of a ray against a box; false when the origin is inside it.
@@ -128,21 +137,158 @@ namespace UnityEngine
             return true;
         }
 
-        static List<Collider> ActiveColliders()
+        static float Reach(float origin, float direction, float distance)
         {
-            List<Collider> found = new List<Collider>();
-            foreach (GameObject go in World.LiveObjects())
+            return direction == 0f ? origin : origin + direction * distance;
+        }
+
+        // ---- the colliders of the world, filed by the cells of the ground they lie over ----
+
+        const float CellSize = 8f;
+        // A box over more cells a side than this is met by every query, as are queries that reach that far.
+        const int WideCells = 64;
+
+        static readonly Dictionary<long, List<Collider>> cells = new Dictionary<long, List<Collider>>();
+        static readonly HashSet<Collider> wide = new HashSet<Collider>();
+        static readonly HashSet<Collider> all = new HashSet<Collider>();
+        static readonly List<Collider> movedColliders = new List<Collider>();
+        static int queries;
+        // What the last query found (a query's caller is done with it before the next query).
+        static readonly List<Collider> found = new List<Collider>();
+        static readonly Comparison<Collider> ByInstanceId = (a, b) => a.GetInstanceID().CompareTo(b.GetInstanceID());
+
+        // The world's rigidbodies, in the order they came into it.
+        static readonly List<Rigidbody> rigidbodies = new List<Rigidbody>();
+
+        // A component came into the world: a collider is filed, a rigidbody moved each fixed step.
+        internal static void Entered(Component c)
+        {
+            if (c is Collider)
+                Moved((Collider)c);
+            else if (c is Rigidbody)
+                rigidbodies.Add((Rigidbody)c);
+        }
+
+        // A collider came into the world, moved or left it: it is filed anew before the next query.
+        internal static void Moved(Collider c)
+        {
+            if (c.moved)
+                return;
+            c.moved = true;
+            movedColliders.Add(c);
+        }
+
+        static void FileMoved()
+        {
+            foreach (Collider c in movedColliders)
             {
-                if (!go.activeInHierarchy)
-                    continue;
-                foreach (Component c in go.components)
+                c.moved = false;
+                GameObject go = c.gameObject;
+                if (c.destroyed || go == null || !go.inWorld)
                 {
-                    Collider collider = c as Collider;
-                    if (collider != null && collider.enabled)
-                        found.Add(collider);
+                    Unfile(c);
+                    continue;
+                }
+                Bounds b = c.ComputeBounds();
+                c.filedBounds = b;
+                int x0 = Cell(b.min.x), z0 = Cell(b.min.z), x1 = Cell(b.max.x), z1 = Cell(b.max.z);
+                if (c.filed && x0 == c.cellX0 && z0 == c.cellZ0 && x1 == c.cellX1 && z1 == c.cellZ1)
+                    continue;
+                Unfile(c);
+                c.filed = true;
+                c.cellX0 = x0;
+                c.cellZ0 = z0;
+                c.cellX1 = x1;
+                c.cellZ1 = z1;
+                all.Add(c);
+                if (x1 - x0 >= WideCells || z1 - z0 >= WideCells)
+                {
+                    wide.Add(c);
+                    continue;
+                }
+                for (int x = x0; x <= x1; x++)
+                {
+                    for (int z = z0; z <= z1; z++)
+                    {
+                        List<Collider> list;
+                        if (!cells.TryGetValue(CellKey(x, z), out list))
+                            cells[CellKey(x, z)] = list = new List<Collider>();
+                        list.Add(c);
+                    }
+                }
+            }
+            movedColliders.Clear();
+        }
+
+        static void Unfile(Collider c)
+        {
+            if (!c.filed)
+                return;
+            c.filed = false;
+            all.Remove(c);
+            if (wide.Remove(c))
+                return;
+            for (int x = c.cellX0; x <= c.cellX1; x++)
+            {
+                for (int z = c.cellZ0; z <= c.cellZ1; z++)
+                    cells[CellKey(x, z)].Remove(c);
+            }
+        }
+
+        static int Cell(float v)
+        {
+            return (int)Mathf.Clamp(Mathf.Floor(v / CellSize), -1e6f, 1e6f);
+        }
+
+        static long CellKey(int x, int z)
+        {
+            return ((long)x << 32) | (uint)z;
+        }
+
+        // The enabled colliders of active objects that may lie in the box from lo to hi.
+        static List<Collider> Near(Vector3 lo, Vector3 hi)
+        {
+            FileMoved();
+            queries++;
+            found.Clear();
+            int x0 = Cell(lo.x), z0 = Cell(lo.z), x1 = Cell(hi.x), z1 = Cell(hi.z);
+            if (x1 - x0 >= WideCells || z1 - z0 >= WideCells)
+            {
+                foreach (Collider c in all)
+                    Take(c);
+            }
+            else
+            {
+                foreach (Collider c in wide)
+                    Take(c);
+                for (int x = x0; x <= x1; x++)
+                {
+                    for (int z = z0; z <= z1; z++)
+                    {
+                        List<Collider> list;
+                        if (cells.TryGetValue(CellKey(x, z), out list))
+                        {
+                            foreach (Collider c in list)
+                                Take(c);
+                        }
+                    }
                 }
             }
             return found;
+        }
+
+        static void Take(Collider c)
+        {
+            if (c.lastQuery == queries)
+                return;
+            c.lastQuery = queries;
+            if (Live(c))
+                found.Add(c);
+        }
+
+        static bool Live(Collider c)
+        {
+            return !c.destroyed && c.enabled && c.gameObject.activeInHierarchy;
         }
 
         // ---- the fixed step ----
@@ -160,52 +306,53 @@ namespace UnityEngine
         internal static void Reset()
         {
             touching.Clear();
+            cells.Clear();
+            wide.Clear();
+            all.Clear();
+            movedColliders.Clear();
+            rigidbodies.Clear();
             m_Gravity = new Vector3(0f, -9.81f, 0f);
         }
 
         internal static void Simulate(float dt)
         {
-            List<Rigidbody> bodies = new List<Rigidbody>();
-            foreach (GameObject go in World.LiveObjects())
-            {
-                if (!go.activeInHierarchy)
-                    continue;
-                foreach (Component c in go.components)
-                {
-                    Rigidbody body = c as Rigidbody;
-                    if (body != null)
-                        bodies.Add(body);
-                }
-            }
+            rigidbodies.RemoveAll(body => body.destroyed);
+            List<Rigidbody> bodies = rigidbodies.FindAll(body => body.gameObject.activeInHierarchy);
             foreach (Rigidbody body in bodies)
                 body.Simulate(dt);
 
-            List<Collider> colliders = ActiveColliders();
-            int count = colliders.Count;
-            Bounds[] bounds = new Bounds[count];
-            Rigidbody[] attached = new Rigidbody[count];
-            for (int i = 0; i < count; i++)
+            // Each body's colliders against what lies near them.
+            FileMoved();
+            List<Collider> moving = new List<Collider>();
+            foreach (Rigidbody body in bodies)
             {
-                bounds[i] = colliders[i].bounds;
-                attached[i] = colliders[i].attachedRigidbody;
-            }
-            Dictionary<long, Contact> now = new Dictionary<long, Contact>();
-            for (int i = 0; i < count; i++)
-            {
-                Collider a = colliders[i];
-                Rigidbody ra = attached[i];
-                if (ReferenceEquals(ra, null))
-                    continue;
-                for (int j = 0; j < count; j++)
+                foreach (Component c in body.gameObject.GetComponentsInChildren(typeof(Collider)))
                 {
-                    Collider b = colliders[j];
-                    Rigidbody rb = attached[j];
-                    if (i == j || ReferenceEquals(ra, rb))
+                    Collider collider = (Collider)c;
+                    if (collider.enabled && ReferenceEquals(collider.attachedRigidbody, body))
+                        moving.Add(collider);
+                }
+            }
+            moving.Sort(ByInstanceId);
+            Dictionary<long, Contact> now = new Dictionary<long, Contact>(touching.Count);
+            List<Collider> met = new List<Collider>();
+            foreach (Collider a in moving)
+            {
+                Rigidbody ra = a.attachedRigidbody;
+                met.Clear();
+                foreach (Collider b in Near(a.filedBounds.min, a.filedBounds.max))
+                {
+                    if (!ReferenceEquals(a, b) && a.filedBounds.Intersects(b.filedBounds))
+                        met.Add(b);
+                }
+                met.Sort(ByInstanceId);
+                foreach (Collider b in met)
+                {
+                    Rigidbody rb = b.attachedRigidbody;
+                    if (ReferenceEquals(ra, rb))
                         continue;
                     // A pair of two bodies is seen from the side with the smaller id only.
                     if (!ReferenceEquals(rb, null) && b.GetInstanceID() < a.GetInstanceID())
-                        continue;
-                    if (!bounds[i].Intersects(bounds[j]))
                         continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     // Collisions need a body that is not kinematic.
@@ -227,7 +374,7 @@ namespace UnityEngine
                 if (now.ContainsKey(pair.Key))
                     continue;
                 // A collider that was destroyed, disabled or deactivated leaves without a message.
-                if (colliders.Contains(pair.Value.a) && colliders.Contains(pair.Value.b))
+                if (Live(pair.Value.a) && Live(pair.Value.b))
                     exited.Add(pair.Value);
             }
             touching = now;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's PlayerPrefs: ints, floats and strings by key, kept in one JSON file and saved on every Set.
+// Stand-in for Unity's PlayerPrefs: ints, floats and strings by key, kept in one JSON file and saved on every Set that changes a value.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,6 +80,9 @@ namespace UnityEngine
 
         static void Set(string key, object value)
         {
+            object old;
+            if (Values.TryGetValue(key, out old) && old.Equals(value))
+                return;
             Values[key] = value;
             Save();
         }

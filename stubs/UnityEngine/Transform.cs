@@ -61,6 +61,19 @@ namespace UnityEngine
             parentInternal = parent;
             if (parent != null)
                 parent.children.Add(this);
+            Moved();
+        }
+
+        // The colliders on this object and below it have moved: the physics files them anew.
+        internal void Moved()
+        {
+            foreach (Component c in gameObject.components)
+            {
+                if (c is Collider)
+                    Physics.Moved((Collider)c);
+            }
+            foreach (Transform child in children)
+                child.Moved();
         }
 
         public Transform root
@@ -122,25 +135,37 @@ namespace UnityEngine
         public Vector3 localPosition
         {
             get { return m_LocalPosition; }
-            set { m_LocalPosition = value; }
+            set
+            {
+                m_LocalPosition = value;
+                Moved();
+            }
         }
 
         public Quaternion localRotation
         {
             get { return m_LocalRotation; }
-            set { m_LocalRotation = value; }
+            set
+            {
+                m_LocalRotation = value;
+                Moved();
+            }
         }
 
         public Vector3 localScale
         {
             get { return m_LocalScale; }
-            set { m_LocalScale = value; }
+            set
+            {
+                m_LocalScale = value;
+                Moved();
+            }
         }
 
         public Vector3 localEulerAngles
         {
             get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
+            set { localRotation = Quaternion.Euler(value); }
         }
 
         // ---- world values ----
@@ -148,13 +173,13 @@ namespace UnityEngine
         public Vector3 position
         {
             get { return parentInternal == null ? m_LocalPosition : parentInternal.TransformPoint(m_LocalPosition); }
-            set { m_LocalPosition = parentInternal == null ? value : parentInternal.InverseTransformPoint(value); }
+            set { localPosition = parentInternal == null ? value : parentInternal.InverseTransformPoint(value); }
         }
 
         public Quaternion rotation
         {
             get { return parentInternal == null ? m_LocalRotation : parentInternal.rotation * m_LocalRotation; }
-            set { m_LocalRotation = parentInternal == null ? value : Quaternion.Inverse(parentInternal.rotation) * value; }
+            set { localRotation = parentInternal == null ? value : Quaternion.Inverse(parentInternal.rotation) * value; }
         }
 
         public Vector3 eulerAngles
@@ -247,7 +272,7 @@ namespace UnityEngine
         {
             Quaternion q = Quaternion.Euler(eulerAngles);
             if (relativeTo == Space.Self)
-                m_LocalRotation = m_LocalRotation * q;
+                localRotation = m_LocalRotation * q;
             else
                 rotation = q * rotation;
         }

@@ -116,6 +116,7 @@ namespace UnityEngine
             objects.Clear();
             coroutines.Clear();
             invokes.Clear();
+            frameScripts.Clear();
             destroyQueue.Clear();
             pendingScene = null;
             pendingOperations.Clear();
@@ -175,6 +176,8 @@ namespace UnityEngine
             {
                 go.inWorld = true;
                 objects.Add(go);
+                foreach (Component c in go.components)
+                    Physics.Entered(c);
             }
             foreach (Transform child in go.transform.children)
                 AddTree(child.gameObject);
@@ -238,6 +241,8 @@ namespace UnityEngine
 
         internal static void ComponentAdded(Component c)
         {
+            if (c.gameObject.inWorld)
+                Physics.Entered(c);
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null && c.gameObject.wasActive)
                 Awaken(mb);
@@ -350,6 +355,8 @@ namespace UnityEngine
                 StopCoroutines(mb, null);
             }
             c.destroyed = true;
+            if (c is Collider)
+                Physics.Moved((Collider)c);
         }
 
         // ---- callbacks ----
@@ -519,13 +526,12 @@ namespace UnityEngine
             return received;
         }
 
+        // Every script of the world's objects, active or not.
         static List<MonoBehaviour> Behaviours()
         {
             List<MonoBehaviour> list = new List<MonoBehaviour>();
-            foreach (GameObject go in objects.ToArray())
+            foreach (GameObject go in objects)
             {
-                if (!go.activeInHierarchy)
-                    continue;
                 foreach (Component c in go.components)
                 {
                     MonoBehaviour mb = c as MonoBehaviour;
@@ -541,13 +547,17 @@ namespace UnityEngine
             return !mb.destroyed && mb.m_Enabled && mb.gameObject.activeInHierarchy;
         }
 
+        // The scripts as the frame's starts left them: one made later in the frame has not started, so no callback reaches it.
+        static List<MonoBehaviour> frameScripts = new List<MonoBehaviour>();
+
         // Start, once, for every enabled script on an active object that has not started.
         static void RunStarts()
         {
             for (int pass = 0; pass < 10; pass++)
             {
                 bool any = false;
-                foreach (MonoBehaviour mb in Behaviours())
+                frameScripts = Behaviours();
+                foreach (MonoBehaviour mb in frameScripts)
                 {
                     if (mb.started || !mb.awoken || !Running(mb))
                         continue;
@@ -558,13 +568,14 @@ namespace UnityEngine
                         StartCoroutine(mb, routine, null);
                 }
                 if (!any)
-                    break;
+                    return;
             }
+            frameScripts = Behaviours();
         }
 
         static void RunCallbacks(string name)
         {
-            foreach (MonoBehaviour mb in Behaviours())
+            foreach (MonoBehaviour mb in frameScripts)
             {
                 MethodInfo m = CallbacksOf(mb.GetType()).Get(name);
                 if (m != null && mb.started && Running(mb))
