@@ -40,6 +40,73 @@ public class RideTests : GameTest, IDisposable
         return ((RaceUI_NGUI)race.raceUI).raceModeUI;
     }
 
+    // a level of the first chapter (the levels before it won), picked on the level screens and chosen on its detail, with the
+    // stocks a new player has, steered by keys; returns with the race on, the mode's intro skipped
+    static RaceManager Choose(int levelId)
+    {
+        for (int id = 2; id <= levelId; id++)
+        {
+            PlayerPrefs.SetInt(Constant.GetKeyLevelLocked(id), -1);
+        }
+        ReadLevelsAnew();
+        LevelInfoModel.AppointedLevel = null;
+        GameSettings.GuideFinished4Key = true;
+        GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
+        GameSettings.CountSuper = 5;
+        GameSettings.CountMagnet = 5;
+        GameSettings.IndexLevelPage = (levelId - 1) / 6;
+        int tile = (levelId - 1) % 6 + 1;
+        OpenGarage();
+        Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
+        Click("ViewLevel(Clone)/PanelRoot/PanMain/Scroll/ItemGrid/ItemChapter(Clone)/ItemLevel(Clone)" + (tile > 1 ? "[" + tile + "]" : ""));
+        Click("ViewLevelDetail(Clone)/PanMain/BtnChoose");
+        World.RunSeconds(1f);
+        Click("RaceInfo(Clone)/BtnSkip");
+        World.RunSeconds(3.5f);
+        Assert.Equal(levelId, RaceManager.levelConfig.info.Id);
+        Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
+        return RaceManager.instance;
+    }
+
+    // the keys' axis turned toward the nearest thing ahead on that layer, as a player steers at what he sees; how far ahead it is
+    static float SteerAt(MotorControl rider, int layer)
+    {
+        Vector3 nearest = new Vector3(0f, 0f, 100f);
+        foreach (Collider seen in Physics.OverlapSphere(rider.transform.position, 80f, 1 << layer))
+        {
+            Vector3 local = rider.transform.InverseTransformPoint(seen.transform.position);
+            if (local.z > 2f && local.z < nearest.z)
+            {
+                nearest = local;
+            }
+        }
+        Input.SetAxis("Horizontal", Mathf.Clamp(nearest.x / nearest.z * 4f, -1f, 1f));
+        return nearest.z;
+    }
+
+    // the race ridden to its end within the level's time, the player doing this at each frame
+    static void RideToTheEnd(RaceManager race, Action play)
+    {
+        for (int frame = 0; frame < RaceManager.levelConfig.timeLimitation * 30 && race.Status == RaceStatus.Racing; frame++)
+        {
+            play();
+            World.Step();
+        }
+    }
+
+    // the race over, its result: won (Next), the mode's figure shown, and the three medals the level's figure earns saved
+    static void WonWithThreeMedals(RaceManager race, int figure, int words)
+    {
+        LevelInfo level = RaceManager.levelConfig.info;
+        Assert.Equal(0, race.finishedStatus);
+        RunUntil(() => OnScreen("ViewResult(Clone)"), 5f);
+        Assert.Equal(i18n.GetString(279), Text("ViewResult(Clone)/PanelRoot/BtnRetry/Label"));
+        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(166) + string.Format(i18n.GetString(words), figure)), Text("ViewResult(Clone)/PanelRoot/LabelResult"));
+        Assert.True(figure >= level.ConditionThreeStar);
+        Assert.Equal(3, PlayerPrefs.GetInt(Constant.GetKeyLevelMedal(level.Id), 0));
+        NoErrors();
+    }
+
     [Fact]
     public void TheHeroRidesTheCircuitWithTheAiToTheFinishSteeredByKeysAndTouch()
     {
@@ -240,6 +307,42 @@ public class RideTests : GameTest, IDisposable
         RideAcrossTheLine(race, race.racer);
         Assert.Equal(0, race.finishedStatus);
         NoErrors();
+    }
+
+    [Fact]
+    public void ACoinLevelIsWonByTheCoinsGatheredSteeringIntoThemAndWithTheMagnet()
+    {
+        RaceManager race = Choose(9);
+        MotorPlayer hero = race.racer;
+        RideToTheEnd(race, () =>
+        {
+            SteerAt(hero, RaceConst.LAYER_COIN);
+            if (!hero.magnet && hero.stockMagnet.count > 0)
+            {
+                Key(KeyCode.M);
+            }
+        });
+        WonWithThreeMedals(race, hero.register.coins, 180);
+    }
+
+    [Fact]
+    public void AnImpactLevelIsWonByTheTrafficCarsStruckSteeringIntoThemWithSuperAndNitro()
+    {
+        RaceManager race = Choose(4);
+        MotorPlayer hero = race.racer;
+        RideToTheEnd(race, () =>
+        {
+            float ahead = SteerAt(hero, RaceConst.LAYER_TRAFFICCAR);
+            if (ahead < 60f && hero.stockSuper.count > 0 && hero.crashPower != RaceConst.CRASH_POWER_LEVEL4)
+            {
+                Key(KeyCode.B);
+            }
+            else if (hero.powerShift >= 100f && !hero.shift)
+            {
+                Key(KeyCode.N);
+            }
+        });
+        WonWithThreeMedals(race, hero.register.destoryCars, 178);
     }
 
     [Fact]
