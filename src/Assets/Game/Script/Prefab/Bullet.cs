@@ -73,7 +73,8 @@ public class Bullet : MonoBehaviour {
 					RaceManager.instance.raceUI.BiBi(null,true);
 				}
 				Debug.Log("-------------------" + name);
-		    	AItarget.transform.GetComponentInChildren<Collider>().enabled = false;
+				if(AItarget && AItarget.activeInHierarchy)
+		    		AItarget.transform.GetComponentInChildren<Collider>().enabled = false;
 				time = 0;
 				Destroy(gameObject);
 	}
