@@ -1,5 +1,4 @@
-// Stand-in for the ad and exit SDK the game calls: it shows no ads, it only records each placement asked for, and quits the game.
-using System.Collections.Generic;
+// Stand-in for the ad and exit SDK the game calls: it shows no ads, it only logs each placement asked for, and quits the game.
 using UnityEngine;
 
 public enum eAdMobType
@@ -37,12 +36,8 @@ public class SDKManager
         }
     }
 
-    // the placements asked for, in order
-    public readonly List<eAdMobType> shown = new List<eAdMobType>();
-
     public void ShowAdMob(eAdMobType type)
     {
-        shown.Add(type);
         Debug.Log("Ad placement: " + type);
     }
 

@@ -7,9 +7,12 @@ using Xunit;
 // Each test starts on a fresh world and fresh saved data; the game's own statics carry over, as in one session.
 public abstract class GameTest
 {
+    // this run's own saved data, apart from any other run of the tests on the machine
+    static readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "motoracing-tests", Environment.ProcessId + ".json");
+
     protected GameTest()
     {
-        PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "motoracing-tests", "prefs.json");
+        PlayerPrefs.FilePath = PrefsFile;
         PlayerPrefs.DeleteAll();
         World.Reset();
     }

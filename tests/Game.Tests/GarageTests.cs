@@ -91,7 +91,7 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void APurchaseRefusedForWantOfCoinsChangesNothing()
+    public void APurchaseRefusedForWantOfCoinsChangesNothingAndItsOkOpensTheStore()
     {
         MotorInfo bike = LockedSecondBike();
         GameSettings.CountCoin = BuyInfoModel.GetInfo(bike.BuyId).Currency - 1;
@@ -108,6 +108,13 @@ public class GarageTests : GameTest
         Assert.True(bike.Locked);
         Assert.NotEqual(-1, PlayerPrefs.GetInt(Constant.GetKeyCarLocked(bike.Id), 0));
         Assert.True(OnScreen(Garage + "PanLock/BtnBuyCar"));
+
+        // OK goes to the store, and buys nothing by that
+        Click("DialogCommon(Clone)/PanMain/BtnConfirm");
+        Assert.True(IsOpen("ViewStore"));
+        Assert.False(IsOpen("DialogCommon"));
+        Assert.Equal(BuyInfoModel.GetInfo(bike.BuyId).Currency - 1, PlayerPrefs.GetInt("count_coin", -1));
+        Assert.True(bike.Locked);
         NoErrors();
     }
 

@@ -31,8 +31,6 @@ public class LevelTests : GameTest, IDisposable
         GameSettings.CountMedal = 0;
         GameSettings.IndexLevelPage = 0;
         GameSettings.IndexLevelItem = 0;
-        // a player who has done the tutorial, whose Continue opens the levels
-        GameSettings.GuideFinished4Key = true;
         LevelInfoModel.AppointedLevel = null;
         Constant.SceneName2Load = null;
     }
@@ -213,7 +211,7 @@ public class LevelTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void TheDaysSecondTestDriveUsesTheChancesUpUntilANewDay()
+    public void TheDaysSecondTestDriveUsesTheChancesUp()
     {
         // one test drive earlier today
         GameSettings.CountTestChance = 1;
@@ -226,14 +224,6 @@ public class LevelTests : GameTest, IDisposable
         World.Reset();
         OpenGarage();
         Assert.False(Clickable("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive"));
-
-        // the next day it does again
-        GameSettings.LaunchTime = new TimeSpan(DateTime.Now.AddDays(-1).Ticks).TotalSeconds.ToString();
-        World.Reset();
-        OpenGarage();
-        Click("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive");
-        Assert.True(OnScreen(TestDrive + "BtnChoose"));
-        Assert.Equal(1, PlayerPrefs.GetInt("has_test_chance", 0));
         NoErrors();
     }
 

@@ -49,6 +49,10 @@ public class MainMenuTests : GameTest
 
         Assert.False(music.isPlaying);
         Assert.Equal(0f, NGUITools.soundVolume);
+        // a sound effect, as the game plays one, is silent
+        AudioSource effects = GameObject.FindGameObjectWithTag("SoundEffect").audio;
+        AudioUtil.PlaySoundEffect(new AudioClip());
+        Assert.False(effects.isPlaying);
         Assert.Equal(0, PlayerPrefs.GetInt("music_switch", -1));
         Assert.Equal(0, PlayerPrefs.GetInt("sound_switch", -1));
         Assert.Equal(1 - controlWay, PlayerPrefs.GetInt("control_way", -1));
@@ -57,6 +61,8 @@ public class MainMenuTests : GameTest
         Click("BtnSound");
         Assert.True(music.isPlaying);
         Assert.Equal(1f, NGUITools.soundVolume);
+        AudioUtil.PlaySoundEffect(new AudioClip());
+        Assert.True(effects.isPlaying);
         Assert.Equal(1, PlayerPrefs.GetInt("music_switch", -1));
         Click("SettingScene(Clone)/TitleBar/BtnBack");
         Assert.False(IsOpen("ViewSetting"));

@@ -50,7 +50,6 @@ public class RideTests : GameTest, IDisposable
         }
         ReadLevelsAnew();
         LevelInfoModel.AppointedLevel = null;
-        GameSettings.GuideFinished4Key = true;
         GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
         GameSettings.CountSuper = 5;
         GameSettings.CountMagnet = 5;
@@ -253,14 +252,16 @@ public class RideTests : GameTest, IDisposable
     [Fact]
     public void TheTimedModesFailWhenTheLevelsTimeRunsOut()
     {
-        // time attack, impact, coin, survival
+        // time attack, impact, coin, survival: the last ten seconds counted down on the HUD, then the race fails
         foreach (int levelId in new[] { 77, 4, 39, 6 })
         {
             RaceManager race = Race(levelId, false);
             World.RunSeconds(1f);
             Assert.Equal(RaceStatus.Racing, race.Status);
-            race.racer.register.timeRecords[0] = RaceManager.levelConfig.timeLimitation - 0.5f;
-            World.RunSeconds(1f);
+            race.racer.register.timeRecords[0] = RaceManager.levelConfig.timeLimitation - 9.5f;
+            World.RunSeconds(1.5f);
+            Assert.InRange(int.Parse(Text(Hud + "Label10Sec")), 9, 10);
+            World.RunSeconds(9f);
             Assert.Equal(RaceStatus.Stoped, race.Status);
             Assert.Equal(GameConst.RACE_RESULT_FAIL, race.finishedStatus);
         }

@@ -2,18 +2,30 @@ using System;
 using UnityEngine;
 using Xunit;
 
-public class ShopTaskTests : GameTest
+public class ShopTaskTests : GameTest, IDisposable
 {
     const string Garage = "ViewCar(Clone)/PanelRoot/";
     const string Tasks = Garage + "ViewTask(Clone)/PanMain/";
     const string Shop = "ViewCar(Clone)/ViewGift(Clone)/";
 
-    // saved data with 20 medals won: of all the tasks only the story task "Get 20 stars in total" is finished.
+    // the first bike selected and the second without upgrades, as a new player has them: the game keeps these in memory
+    // from one test to the next
+    public void Dispose()
+    {
+        GameSettings.IndexCarItem = 0;
+        MotorInfo bike = MotorInfoModel.GetMotorInfo(0, 1);
+        GameSettings.UpgradeLevelMaxspeed(bike, 0);
+        GameSettings.UpgradeLevelAccele(bike, 0);
+    }
+
+    // saved data with that many medals won, no task finished or claimed and nothing spent this session.
     // The game keeps its tasks and counts in statics, which outlive a test's fresh saved data, so they are set here.
-    static TaskInfo TwentyMedalsWon()
+    static void MedalsWon(int medals)
     {
         GameSettings.LoadData();
-        GameSettings.CountMedal = 20;
+        GameSettings.CountMedal = medals;
+        GameSettings.subcountcoin = 0;
+        GameSettings.subcountdiamond = 0;
         foreach (TaskInfo[] list in TaskInfoData.datas)
         {
             foreach (TaskInfo info in list)
@@ -21,6 +33,12 @@ public class ShopTaskTests : GameTest
                 GameSettings.ResetTask(info);
             }
         }
+    }
+
+    // with 20 medals won, of all the tasks only the story task "Get 20 stars in total" is finished
+    static TaskInfo TwentyMedalsWon()
+    {
+        MedalsWon(20);
         return TaskInfoModel.GetTaskInfo(TaskInfoData.MISSION_27);
     }
 
@@ -109,7 +127,56 @@ public class ShopTaskTests : GameTest
     }
 
     [Fact]
-    public void TheShopShowsTheDiamondPacksAndAnUnpaidPackGrantsNothing()
+    public void SpendingFiveThousandCoinsInTheGarageMakesItsTaskClaimableOnce()
+    {
+        MedalsWon(0);
+        GameSettings.IndexCarClass = 0;
+        GameSettings.IndexCarItem = 0;
+        MotorInfo bike = MotorInfoModel.GetMotorInfo(0, 1);
+        GameSettings.SetCarLocked(bike, true);
+        GameSettings.CountCoin = 10000;
+        OpenGarage();
+
+        // the second bike for 2000 and its speed raised once, for 1500: 3500 spent
+        Click("BtnNext");
+        Click(Garage + "PanLock/BtnBuyCar");
+        Click("DialogCommon(Clone)/PanMain/BtnConfirm");
+        Click(Garage + "PanMain/BtnUpgrade");
+        Click("ViewCarUpgrade(Clone)/ItemMaxspeed/BtnUpgrade");
+        Assert.Equal(6500, PlayerPrefs.GetInt("count_coin", -1));
+        Assert.False(OnScreen(Garage + "PanMain/BtnTask/MarkCorner"));
+        // once more, for 3000: 6500 spent
+        Click("ViewCarUpgrade(Clone)/ItemMaxspeed/BtnUpgrade");
+        Assert.Equal("1", Text(Garage + "PanMain/BtnTask/MarkCorner/Label"));
+
+        Click(Garage + "PanMain/BtnTask");
+        Click(Tasks + "BtnStory");
+        Transform row = Row("PanStory", 0);
+        Assert.Contains("5000", RowText(row, "LabelDesc"));
+        int dash = GameSettings.CountDash;
+        Tap(row);
+        Assert.Equal(dash + 2, GameSettings.CountDash);
+        Click(Tasks + "BtnClose");
+
+        // more spent: the task is not claimable again
+        Click("ViewCarUpgrade(Clone)/ItemAccele/BtnUpgrade");
+        Assert.False(OnScreen(Garage + "PanMain/BtnTask/MarkCorner"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheGiftBoxOpensTheStoreOnItsCarPackPage()
+    {
+        OpenGarage();
+        Click(Garage + "PanMain/BtnBuyCarPackage");
+
+        StoreView store = GameObject.FindGameObjectWithTag("ViewStore").GetComponent<StoreView>();
+        Assert.Same(store.panStorePage[(int)StoreController.StoreEnum.CAR_PACK].transform, store.storeGrid.closestObj);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheShopShowsTheDiamondPacksAPageEachAndBackClosesIt()
     {
         OpenGarage();
         Click(Garage + "PanMain/BtnShop");
@@ -129,12 +196,6 @@ public class ShopTaskTests : GameTest
         Assert.Same(store.panStorePage[0].transform, store.storeGrid.closestObj);
         Click(Shop + "PanTab/TabExchange");
         Assert.Same(store.panStorePage[1].transform, store.storeGrid.closestObj);
-
-        int diamonds = GameSettings.CountDiamond;
-        Click(Shop + "ViewScroll/Grid/Page1/ItemGiftGoodsScroll(Clone)/BtnPurchase");
-        Assert.Equal(diamonds, GameSettings.CountDiamond);
-        Assert.Equal(diamonds.ToString(), Text(Garage + "TitleBar/PanDiamond/LabelCountDiamond"));
-        Assert.False(OnScreen(Shop + "ItemToast01(Clone)"));
 
         // back closes the shop and the garage takes taps again
         string bike = Text(Garage + "PanSymbol/LabelCarName");

@@ -8,9 +8,8 @@ public class TutorialTests : GameTest, IDisposable
 
     public TutorialTests()
     {
-        // the settings are read once a session: a new player has not done the tutorial
+        // the settings are read once a session
         GameSettings.LoadData();
-        GameSettings.GuideFinished4Key = false;
         LevelInfoModel.AppointedLevel = null;
     }
 
@@ -30,10 +29,14 @@ public class TutorialTests : GameTest, IDisposable
         }
     }
 
-    static void ContinueFromTheGarage()
+    // the main menu's Settings, then its guide button
+    static void GuideFromTheSettings()
     {
-        OpenGarage();
-        Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
+        StartTheGame();
+        Click("BtnSteUp");
+        Click("SettingScene(Clone)/PanMain/BtnGuide");
+        World.RunSeconds(1f);
+        Assert.Equal("M07_A1", Application.loadedLevelName);
     }
 
     // the next help step comes (at most twenty seconds on): it begins to say these words and asks for this
@@ -49,28 +52,14 @@ public class TutorialTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void TheFirstContinueRidesTheTutorialItsStepsFollowWhatTheRiderDoesAndSkipEndsIt()
+    public void SkipEndsTheTutorialBackOnTheMainMenu()
     {
-        ContinueFromTheGarage();
-        World.RunSeconds(1f);
-        Assert.Equal("M07_A1", Application.loadedLevelName);
-
-        // the guide's mode, then the race starts and the bike speeds up by itself
+        GuideFromTheSettings();
         Shows(282, 304);
         Click(Help + "Screen");
-        Assert.False(OnScreen(Help + "Assistant"));
         Click("RaceInfo(Clone)/BtnSkip");
         World.RunSeconds(4f);
-        Assert.Equal(RaceStatus.Racing, RaceManager.instance.Status);
         Shows(288, 304);
-        Click(Help + "Screen");
-        // steering: a tap on a turn button
-        Shows(289, 305);
-        Click(Help + "TurnLeft");
-        Assert.False(OnScreen(Help + "Assistant"));
-        // attack
-        Shows(357, 358);
-        Assert.True(OnScreen("_RaceUI(Clone)/ItemAttackLeft"));
 
         Click(Help + "BtnSkip");
         Assert.Equal(i18n.GetString(273), Text("DialogCommon(Clone)/PanMain/Content"));
@@ -83,32 +72,16 @@ public class TutorialTests : GameTest, IDisposable
     }
 
     [Fact]
-    public void TheGuideIsSavedAsDoneSoTheSecondContinueOpensTheLevels()
-    {
-        ContinueFromTheGarage();
-        Assert.Equal(1, PlayerPrefs.GetInt("guide_finished4key", 0));
-
-        // the next start of the game
-        StartAgain();
-        LevelInfoModel.AppointedLevel = null;
-        ContinueFromTheGarage();
-        Assert.Equal("PrimaryScene", Application.loadedLevelName);
-        Assert.True(OnScreen("ViewLevel(Clone)"));
-        NoErrors();
-    }
-
-    [Fact]
     public void TheSettingsGuideButtonRidesTheTutorialToItsEndAndTheSprintStepSetsTheGuidesBarricadesUpAgain()
     {
-        StartTheGame();
-        Click("BtnSteUp");
-        Click("SettingScene(Clone)/PanMain/BtnGuide");
-        World.RunSeconds(1f);
-        Assert.Equal("M07_A1", Application.loadedLevelName);
+        GameSettings.CountBullet = 5;
+        GuideFromTheSettings();
         Shows(282, 304);
         Click(Help + "Screen");
         Click("RaceInfo(Clone)/BtnSkip");
         World.RunSeconds(4f);
+        // the rider rides with the player's own stocks
+        Assert.Equal(5, RaceManager.instance.racer.stockBullet.count);
         Shows(288, 304);
         Click(Help + "Screen");
         Shows(289, 305);

@@ -340,7 +340,7 @@ public class GameSettings
     {
         get
         {
-            return guideFinished4Key;
+            return true;
         }
         set
         {

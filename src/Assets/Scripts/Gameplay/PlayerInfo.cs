@@ -4,7 +4,6 @@
 public class PlayerInfo
 {
     int levelId;            // 所在关卡
-    int index;              // 车手序号
     int motorId;            // 驾驶的摩托车
     int nameId;             // 车手名字
     string imgHead;         // 车手头像
@@ -20,7 +19,6 @@ public class PlayerInfo
         float intelligent, float maxSpeed, float maxTurn, float shiftTorque, float torque)
     {
         this.levelId = levelId;
-        this.index = index;
         this.motorId = motorId;
         this.nameId = nameId;
         this.imgHead = imgHead;

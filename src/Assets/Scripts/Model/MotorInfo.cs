@@ -114,49 +114,41 @@ public class MotorInfo
     public int Id
     {
         get { return this.id; }
-        set { this.id = value; }
     }
 
     public string ClassType
     {
         get { return this.classType; }
-        set { this.classType = value; }
     }
 
     public int NameId
     {
         get { return this.nameId; }
-        set { this.nameId = value; }
     }
 
     public string Alias
     {
         get { return this.alias; }
-        set { this.alias = value; }
     }
 
     public string ImgLogo
     {
         get { return this.imgLogo; }
-        set { this.imgLogo = value; }
     }
 
     public string PropertyType
     {
         get { return this.propertyType; }
-        set { this.propertyType = value; }
     }
 
     public string ImgPropertyType
     {
         get { return this.imgPropertyType; }
-        set { this.imgPropertyType = value; }
     }
 
     public MotorAnimation.MotorHeight IsHighMotor
     {
         get { return this.isHighMotor; }
-        set { this.isHighMotor = value; }
     }
 
     public bool Locked
@@ -168,7 +160,6 @@ public class MotorInfo
     public int BuyId
     {
         get { return this.buyId; }
-        set { this.buyId = value; }
     }
 
     /// <summary>

@@ -40,7 +40,7 @@ public class Mode_TimeAttack : RaceUI_Mode
         }
 
         // 倒计时
-        if ((LevelInfoModel.GetSelected().TimeLimit) - register.totalTime <= 10.0f)
+        if (RaceManager.levelConfig.timeLimitation - register.totalTime <= 10.0f)
         {
             tenCountDown.TenCountDown(ResourceConst.Texture.IMAGE_COUNT_10);
         }

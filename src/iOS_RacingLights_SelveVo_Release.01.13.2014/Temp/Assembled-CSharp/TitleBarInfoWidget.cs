@@ -227,6 +227,7 @@ public class TitleBarInfoWidget : AbstractWidget
         labelCountCoin.text = GameSettings.CountCoin.ToString();
       
         CheckNeedTask();
+        subTask();
     }
 
     private void GoBack(GameObject button)

@@ -21,7 +21,7 @@ public class BuyInfoModel
 		Buy(GetInfo(buyId), itemName, controller, delSuccess, delFail);
 	}
 
-	// 付款: 金币或钻石不够时提示并调用 delFail; 付款成功后得到金币、钻石、道具等物品, 再调用 delSuccess
+	// 付款: 金币或钻石不够时提示 (确认去商店) 并调用 delFail; 付款成功后得到金币、钻石、道具等物品, 再调用 delSuccess
 	// (车辆、改装、涂装、章节、礼包由 delSuccess 处理)
 	public static void Buy(BuyInfo info, string itemName, AbstractController controller,
 			UIEventListener.VoidDelegate delSuccess, UIEventListener.VoidDelegate delFail)
@@ -55,7 +55,9 @@ public class BuyInfoModel
 			{
 				message = i18n.GetString(StringData.STR_DIALOG_NO_ENOUGH_COIN);
 			}
-			ComponentConstant.CreateAlert(SceneConstant.CommonController, controller, message, null, null);
+			ComponentConstant.CreateAlert(SceneConstant.CommonController, controller, message, delegate {
+				StoreController.Create(controller, 0, SceneConstant.CommonController);
+			}, null);
 			if (delFail != null)
 			{
 				delFail(null);

@@ -33,6 +33,7 @@ public class CarController : AbstractController
 		carView.delBuyDuoBao = ShowDuoBao;
 		carView.delTask = ShowTask;
 		carView.delShop = ShowShop;
+		carView.delBuyCarPackage = ShowCarPackage;
 		carView.delTestDrive = TestDirve;
 		
 	}
@@ -285,6 +286,10 @@ public class CarController : AbstractController
 	void ShowShop(GameObject button)
 	{
 		StoreController.Create(this,0,commonController);
+	}
+	void ShowCarPackage(GameObject button)
+	{
+		StoreController.Create(this,(int)StoreController.StoreEnum.CAR_PACK,commonController);
 	}
 	
 	public override void Back (GameObject button )
