@@ -40,7 +40,7 @@ public class RideTests : GameTest, IDisposable
         return ((RaceUI_NGUI)race.raceUI).raceModeUI;
     }
 
-    // a level of the first chapter (the levels before it won), picked on the level screens and chosen on its detail, with the
+    // a level (its chapter and the levels before it open), picked on the level screens and chosen on its detail, with the
     // stocks a new player has, steered by keys; returns with the race on, the mode's intro skipped
     static RaceManager Choose(int levelId)
     {
@@ -48,13 +48,31 @@ public class RideTests : GameTest, IDisposable
         {
             PlayerPrefs.SetInt(Constant.GetKeyLevelLocked(id), -1);
         }
+        int tile = 0;
+        foreach (LevelInfo[] chapter in LevelInfoData.datas)
+        {
+            foreach (LevelInfo level in chapter)
+            {
+                if (level.Id <= levelId && level.ChapterId >= 0)
+                {
+                    PlayerPrefs.SetInt(Constant.GetKeyChapterLocked(level.ChapterId), -1);
+                }
+            }
+        }
         ReadLevelsAnew();
+        for (int page = 0; page < LevelInfoModel.levelPageList.Count; page++)
+        {
+            int item = LevelInfoModel.levelPageList[page].FindIndex(level => level.Id == levelId);
+            if (item >= 0)
+            {
+                GameSettings.IndexLevelPage = page;
+                tile = item + 1;
+            }
+        }
         LevelInfoModel.AppointedLevel = null;
         GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
         GameSettings.CountSuper = 5;
         GameSettings.CountMagnet = 5;
-        GameSettings.IndexLevelPage = (levelId - 1) / 6;
-        int tile = (levelId - 1) % 6 + 1;
         OpenGarage();
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnMain");
         Click("ViewLevel(Clone)/PanelRoot/PanMain/Scroll/ItemGrid/ItemChapter(Clone)/ItemLevel(Clone)" + (tile > 1 ? "[" + tile + "]" : ""));
@@ -344,6 +362,30 @@ public class RideTests : GameTest, IDisposable
             }
         });
         WonWithThreeMedals(race, hero.register.destoryCars, 178);
+    }
+
+    [Fact]
+    public void TheSnowfieldsTwoLapTimeAttackIsWonOnItsOwnShortRoadWithNitro()
+    {
+        // Iceland Snowfield (4-2): two laps of its own road of about 1.25 km within 80 s, on the first bike
+        RaceManager race = Choose(31);
+        MotorPlayer hero = race.racer;
+        LevelInfo level = RaceManager.levelConfig.info;
+        Assert.InRange(race.Way.RoadDistance, 1200f, 1400f);
+        RideToTheEnd(race, () =>
+        {
+            if (hero.powerShift >= 100f && !hero.shift)
+            {
+                Key(KeyCode.N);
+            }
+        });
+        Assert.Equal(0, race.finishedStatus);
+        Assert.Equal(2, hero.register.currentLap);
+        Assert.True(hero.register.totalTime < level.ConditionPass);
+        RunUntil(() => OnScreen("ViewResult(Clone)"), 5f);
+        Assert.Equal(i18n.GetString(279), Text("ViewResult(Clone)/PanelRoot/BtnRetry/Label"));
+        Assert.InRange(PlayerPrefs.GetInt(Constant.GetKeyLevelMedal(level.Id), 0), 1, 3);
+        NoErrors();
     }
 
     [Fact]
