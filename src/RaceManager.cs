@@ -363,6 +363,8 @@ public class RaceManager : MonoBehaviour
 		}
 		
 		Time.timeScale = 1;
+		SendMessageAll(MSG_RESUME);
+		sound.OnResumeGame();
 		
 		for(int i=0; i<motors.Count; i++) {
 			motors[i].OnResumeGame();

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -69,12 +70,16 @@ public class PauseResultTests : GameTest
     [Fact]
     public void PauseStopsTheRaceWhichResumesWhereItStoppedRestartsOrQuitsToTheGarage()
     {
+        GameSettings.SoundSwitch = 1;
         RaceManager race = Race(1);
         World.RunSeconds(2f);
+        AudioSource engine = (AudioSource)typeof(SoundController).GetField("engineAudio", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(race.sound);
+        Assert.True(engine.isPlaying);
 
-        // the HUD's pause button: the pause screen over a stopped race
+        // the HUD's pause button: the pause screen over a stopped race, the engine silent
         Click("_RaceUI(Clone)/BtnPause");
         Assert.Equal(RaceStatus.Paused, race.Status);
+        Assert.False(engine.isPlaying);
         Assert.Equal(0f, Time.timeScale);
         Assert.False(OnScreen("_RaceUI(Clone)/BtnPause"));
         Assert.Equal(i18n.GetString(225), Text(Pause + "BtnResume/Label"));
@@ -92,10 +97,11 @@ public class PauseResultTests : GameTest
         Assert.False(OnScreen("SettingScene(Clone)"));
         Assert.True(OnScreen(Pause + "BtnResume"));
 
-        // resume: the race goes on from where it stopped
+        // resume: the race goes on from where it stopped, the engine heard again
         Click(Pause + "BtnResume");
         Assert.False(OnScreen("ViewPause(Clone)"));
         Assert.Equal(RaceStatus.Racing, race.Status);
+        Assert.True(engine.isPlaying);
         Assert.InRange(race.racer.register.timeRecords[0], clock + 0.1f, clock + 1f);
 
         // Escape pauses too; restart starts the level again

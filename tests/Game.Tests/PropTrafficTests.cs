@@ -60,6 +60,7 @@ public class PropTrafficTests : GameTest
         Click(Hud + "ItemBullet");
         World.RunSeconds(1f);
         Assert.Equal(1, hero.register.destoryCars);
+        Assert.NotNull(GameObject.Find("Ground")); // the road it meets on its way is left as it was
         Assert.Equal("0", Text(Hud + "ItemBullet/Count"));
         Assert.Equal(0, PlayerPrefs.GetInt("count_bullet"));
 
@@ -92,6 +93,22 @@ public class PropTrafficTests : GameTest
         Assert.False(box.gameObject.activeSelf);
         Assert.Equal("1", Text(Hud + "ItemBullet/Count"));
         Assert.Equal(1, PlayerPrefs.GetInt("count_bullet"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheSuperDoesNothingBeforeTheRaceIsOn()
+    {
+        // replayed from the pause, the race counts down again: the super pressed then gives no boost and uses none
+        Race(1);
+        Key(KeyCode.Escape);
+        Click("ViewPause(Clone)/PanelRoot/BtnRestart");
+        World.RunSeconds(1f);
+        Click("RaceInfo(Clone)/BtnSkip");
+        RunUntil(() => RaceManager.instance.Status == RaceStatus.Ready, 10f);
+        Key(KeyCode.B);
+        Assert.False(RaceManager.instance.racer.shift);
+        Assert.Equal("5", Text(Hud + "ItemSuper/Count"));
         NoErrors();
     }
 

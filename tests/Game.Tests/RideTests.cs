@@ -7,10 +7,11 @@ public class RideTests : GameTest, IDisposable
 {
     const string Hud = "_RaceUI(Clone)/";
 
-    // the control way is kept by the game beside its saved value
+    // the control way, and whether the device feels gravity, are kept by the game beside its saved values
     public void Dispose()
     {
         GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.DEFAULT;
+        GameSettings.GravitySensorEnable = false;
     }
 
     // once past the start, the rider is a few metres before that waypoint, on the road's way (0: the finish line)
@@ -163,6 +164,23 @@ public class RideTests : GameTest, IDisposable
         Assert.Same(hero.register, race.registers[0]);
         Assert.Equal(0, hero.register.standing);
         Assert.True(hero.register.totalTime < RaceManager.levelConfig.info.TimeLimit);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ATurnButtonPutAwayWhileHeldIsLetGo()
+    {
+        GameSettings.GravitySensorEnable = true;
+        Race(1);
+
+        // the left button held while the controls are switched to the tilt and back: it shows let go
+        Input.SetTouch(0, new Vector2(50f, 50f), TouchPhase.Began);
+        World.RunSeconds(0.3f);
+        Assert.Equal(0.5f, Program.Find(Hud + "BtnTurnLeft").GetComponent<UISprite>().alpha);
+        Click(Hud + "BtnSwitchInput");
+        Input.SetTouch(0, new Vector2(50f, 50f), TouchPhase.Ended);
+        Click(Hud + "BtnSwitchInput");
+        Assert.Equal(1f, Program.Find(Hud + "BtnTurnLeft").GetComponent<UISprite>().alpha);
         NoErrors();
     }
 

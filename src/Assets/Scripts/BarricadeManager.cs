@@ -98,7 +98,7 @@ public class BarricadeManager : MonoBehaviour {
 			Vector3 forward = raceMgr.motorCamera.transform.forward;
 			forward.y = 0;
 			
-			Vector3 local = other.transform.InverseTransformPoint(transform.position);
+			Vector3 local = other.transform.InverseTransformPoint(barricades[i].position);
 			
 			Vector3 SpeedArray = RaceConst.Strike_Speed_Ratio_Power4;
 			

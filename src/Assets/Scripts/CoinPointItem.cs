@@ -59,7 +59,7 @@ public class CoinPointItem : ItemBase {
 			
 			Vector3 newPos = Vector3.Lerp(t.position, heroPosition, MOVE_TIME - moveTime);
 			
-			if(Vector3.SqrMagnitude(heroPosition - newPos) < 8f)
+			if(moveTime <= 0 || Vector3.SqrMagnitude(heroPosition - newPos) < 8f)
 			{
 				EndMove();
 				item.movingCoins--;

@@ -79,9 +79,11 @@ public class MiniMap : MonoBehaviour {
 		preAngels = rot;
 
         Vector3 pos = raceMgr.racer.transform.position; 
-        offset.x = (orgX + pos.x * scaleFactor - spaceWidth / 2) / mapTexture.width;
-        offset.y = 1 - (orgY - pos.z * scaleFactor + spaceWidth / 2) / mapTexture.height;
-		material.mainTextureOffset = offset;
+		if (mapTexture){
+			offset.x = (orgX + pos.x * scaleFactor - spaceWidth / 2) / mapTexture.width;
+			offset.y = 1 - (orgY - pos.z * scaleFactor + spaceWidth / 2) / mapTexture.height;
+			material.mainTextureOffset = offset;
+		}
 
 		if(raceMgr.Status != RaceStatus.Stoped){
             int maicount = raceMgr.PlayerCount;

@@ -301,6 +301,7 @@ public class SoundController : MonoBehaviour
             toolAudio.Play();
 
             if (audio10Sec != null) audio10Sec.Play();
+            if (audioMode != null) audioMode.Play();
         }
         else
         {

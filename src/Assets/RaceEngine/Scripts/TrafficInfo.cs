@@ -49,7 +49,7 @@ public class TrafficInfo  {
 	{
 		for(int i=0;i<carCount;i++)
 		{
-			Object.Destroy(cars[i].gameObject);
+			Object.Destroy(cars[i].transform.parent.gameObject);
 			cars[i] = null;	
 		}
 		carCount = 0;

@@ -107,7 +107,7 @@ public class RaceUI_ItemProgress : AbstractWidget
             }
             else
             {
-                value = 0;
+                this.itemCount = 0;
             }
         }
     }

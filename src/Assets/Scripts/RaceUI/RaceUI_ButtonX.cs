@@ -76,8 +76,7 @@ public class RaceUI_ButtonX
                 return;
 
             this.active = active;
-            finger = -1;
-            presstime = 0;
+            Reset();
             if (target != null)
             {
                 target.gameObject.SetActive(active);

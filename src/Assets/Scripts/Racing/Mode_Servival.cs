@@ -22,7 +22,7 @@ public class Mode_Servival : RaceUI_Mode
         raceUI.survival_redWords.text = "30 s";
         if (showStanding)
         {
-            raceUI.survival_mingcitotal.text = "/6";
+            raceUI.survival_mingcitotal.text = "/" + raceMgr.PlayerCount.ToString();
         }
         playerCount = raceMgr.PlayerCount;
     }

@@ -502,7 +502,7 @@ public class TCarTest : MonoBehaviour
 		//rpm大于一定值转档  speed与rpm数值相似 carRpm =  speed
 		if(carRpm >= maxRPM *(0.3f+0.5f*throttleInput) )
 			ShiftUp(); 
-		else if(carRpm <= maxRPM*(0.3f+0.5f*throttleInput)  && carGear>2) //2 is the normal gear
+		else if(carRpm <= maxRPM*(0.3f+0.5f*throttleInput)*0.5f  && carGear>2) //2 is the normal gear; half the shift-up rpm, below the rpm after any shift up
 			ShiftDown();  
 		
 		if(carRpm <= minRPM){

@@ -36,8 +36,7 @@ public class Bullet : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){	
         transform.Find("smokeObj").particleSystem.emissionRate = 0;
-		other.gameObject.name = AItarget.gameObject.name;
-		if (other.gameObject.name == AItarget.gameObject.name && time < 1) {
+		if (other.attachedRigidbody == AItarget.rigidbody && time < 1) {
 			BaoZha.SetActive(true);
 			if(RaceManager.instance.sound){
 				RaceManager.instance.sound.PlayToolSound(SoundController.SoundType.AUDIO_EXPLODE);

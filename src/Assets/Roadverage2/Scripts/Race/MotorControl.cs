@@ -593,8 +593,10 @@ public class MotorControl : MonoBehaviour
 	}
 
 	//交通车: 挥剑时砍飞; 撞击力够大时撞飞; 否则高速时摔车, 低速时减速
+	//碰撞给的速度先去掉, 只有摔车或减速才改变速度
 	private void HitTrafficCar(TCarTest car)
 	{
+		myRigidbody.velocity = ridingVelocity;
 		if (car.attacked)
 			return;
 

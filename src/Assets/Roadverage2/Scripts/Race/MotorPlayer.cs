@@ -28,7 +28,7 @@ public class MotorPlayer : MotorControl
     public float SteerFactor;
     [HideInInspector]
     public Vector3 velocity;
-    float deltaTime = Time.deltaTime;
+    float deltaTime;
     GameObject GaoGuang;
 
     string[] bibiWords = { "Wow, you're a wind rider~~", "Hey Charming, you are awesome~~乀(ˉεˉ乀)" };
@@ -250,7 +250,7 @@ public class MotorPlayer : MotorControl
         SetUpBullet();
         GameObject go = Instantiate(ZiDan, player.position, player.rotation) as GameObject;
         go.GetComponent<Bullet>().AItarget = target.gameObject;
-        go.rigidbody.AddForce(0, 0, 1123);
+        go.rigidbody.AddForce(player.forward * 1123);
     }
 
     private void SetUpBullet()

@@ -320,7 +320,7 @@ public class RaceUI_NGUI : RaceUIBase
 		int lap = r.currentLap;
 		labelTime.text = FormatSeconds(-1, (int)(r.timeRecords[lap] * 100) );
 		
-		labelRaceLeftTime.text = FormatSeconds(-1,(int)raceModeUI.lastTime*100);
+		labelRaceLeftTime.text = FormatSeconds(-1,(int)(raceModeUI.lastTime*100));
 		raceModeUI.Update(dt);
 		
 		Vector3 powerVec3 = Vector3.zero;
@@ -794,17 +794,17 @@ public class RaceUI_NGUI : RaceUIBase
 		
 		if(watchMotor.stockSuper.count > 0)
 		{
-			watchMotor.powerShiftStock = watchMotor.powerShift;
-			watchMotor.powerShift = 100;
-			watchMotor.shift = true;
-			
-			watchMotor.superFiring = true;
 			if(raceManager.Status != RaceStatus.Racing)
 				return;
 			
 			if(itemSuper.ItemProgress > 0)
 				return;
 			
+			watchMotor.powerShiftStock = watchMotor.powerShift;
+			watchMotor.powerShift = 100;
+			watchMotor.shift = true;
+			
+			watchMotor.superFiring = true;
 			watchMotor.stockSuper.FireProp();
 			watchMotor.EnableSuperMode();
 		}

@@ -148,7 +148,7 @@ public class AutoAttack : MonoBehaviour
 				}
 				if (pre_attack_distance >= num)
 				{
-					if (isAttack)
+					if (isAttack && !isRun)
 					{
 						collimator.SetActive(true);
 						collimator.transform.parent = gameObject.transform;
