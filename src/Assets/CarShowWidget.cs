@@ -133,7 +133,7 @@ public class CarShowWidget : AbstractWidget
 
             carViewPos = carView.transform.localPosition;
             carViewParentEuler = carView.transform.localEulerAngles;
-            carViewEuler = carView.transform.localEulerAngles;
+            carViewEuler = this.carShow.transform.localEulerAngles;
 
             //计算相应坐标变化
             mainCamera.transform.localEulerAngles = new Vector3(6.856901f, 121.9393f, 358.2538f);

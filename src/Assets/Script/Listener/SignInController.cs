@@ -86,6 +86,14 @@ public class SignInController : AbstractController
 		if(signInCountContinue > 999) {
 			signInCountContinue = 999;
 		}
+
+		Invoke("AfterSignInvoke", delay);
+	}
+
+	protected void AfterSignInvoke() {
+		if(delAfterSign != null) {
+			delAfterSign(null);
+		}
 	}
 
 	public void Init(UIEventListener.VoidDelegate delBeforeSign, UIEventListener.VoidDelegate delAfterSign, double signInTime, int signInCount, int signInCountContinue, bool isNeedSignIn) {

@@ -58,10 +58,14 @@ public class AbstractController : MonoBehaviour {
 		int countList = viewList.Count;
         if (countList > 0)
         {
-            for (; null == viewList[countList-1]; countList--)
+            for (; countList > 0 && null == viewList[countList-1]; countList--)
 		    {
 			    viewList.RemoveAt(countList - 1);
 		    }
+        }
+        if (countList == 0)
+        {
+            return;
         }
 		AbstractController back_view = viewList [countList - 1];
 		string viewname = back_view.gameObject.name;;

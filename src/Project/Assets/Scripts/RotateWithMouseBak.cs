@@ -165,6 +165,7 @@ public class RotateWithMouseBak : UnityEngine.MonoBehaviour
 			{
 				rotationY = (carCameraCurrentRotationX - maxX) * 100f;
 			}
+			carCamera.transform.Rotate(-rotationY, 0, 0);
 		}
 	}
 

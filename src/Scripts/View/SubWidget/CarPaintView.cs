@@ -86,6 +86,7 @@ public class CarPaintView : AbstractView {
 				for (int i = 0; i < 10; i++) {
 			
 				var item = ItemPaintYiFuWidget.Create(panPaintYiFuList, i, n, ResetBtnBuyYiFu, Player);
+				YiFuList.Add(item);
 				
 				}
 				

@@ -38,7 +38,7 @@ public class ItemPaintWidget : AbstractWidget
                 GameSettings.SetIndexCarPaint(temp, index);
             }
 
-            if (levelInfo.IsTestLevel)
+            if (null != levelInfo && levelInfo.IsTestLevel)
             {
                 temp.UpdatePaintCurrent(index);
             }

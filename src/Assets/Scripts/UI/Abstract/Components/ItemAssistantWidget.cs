@@ -115,7 +115,7 @@ public class ItemAssistantWidget : AbstractWidget
 		chatStr2Print = chatStr;
 		countPrint = 0;
 
-		string[] lines = Regex.Split(chatStr2Print, "[-]", RegexOptions.IgnoreCase);
+		string[] lines = Regex.Split(chatStr2Print, "\\[-\\]", RegexOptions.IgnoreCase);
 		int countDelay = chatStr2Print.Length - (lines.Length - 1) * 11;
 
 		InvokeRepeating("PrintChatInvoke", 0.03f, RATE_PRINT);
@@ -135,7 +135,7 @@ public class ItemAssistantWidget : AbstractWidget
 		{
 			if (chatStr2Print.Substring(countPrint - 1, 1).Equals("[") && chatStr2Print.Substring(countPrint + 1, 1).Equals("]"))
 			{
-				countPrint += 3;
+				countPrint += 2;
 			}
 			else if (chatStr2Print.Substring(countPrint - 1, 1).Equals("[") && chatStr2Print.Substring(countPrint + 6, 1).Equals("]"))
 			{

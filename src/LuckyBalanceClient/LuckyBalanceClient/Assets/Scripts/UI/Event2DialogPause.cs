@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class EventListen2DialogPause : MonoBehaviour{
+public class Event2DialogPause : MonoBehaviour{
 
 	public GameObject btnContinue;
 

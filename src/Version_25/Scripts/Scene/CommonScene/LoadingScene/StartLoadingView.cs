@@ -11,7 +11,7 @@ public class StartLoadingView : MonoBehaviour
 
     public void RefreshProgress(int progress)
     {
-        float tempW = progress * 220.1f;
+        float tempW = progress / 100f * 220.1f;
         foreground.transform.localScale = new Vector3(tempW, 1, 1);
     }
 }

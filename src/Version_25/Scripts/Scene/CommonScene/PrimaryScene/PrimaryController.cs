@@ -207,6 +207,7 @@ public class PrimaryController : AbstractController
     public void Init(CommonController controller)
     {
         commonController = controller;
+        primaryView.Init(this, commonController);
         if (commonController)
         {
             commonController.ShowBackgroundView(ShowMask4BackgroundView);

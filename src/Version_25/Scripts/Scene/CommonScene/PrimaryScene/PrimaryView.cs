@@ -49,6 +49,7 @@ public class PrimaryView : AbstractView
 
     public void Init(AbstractController controller, CommonController commonController)
     {
+        this.commonController = commonController;
         btnSignIn.SetLabel(5);
         btnExit.SetLabel(0);
         btnAbout.SetLabel(1);

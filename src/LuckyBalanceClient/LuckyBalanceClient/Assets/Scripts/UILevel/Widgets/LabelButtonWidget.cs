@@ -39,9 +39,12 @@ public class LabelButtonWidget : ImageButtonWidget {
 
 	public override void Disabled (bool changeColor)
 	{
+		bool wasEnable=IsEnable;
 		base.Disabled(changeColor);
 		if (changeColor){
-			labelColor=label.color;
+			if (wasEnable){
+				labelColor=label.color;
+			}
 			label.color=new Color(0.6f, 0.6f, 0.6f);
 		}
 	}
