@@ -19,7 +19,7 @@ public class AnimationAbstract {
 			return;
 		}
 		
-		if (t > endTime)
+		if (t > endTime && state != 0)
 		{
 			if (state == 1)
 			{

@@ -88,6 +88,18 @@ public class RaceStartTests : GameTest
     }
 
     [Fact]
+    public void TheHerosRiderWearsTheChosenOutfitAmongTheAiRiders()
+    {
+        GameSettings.YiFuPaint = 9;
+        MotorControl hero = Race(1, false).racer;
+        GameSettings.YiFuPaint = 0;
+
+        Assert.Equal(YiFuPaintInfoData.datas[9].MatImg, hero.playerBody.renderer.material.mainTexture.name);
+        Assert.Equal(YiFuPaintInfoData.datas[9].MatImg1, hero.playerHead.renderer.material.mainTexture.name);
+        NoErrors();
+    }
+
+    [Fact]
     public void EveryRoadALevelNamesLoadsItsRaceWithoutErrors()
     {
         StartGame();

@@ -970,9 +970,9 @@ public class GameSettings
     /// <param name="count">Count.</param>
     public static bool SubCountCoin(int count)
     {
-        subcountcoin += count;
         if (countCoin >= count)
         {
+            subcountcoin += count;
             countCoin -= count;
             CountCoin = countCoin;
             return true;
@@ -2176,8 +2176,7 @@ public class GameSettings
     /// <param name="index">Index.</param>
     public static void SetIndexCarYiFuPaint(YiFuPaintInfo info, int index)
     {
-        index = YiFuPaint;
-        PlayerPrefs.SetInt(Constant.GetKeyCarYiFuPaintIndex(info.Id), 0);
+        PlayerPrefs.SetInt(Constant.GetKeyCarYiFuPaintIndex(info.Id), index);
     }
 
     /// <summary>

@@ -995,7 +995,7 @@ public class StringData {
 				"：fast to use strong nitrogen to make the picture up~!",
 				"Human\r\nskeleton", "Poisonous\r\nspider", "Collection", "Beast", "Dragon\r\nSpirit", "Collection", "Collection", "The\r\nFury", "Patriot", "Red Cloud", "Crazy\r\nLion", "Crimson\r\nSea", "Collection", "screen",
 				"Scorpion", "Jihad", "Purple\r\nglow", "green\r\ndragon", "red\r\nlotus", "Soul\r\nEater", "Hao Jin", "Langya",
-				"Do you want to get the world champion title？/r/n Don't worry, let me know how to operate it first!",
+				"Do you want to get the world champion title？\r\n Don't worry, let me know how to operate it first!",
 				"complete",
 				"You then replace with some naughty words",
 				"Do you spend the[ffff00] {0} [-] Coin coins buy[ffff00] {1} [-]？",

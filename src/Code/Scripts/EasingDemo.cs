@@ -45,10 +45,10 @@ public class EasingDemo : MonoBehaviour {
 	{
 		elapsed += Time.deltaTime;
 
-		if (elapsed > delay && elapsed < (delay + duration)) {
+		if (elapsed > delay && elapsed - Time.deltaTime < (delay + duration)) {
 			Vector3 v;
 			v = new Vector3 ();
-			float rtime = elapsed - delay;
+			float rtime = Mathf.Min(elapsed - delay, duration);
 			v.x = easing (rtime, source.x, delta.x, duration);
 			v.y = easing (rtime, source.y, delta.y, duration);
 			v.z = easing (rtime, source.z, delta.z, duration);

@@ -60,7 +60,7 @@ public class YiFuPaintInfoModel
     public static YiFuPaintInfo getrandom()
     {
         int id;
-        id = UnityEngine.Random.Range(0, 9);
+        id = UnityEngine.Random.Range(0, YiFuPaintInfoData.datas.Length);
         return YiFuPaintInfoData.datas[id];
 
     }

@@ -91,12 +91,12 @@ public class MaterialYiFuFactory
 		Renderer renderer = body.renderer;
 		Material tmpHos = renderer.sharedMaterial;
 		
-		Texture texture = renderer.material.mainTexture;
+		Texture texture = tmpHos.mainTexture;
 		
 		
 		Renderer renderer1 = head.renderer;
 		Material tmpHos1 = renderer1.sharedMaterial;
-		Texture texture1 = renderer1.material.mainTexture;
+		Texture texture1 = tmpHos1.mainTexture;
 		
 		
 		if (matImage != null && matImage1 != null)
@@ -130,13 +130,13 @@ public class MaterialYiFuFactory
 		//获取身体的渲染
 		Renderer renderer = motor.playerBody.renderer;
 		//获取身体的材质
-		Material tmpHos = renderer.sharedMaterial;
+		Material tmpHos = renderer.material;
 		//显示的材质
 		Texture texture = renderer.material.mainTexture;
 		//获取头的渲染
 		Renderer renderer1 = motor.playerHead.renderer;
 		//获取头的材质
-		Material tmpHos1 = renderer1.sharedMaterial;
+		Material tmpHos1 = renderer1.material;
 		//头的显示材质
 		Texture texture1 = renderer1.material.mainTexture;
 		
@@ -151,8 +151,8 @@ public class MaterialYiFuFactory
 			tempMaterials = texture;
 			tempMaterials1 = texture1;
 			
-			texture = tempMaterials;
-			texture1 = tempMaterials1;
+			MaterialYiFuFactory.texture = tempMaterials;
+			MaterialYiFuFactory.texture1 = tempMaterials1;
 		}
 
 		tmpHos.mainTexture = MaterialYiFuFactory.texture;
@@ -193,15 +193,17 @@ public class MaterialYiFuFactory
 
 		if (matImage != null && !matImage.Equals("None") && matImage1 != null && !matImage1.Equals("None"))
 		{
-			SetupMaterial(texture, INDEX_IMAGE, matImage, RACE_PATH);
+			SetupMaterial(texture, INDEX_IMAGE, matImage, basePath);
 
-			SetupMaterial1(texture1, INDEX_IMAGE, matImage1, RACE_PATH);
+			SetupMaterial1(texture1, INDEX_IMAGE, matImage1, basePath);
 		}
 
 
 		tmpHos = renderer.sharedMaterial;
+		tmpHos.mainTexture = MaterialYiFuFactory.texture;
 		
 		tmpHos1 = renderer1.sharedMaterial;
+		tmpHos1.mainTexture = MaterialYiFuFactory.texture1;
 	}
 
 	private static Material ghostMaterials = null;

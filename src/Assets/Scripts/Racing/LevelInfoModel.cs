@@ -192,7 +192,7 @@ public class LevelInfoModel
         }
         else if (LevelType.CAREER == type)
         {
-            return index < LevelInfoData.datas[1].Length ? LevelInfoData.datas[1][index] : LevelInfoData.datas[0][0];
+            return index < LevelInfoData.datas[1].Length ? LevelInfoData.datas[1][index] : LevelInfoData.datas[1][0];
         }
         else
         {
@@ -207,7 +207,7 @@ public class LevelInfoModel
         {
             foreach (LevelInfo li in LevelInfoData.datas[0])
             {
-                if (id.Equals(li))
+                if (id.Equals(li.Id.ToString()))
                 {
                     return li;
                 }
@@ -217,7 +217,7 @@ public class LevelInfoModel
         {
             foreach (LevelInfo li in LevelInfoData.datas[1])
             {
-                if (id.Equals(li))
+                if (id.Equals(li.Id.ToString()))
                 {
                     return li;
                 }

@@ -56,9 +56,12 @@ public class TaskInfoModel
 		TaskInfo[] array = GetTaskInfoArray(type);
 		foreach (TaskInfo info in array)
 		{
-			return info;
+			if (info.CountAward >= lackCurrency)
+			{
+				return info;
+			}
 		}
-		return array[array.Length - 1];
+		return array.Length > 0 ? array[array.Length - 1] : null;
 	}
 	
 	// 根据任务ID获取任务
