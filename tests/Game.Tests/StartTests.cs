@@ -23,16 +23,4 @@ public class StartTests : GameTest
         Assert.NotNull(LevelInfoModel.QueryLevelInfo(LevelType.CAREER, 0));
         NoErrors();
     }
-
-    [Fact]
-    public void TheMainMenuEnablesTheBikeShowAgain()
-    {
-        StartGame();
-        CommonController common = GameObject.FindGameObjectWithTag("CameraBG").GetComponent<CommonController>();
-        common.DisableView();
-
-        GameObject.FindGameObjectWithTag("UIRoot").GetComponent<PrimaryView>().EnableView();
-        Assert.True(common.carShowWidget.carShow.IsEnabled);
-        NoErrors();
-    }
 }

@@ -139,7 +139,7 @@ public class ItemAssistantWidget : AbstractWidget
 			}
 			else if (chatStr2Print.Substring(countPrint - 1, 1).Equals("[") && chatStr2Print.Substring(countPrint + 6, 1).Equals("]"))
 			{
-				countPrint += 8;
+				countPrint += 7;
 			}
 			labelChat.text = chatStr2Print.Substring(0, countPrint);
 		}
