@@ -23,7 +23,7 @@ public class GameSettings
     /// <summary>
     /// 完成新手引导
     /// </summary>
-    static bool finishGuid = false;
+    static bool finishGuide = false;
     /// <summary>
     /// 只用按键完成新手引导
     /// </summary>
@@ -303,15 +303,14 @@ public class GameSettings
     {
         if (!GravitySensorEnable)
         {
-            Vector3 _test = new Vector3(0, 0, 0);
-            if (!_test.Equals(Input.acceleration))
+            if (!Vector3.zero.Equals(Input.acceleration))
             {
                 GravitySensorEnable = true;
             }
         }
     }
 
-    public static bool FinishGuid
+    public static bool FinishGuide
     {
         get
         {
@@ -320,9 +319,9 @@ public class GameSettings
 
         set
         {
-            finishGuid = value;
+            finishGuide = value;
 
-            if (finishGuid)
+            if (finishGuide)
             {
                 PlayerPrefs.SetInt("guide_finished", 1);
             }
@@ -432,11 +431,11 @@ public class GameSettings
         // 英雄头像
         heroHead = PlayerPrefs.GetString("hero_head", "userHead01");
         // 金币数量
-        countCoin = PlayerPrefs.GetInt("count_coin", 1500);
+        countCoin = PlayerPrefs.GetInt("count_coin", GameData.VAL_INIT_COIN);
         // 试用车次数
         countTestChance = PlayerPrefs.GetInt("count_chance", 0);
         // 钻石数量
-        countDiamond = PlayerPrefs.GetInt("count_diamond", 10);
+        countDiamond = PlayerPrefs.GetInt("count_diamond", GameData.VAL_INIT_DIAMOND);
         // 氮气数量
         countN2O = PlayerPrefs.GetInt("count_n2o", 0);
         // 加速数量
@@ -1294,7 +1293,7 @@ public class GameSettings
     {
         if (countGas >= count)
         {
-            if (countGas >= 20)
+            if (countGas >= GameData.VAL_COUNT_GAS_MAX)
             {
                 GasRecoverTime = new TimeSpan(System.DateTime.Now.Ticks).TotalSeconds.ToString();
             }
@@ -2467,8 +2466,7 @@ public class GameSettings
     /// <param name="mode">Mode.</param>
     public static bool GetFirstRaceOfMode(int mode)
     {
-        bool yes = PlayerPrefs.GetInt(Constant.GetKeyFirstRaceOfMode(mode), 1) == 1;
-        return yes;
+        return PlayerPrefs.GetInt(Constant.GetKeyFirstRaceOfMode(mode), 1) == 1;
     }
 
     /// <summary>

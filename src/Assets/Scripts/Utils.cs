@@ -24,9 +24,9 @@ public class Utils {
 	}
 	public static Color Int2Color(int color)
 	{
-		int R = (int)color / 65536;
-		int G = (int)color % 65536 / 256;
-		int B = (int)color % 65536 % 256;
+		int R = color / 65536;
+		int G = color % 65536 / 256;
+		int B = color % 65536 % 256;
 		
 		return new Color(R / 255f, G / 255f, B / 255f);
 	}

@@ -43,7 +43,7 @@ public static class i18n
 		}
 		try
 		{
-			return StringData.data[(int)currentLanguage, id];
+			return StringData.data[currentLanguage, id];
 		}
 		catch (Exception)
 		{

@@ -76,9 +76,9 @@ public class UMengAndroid : UMengInterface {
 	
 	// A method in native SDK
 	public string GetPhoneNumber() {
-		string UID = objCurrentActivity.Call<string>("getPhoneNumber");
-		if (!string.IsNullOrEmpty(UID)) {
-			return UID;
+		string phoneNumber = objCurrentActivity.Call<string>("getPhoneNumber");
+		if (!string.IsNullOrEmpty(phoneNumber)) {
+			return phoneNumber;
 		}
 		return "unknown";
 	}
