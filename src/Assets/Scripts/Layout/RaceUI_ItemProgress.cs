@@ -70,8 +70,7 @@ public class RaceUI_ItemProgress : AbstractWidget
 
     public void SetEquipInfo(int index)
     {
-        EquipInfo sample = EquipInfoData.datas[index];
-        buyInfo = BuyInfoModel.GetInfo(sample.BuyId);
+        buyInfo = BuyInfoModel.GetInfo(EquipInfoData.datas[index].BuyId);
         labelCost.text = buyInfo.Currency.ToString();
     }
 

@@ -19,7 +19,7 @@ public class RaceUI_LabelWriter : AbstractWidget
 
     bool suspended;
 
-    bool flag = true;
+    bool notifyPending = true;
 
     public override void Start()
     {
@@ -57,7 +57,7 @@ public class RaceUI_LabelWriter : AbstractWidget
         {
             label.text = string.Empty;
         }
-        flag = true;
+        notifyPending = true;
     }
 
     void Update()
@@ -75,10 +75,10 @@ public class RaceUI_LabelWriter : AbstractWidget
             {
                 currentCount = index > contentLength ? contentLength : index;
                 label.text = strContent.Substring(0, subIndexs[currentCount - 1]);
-                if(flag)
+                if(notifyPending)
                 {
                     notify(cachedGameObject);
-                    flag = false;
+                    notifyPending = false;
                 }
             }
         }

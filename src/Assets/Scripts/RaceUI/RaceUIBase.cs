@@ -92,37 +92,37 @@ public abstract class RaceUIBase : AbstractController, ItemSettingWidget.Setting
                 tempStr.Append("-");
                 sec100 = -sec100;
             }
-            int val = sec100 / 6000;
-            int num3 = (sec100 - (val * 6000)) / 100;
-            int num4 = sec100 % 100;
-            if (val > 9)
+            int minutes = sec100 / 6000;
+            int seconds = (sec100 - (minutes * 6000)) / 100;
+            int hundredths = sec100 % 100;
+            if (minutes > 9)
             {
-                tempStr.Append(val);
+                tempStr.Append(minutes);
             }
             else
             {
                 tempStr.Append("0");
-                tempStr.Append(val);
+                tempStr.Append(minutes);
             }
             tempStr.Append(":");
-            if (num3 > 9)
+            if (seconds > 9)
             {
-                tempStr.Append(num3);
+                tempStr.Append(seconds);
             }
             else
             {
                 tempStr.Append("0");
-                tempStr.Append(num3);
+                tempStr.Append(seconds);
             }
             tempStr.Append(".");
-            if (num4 > 9)
+            if (hundredths > 9)
             {
-                tempStr.Append(num4);
+                tempStr.Append(hundredths);
             }
             else
             {
                 tempStr.Append("0");
-                tempStr.Append(num4);
+                tempStr.Append(hundredths);
             }
             return tempStr.ToString();
         }
@@ -212,13 +212,13 @@ public abstract class RaceUIBase : AbstractController, ItemSettingWidget.Setting
 
         public void SwitchInputScreen()
         {
-            GameSettings.ControlWay = 1;
+            GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
             this.SwitchInputMode(InputMode.ScreenMode, false);
         }
 
         public void SwitchInputSensor()
         {
-            GameSettings.ControlWay = 0;
+            GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.GRAVITY;
             this.SwitchInputMode(InputMode.SensorMode, false);
         }
 
@@ -263,7 +263,7 @@ public abstract class RaceUIBase : AbstractController, ItemSettingWidget.Setting
 
         public virtual void ShowRacingWindow(bool showGo)
         {
-            InputMode mode = GameSettings.ControlWay == 1 ? InputMode.ScreenMode : InputMode.SensorMode;
+            InputMode mode = GameSettings.ControlWay == (int)GameSettings.ControlWayEnum.KEY ? InputMode.ScreenMode : InputMode.SensorMode;
             if (this.inputMode != mode)
             {
                 this.SwitchInputMode(mode, false);

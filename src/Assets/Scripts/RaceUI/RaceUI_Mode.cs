@@ -41,24 +41,24 @@ public class RaceUI_Mode
         reg.UpdateTotalTime();
         if (reg.totalTime > RaceManager.levelConfig.timeLimitation)
         {
-            raceMgr.Finished(1);
+            raceMgr.Finished(GameConst.RACE_RESULT_FAIL);
             return;
         }
 
-        int i = (int) ((RaceManager.levelConfig.timeLimitation - reg.totalTime) * 100);
-        raceUI.labelRaceLeftTime.text = RaceUIBase.FormatSeconds(-1, i);
-        raceUI.labelRaceLeftTime.color = i < 0 ? Color.red : Color.white;
-        if (i < 1000 && !raceUI.label10Sec.activeSelf)
+        int leftSec100 = (int) ((RaceManager.levelConfig.timeLimitation - reg.totalTime) * 100);
+        raceUI.labelRaceLeftTime.text = RaceUIBase.FormatSeconds(-1, leftSec100);
+        raceUI.labelRaceLeftTime.color = leftSec100 < 0 ? Color.red : Color.white;
+        if (leftSec100 < 1000 && !raceUI.label10Sec.activeSelf)
             tenCountDown.TenCountDown(11);
     }
 
     public static RaceUI_Mode CreateRaceMode(int mode,RaceUI_NGUI raceUI, RaceManager raceMgr, MotorControl motor)
     {
-        if (mode == 3) return new Mode_Coin(mode, raceUI, raceMgr, motor);
-        if (mode == 2) return new Mode_Impact(mode, raceUI, raceMgr, motor);
-        if (mode == 4) return new Mode_Servival(mode, raceUI, raceMgr, motor);
-        if (mode == 0) return new Mode_Circut(mode, raceUI, raceMgr, motor);
-        if (mode == 1) return new Mode_TimeAttack(mode, raceUI, raceMgr, motor);
+        if (mode == ModeInfoData.MODE_COIN) return new Mode_Coin(mode, raceUI, raceMgr, motor);
+        if (mode == ModeInfoData.MODE_IMPACT) return new Mode_Impact(mode, raceUI, raceMgr, motor);
+        if (mode == ModeInfoData.MODE_SURVIVOR) return new Mode_Servival(mode, raceUI, raceMgr, motor);
+        if (mode == ModeInfoData.MODE_RANK) return new Mode_Circut(mode, raceUI, raceMgr, motor);
+        if (mode == ModeInfoData.MODE_TIME) return new Mode_TimeAttack(mode, raceUI, raceMgr, motor);
         return null;
     }
 }

@@ -23,17 +23,17 @@ public class LevelInfoModel
         var prevBelongLevel = string.Empty;                  // 最后一个关卡属于career还是quick
         var prevLockedLevel = true;
 
-        int tempChapterId = 0;
+        int chapterSerialNum = 0;
         for (int i = 0; i < LevelInfoData.datas.Length; ++i)
         {
             var levelsInPage = new List<LevelInfo>();
             chapterIdList.Add(LevelInfoData.datas[i][0].ChapterId);
             if (LevelInfoData.datas[i][0].ChapterId >= 0)
-                tempChapterId++;
+                chapterSerialNum++;
             for (int j = 0; j < LevelInfoData.datas[i].Length; ++j)
             {
                 var levelInfo = LevelInfoData.datas[i][j];
-                levelInfo.SetSerialNum(tempChapterId, j + 1);
+                levelInfo.SetSerialNum(chapterSerialNum, j + 1);
                 levelInfo.UpdateState(prevBelongLevel, prevLockedLevel);
                 prevBelongLevel = levelInfo.Belong;
                 prevLockedLevel = levelInfo.LockedLevel;
@@ -261,7 +261,7 @@ public class LevelInfoModel
         var indexOfSelectedLevel = -1;
 
         var isSelectedLevelRaceMode = false;
-        var isPass1 = true;
+        var isPass = true;
         for (int i = 0; i < chaperArray.Length; ++i)            // 里面使用的LevelInfo是书上定义的，而不是运行时变化的状态。
         {
             var level = chaperArray[i];
@@ -284,27 +284,27 @@ public class LevelInfoModel
             if (level.Belong.Equals(LevelInfo.LevelModeEnum.career.ToString()))
                 isSelectedLevelRaceMode = level.IsPass;
 
-            var isCouldUnlock1 = false;
+            var isCouldUnlock = false;
 
             // 特殊对待
             if (selectedLevel.ChapterId != 339)
             {
                 if (GameSettings.CountMedal >= ChapterInfoData.datas[chapterIdList.IndexOf(selectedLevel.ChapterId)].XingXingCount)
-                    isCouldUnlock1 = true;
+                    isCouldUnlock = true;
 
                 if (level.Belong.Equals(LevelInfo.LevelModeEnum.career.ToString()))
-                    isPass1 = isPass1 && level.IsPass || isCouldUnlock1;
+                    isPass = isPass && level.IsPass || isCouldUnlock;
             }
         }
-        if (isPass1 && selectedLevel.ChapterId != 339)
+        if (isPass && selectedLevel.ChapterId != 339)
         {
             if (GameSettings.CountMedal >= ChapterInfoData.datas[chapterIdList.IndexOf(selectedLevel.ChapterId)].XingXingCount)
             {
                 int chapterId = -1;
-                var tmpIndex = chapterIdList.IndexOf(selectedLevel.ChapterId) + 1;
-                if (tmpIndex < chapterIdList.Count)
+                var nextChapterIndex = chapterIdList.IndexOf(selectedLevel.ChapterId) + 1;
+                if (nextChapterIndex < chapterIdList.Count)
                 {
-                    chapterId = chapterIdList[tmpIndex];
+                    chapterId = chapterIdList[nextChapterIndex];
 
                     GameSettings.UnlockLevel(GetChapterArray(chapterId)[0]);
                 }
@@ -336,10 +336,10 @@ public class LevelInfoModel
     public static void UnlockSpecialLevel(int chapterId)       // 批量解锁
     {
         var nextChapterId = -1;
-        var tmpIndex = chapterIdList.IndexOf(chapterId) + 1;
-        if (tmpIndex < chapterIdList.Count)
+        var nextChapterIndex = chapterIdList.IndexOf(chapterId) + 1;
+        if (nextChapterIndex < chapterIdList.Count)
         {
-            nextChapterId = chapterIdList[tmpIndex];
+            nextChapterId = chapterIdList[nextChapterIndex];
         }
 
         for (int j = 0; j < LevelInfoData.datas.Length; j++)

@@ -22,22 +22,22 @@ public class ModeInfo
 
         switch (id)
         {
-            case 0:     //排名赛
+            case ModeInfoData.MODE_RANK:     //排名赛
                 isNeedCheckDestination = true;
                 break;
-            case 1:     //计时赛
+            case ModeInfoData.MODE_TIME:     //计时赛
                 isNeedCheckDestination = true;
                 break;
-            case 2:     //撞击模式
+            case ModeInfoData.MODE_IMPACT:     //撞击模式
                 isNeedCheckDestination = false;
                 break;
-            case 3:     //收藏模式
+            case ModeInfoData.MODE_COIN:     //收藏模式
                 isNeedCheckDestination = false;
                 break;
-            case 4:     //生存模式
+            case ModeInfoData.MODE_SURVIVOR:     //生存模式
                 isNeedCheckDestination = true;
                 break;
-            case 5:     //漂移模式
+            case ModeInfoData.MODE_DRIFT:     //漂移模式
                 isNeedCheckDestination = false;
                 break;
 

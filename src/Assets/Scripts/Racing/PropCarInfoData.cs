@@ -134,7 +134,7 @@ public class PropCarInfoData
     public const int _ID_MAX = 9;
 
     public static readonly PropCarInfo[] datas = new PropCarInfo[]{
-        new PropCarInfo(0, 0, 0, 0, 0, 0, 0, 0), //关闭表示关闭道具车
+        new PropCarInfo(TRAFFIC_NONE, 0, 0, 0, 0, 0, 0, 0), //关闭表示关闭道具车
         new PropCarInfo(TRAFFIC_NORMAL, 0.3f, 0.2f, 0.2f, 0.1f, 0.1f, 0.1f, 1), // 5s
         new PropCarInfo(TRAFFIC_IMPACT, 0.4f, 0.4f, 0.05f, 0.05f, 0.05f, 0.05f, 1)//5s
     };

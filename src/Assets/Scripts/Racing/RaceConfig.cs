@@ -78,7 +78,7 @@ public class RaceConfig
             vehicles.RemoveAt(heroIndex);
         var aiArray = vehicles.ToArray();
 
-        var direction = (RaceConst.RoadDirection)(info.IsDirectionPositive ? 1 : -1);
+        var direction = info.IsDirectionPositive ? RaceConst.RoadDirection.Positive : RaceConst.RoadDirection.Reverse;
 
         if (info.ModeId == RaceConst.MODE_CIRCUIT_SINGLE_PLAYER || info.ModeId == RaceConst.MODE_CIRCUIT_MULTI_PLAYER)
         {

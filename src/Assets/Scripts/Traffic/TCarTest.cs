@@ -69,7 +69,7 @@ public class TCarTest : MonoBehaviour
 	private Rigidbody myRigidbody;
 	
 	protected float carLength = 2.1f;
-	public float mass = 1500f;
+	public float mass = MASS_DEFAULT;
 	private WheelHit wh = new WheelHit ();
 
 	//看板上出现的文字信息
@@ -406,7 +406,7 @@ public class TCarTest : MonoBehaviour
 		else{//小车状态发生改变进行优化
 			localTarget = transform.InverseTransformPoint(probaleTarget);
 			//Atan2 推算夹角角度
-			targetAngle = Mathf.Atan2(localTarget.x, localTarget.z) * 57.29578f;
+			targetAngle = Mathf.Atan2(localTarget.x, localTarget.z) * Mathf.Rad2Deg;
 			
 			accelKey = true;
 			
@@ -428,7 +428,7 @@ public class TCarTest : MonoBehaviour
 
 	//轮胎旋转问题 x方向为前进方向
 	private void RotateTireGraphic(Transform tireGraphic, Vector3 relativeVelocity){
-		tireGraphic.Rotate ((relativeVelocity.z/wheelRadius) * 57.29578f * Time.deltaTime, 0, 0);
+		tireGraphic.Rotate ((relativeVelocity.z/wheelRadius) * Mathf.Rad2Deg * Time.deltaTime, 0, 0);
 	}
 	//利用Wheel Collider  通过物理引擎模拟实现
 	//车轮运动方式更改
@@ -522,18 +522,18 @@ public class TCarTest : MonoBehaviour
 		float cRate = 0;
 		if(relativeVelocity.z > 3 && driftState){
 			cRate = Mathf.Abs(carSteer);
-			float reduscRate1 = cRate/2f+2.5f;
-			driftAngle+=57.29578f*cRate*carSteer*Time.smoothDeltaTime*reduscRate1;
-			transform.RotateAround(transform.TransformPoint (frontWheelCenter), transform.up,57.29578f*cRate*carSteer*Time.smoothDeltaTime*reduscRate1);
+			float reduceRate = cRate/2f+2.5f;
+			driftAngle+=Mathf.Rad2Deg*cRate*carSteer*Time.smoothDeltaTime*reduceRate;
+			transform.RotateAround(transform.TransformPoint (frontWheelCenter), transform.up,Mathf.Rad2Deg*cRate*carSteer*Time.smoothDeltaTime*reduceRate);
 		}
 		else{//修改离心力  通过传感器覆盖frontWheelCenter   初始relativeVelocity.z为-0.06f;当relativeVelocity.z <= 3时；
-			gForce = 3.0f/Mathf.Sin((90 - carSteer*30)*0.017453292f); //与速度uniformSpeed密切相关   carSteer = 1 or -1
+			gForce = 3.0f/Mathf.Sin((90 - carSteer*30)*Mathf.Deg2Rad); //与速度uniformSpeed密切相关   carSteer = 1 or -1
 			if (Mathf.Abs(relativeVelocity.z) <= 3 && Mathf.Abs(carSteer) > 0.2f && accelKey) {
 				relativeVelocity.z = Mathf.Sign (relativeVelocity.z) * 15;
 			}
 			steerF = Mathf.Clamp(relativeVelocity.z/gForce,-currentMaxSteerAngle*0.14f,currentMaxSteerAngle*0.14f);
 			center = transform.TransformPoint(rearWheelCenter+Vector3.right*gForce*carSteer);//uniformSpeed = 15.4
-			transform.RotateAround(center, transform.up, steerF*57.29578f*Time.smoothDeltaTime*carSteer);
+			transform.RotateAround(center, transform.up, steerF*Mathf.Rad2Deg*Time.smoothDeltaTime*carSteer);
 		}
 	}
 	
@@ -580,9 +580,8 @@ public class TCarTest : MonoBehaviour
 		}
 		
 		if(carRpm > maxRPM){
-			float reduscRate1;
-			reduscRate1 = 0.006f;
-			carTorque *= 1 - (carRpm-maxRPM)*reduscRate1;
+			float reduceRate = 0.006f;
+			carTorque *= 1 - (carRpm-maxRPM)*reduceRate;
 			if(carTorque < 0)
 				carTorque = 0;
 		}
@@ -706,9 +705,9 @@ public class TCarTest : MonoBehaviour
 	/// <param name="other">Other.</param>
 	public int StrikeByOther(MotorControl other, Vector3 pos, Vector3 force){		
 		switch(other.crashPower){
-			case 0:
+			case RaceConst.CRASH_POWER_LEVEL1:
 				return 0;
-			case 1:
+			case RaceConst.CRASH_POWER_LEVEL2:
 				if(!lostPower && (carId == (int)MapConst.TrafficID.MINI_CAR_BLUE || carId == (int)MapConst.TrafficID.MINI_CAR_RED)){
 					HideSomthingOnFlyaway();
 					DamagedByStrike(other);
@@ -716,7 +715,7 @@ public class TCarTest : MonoBehaviour
 					return 1;
 				}
 				break;
-			case 2:
+			case RaceConst.CRASH_POWER_LEVEL3:
 				if(!lostPower){
 					HideSomthingOnFlyaway();
 					DamagedByStrike(other);
@@ -724,7 +723,7 @@ public class TCarTest : MonoBehaviour
 					return 1;
 				}
 				break;
-			case 3:
+			case RaceConst.CRASH_POWER_LEVEL4:
 				HideSomthingOnFlyaway();
 				DamagedByStrike(other);
 				return 1;
@@ -743,7 +742,7 @@ public class TCarTest : MonoBehaviour
 	//随机数
 	private int GetBiBiWords()
 	{
-		float value = (float)UnityEngine.Random.Range (0, bibiWords.Length);
+		float value = UnityEngine.Random.Range (0, bibiWords.Length);
 		return (int)value;
 	}
 	public void FlyAwayByStrike(MotorControl other, bool showNum = false, bool crashOnly = false){
@@ -854,7 +853,7 @@ public class TCarTest : MonoBehaviour
 	}
 	
 	private void OnCollisionEnter(Collision other){
-		if(other.collider.gameObject.layer == 11){
+		if(other.collider.gameObject.layer == RaceConst.LAYER_PLATFORM){
 			StartCoroutine(MotorDisappear());
 		}
 	}

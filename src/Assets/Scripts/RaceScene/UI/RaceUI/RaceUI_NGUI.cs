@@ -135,7 +135,7 @@ public class RaceUI_NGUI : RaceUIBase
 		
 		buttons = new RaceUI_ButtonX[] { btnTurnLeft, btnTurnRight };
 		
-		SwitchInputMode(GameSettings.ControlWay == 1 ? InputMode.KEY : InputMode.GRAVITY, true);
+		SwitchInputMode(GameSettings.ControlWay == (int)GameSettings.ControlWayEnum.KEY ? InputMode.KEY : InputMode.GRAVITY, true);
 		
 		if(!GameSettings.GravitySensorEnable)
 			btnSwitchInput.gameObject.SetActive(false);
@@ -182,9 +182,9 @@ public class RaceUI_NGUI : RaceUIBase
 
 		labelTime.text = "00:00.00";
 		
-		num1 = 0;
-		num2 = 0;
-		num3 = 0;
+		speedHundreds = 0;
+		speedTens = 0;
+		speedUnits = 0;
 		spriteSpeedNum3.spriteName = spriteSpeedNum2.spriteName = spriteSpeedNum1.spriteName = RaceConst.spriteNums[0];
 		
 		spriteCountDown.Hide();
@@ -230,31 +230,31 @@ public class RaceUI_NGUI : RaceUIBase
 		labelLap.text = "" + (lap + 1) + "/";
 	}
 
-	int num1, num2, num3;
+	int speedHundreds, speedTens, speedUnits;
 	
 	private void ShowSpeedNum(int speed)
 	{
 		int num = (int) watchMotor.speed;
 		int n = num / 100;
-		if(n != num1)
+		if(n != speedHundreds)
 		{
-			num1 = n;
-			spriteSpeedNum1.spriteName = RaceConst.spriteNums[num1];
+			speedHundreds = n;
+			spriteSpeedNum1.spriteName = RaceConst.spriteNums[speedHundreds];
 		}
 		
 		num %= 100;
 		n = num / 10;
-		if(n != num2)
+		if(n != speedTens)
 		{
-			num2 = n;
+			speedTens = n;
 			spriteSpeedNum2.spriteName = RaceConst.spriteNums[num / 10];
 		}
 		
 		n = num % 10;
-		if(n != num3)
+		if(n != speedUnits)
 		{
-			num3 = n;
-			spriteSpeedNum3.spriteName = RaceConst.spriteNums[num3];
+			speedUnits = n;
+			spriteSpeedNum3.spriteName = RaceConst.spriteNums[speedUnits];
 		}
 	}
 	
@@ -283,7 +283,7 @@ public class RaceUI_NGUI : RaceUIBase
 		watchMotor.stockAttack.Interrupted();
 	}
 	
-	Vector2 v = new Vector2();
+	Vector2 touchPosition = new Vector2();
 	
 	protected override void UpdateControls()
 	{
@@ -292,9 +292,9 @@ public class RaceUI_NGUI : RaceUIBase
 			foreach(Touch t in Input.touches)
 			{
 				int fingerId = t.fingerId;
-				v = t.position;
-				btnTurnLeft.TestTouch( fingerId, t.phase, v );
-				btnTurnRight.TestTouch( fingerId, t.phase, v );
+				touchPosition = t.position;
+				btnTurnLeft.TestTouch( fingerId, t.phase, touchPosition );
+				btnTurnRight.TestTouch( fingerId, t.phase, touchPosition );
 			}
 		}
 		
@@ -555,7 +555,6 @@ public class RaceUI_NGUI : RaceUIBase
 		raceModeUI.NextCheckPoint(newLap);
 	}
 	
-	#region [49]
 	///////////////////////////////////////////////////////////////////////////////////////////
 
 	RaceConst.RandomProperty current_super_prop = RaceConst.RandomProperty.NONE;
@@ -623,7 +622,7 @@ public class RaceUI_NGUI : RaceUIBase
 	{
 		if(coinModeLimit)
 		{
-			if(RaceManager.levelConfig.mode == 3)
+			if(RaceManager.levelConfig.mode == ModeInfoData.MODE_COIN)
 				coinNum.Show(total);
 		}
 		else
@@ -634,7 +633,7 @@ public class RaceUI_NGUI : RaceUIBase
 	
 	public override void ShowCrashNum(int total)
 	{
-		if(RaceManager.levelConfig.mode == 2)
+		if(RaceManager.levelConfig.mode == ModeInfoData.MODE_IMPACT)
 		{
 			tmpCrashTotal = total;
 			Invoke("PlaySoundKill", 0.5f);
@@ -889,8 +888,6 @@ public class RaceUI_NGUI : RaceUIBase
 	{
 		watchMotor.brake = !watchMotor.brake;
 	}
-
-	#endregion
 }
 
 public class RaceUI_Num : AbstractWidget
@@ -906,7 +903,7 @@ public class RaceUI_Num : AbstractWidget
 	private int currentValue;
 	public int maxValue = 999;
 
-	int[] tmpValue = new int[4];
+	int[] digits = new int[4];
 
 	public void Show(int num)
 	{
@@ -920,15 +917,15 @@ public class RaceUI_Num : AbstractWidget
 		int i = 0;
 		while(num >= 10)
 		{
-			tmpValue[i++] = num % 10;
+			digits[i++] = num % 10;
 			
 			num /= 10;
 		}
-		tmpValue[i] = num;
+		digits[i] = num;
 		
 		for(int n = 0; n <= i; n++)
 		{
-			spriteNums[n].spriteName = spriteNames[tmpValue[i - n]];
+			spriteNums[n].spriteName = spriteNames[digits[i - n]];
 		}
 		
 		for(int n = i + 1; n < spriteNums.Length; n++)
@@ -947,7 +944,6 @@ public class RaceUI_Num : AbstractWidget
 	}
 }
 
-#region [49]
 public class ReadyGo : MonoBehaviour
 {
 	private static readonly string[] countdowns = {
@@ -1003,7 +999,6 @@ public class ReadyGo : MonoBehaviour
 		sprite.cachedGameObject.SetActive(false);
 	}
 }
-#endregion
 
 public class Help0_WelCome : HelpStepBase
 {
