@@ -35,7 +35,7 @@ public class BarricadeManager : MonoBehaviour {
 		
 		for(int i =0; i < barricades.Count; i++)
 		{
-			barricades[i].gameObject.layer = 27;
+			barricades[i].gameObject.layer = RaceConst.LAYER_Barricade;
 			barricades[i].name = i.ToString();
 			
 			savedPositions[i] = barricades[i].position;
@@ -83,7 +83,7 @@ public class BarricadeManager : MonoBehaviour {
 	public void Strike(int index, bool fly, RaceManager raceMgr, MotorControl other)
 	{
 		if(strikeTimes[index] <=0) strikeCount++;
-		strikeTimes[index] = 0.5f;
+		strikeTimes[index] = RaceConst.BARRICADE_DISAPPEAR_TIME;
 		if(fly)FlyAwayByStrike(index, raceMgr, other);
 		
 	}
@@ -100,9 +100,9 @@ public class BarricadeManager : MonoBehaviour {
 			
 			Vector3 local = other.transform.InverseTransformPoint(barricades[i].position);
 			
-			Vector3 SpeedArray = RaceConst.Strike_Speed_Ratio_Power4;
+			Vector3 speedRatio = RaceConst.Strike_Speed_Ratio_Power4;
 			
-			barricades[i].rigidbody.velocity = Vector3.up * SpeedArray.y  * 0.25f + forward * other.speed * SpeedArray.z + raceMgr.motorCamera.transform.right * SpeedArray.x  * (local.x > 0? 1: -1) * 0.25f;
+			barricades[i].rigidbody.velocity = Vector3.up * speedRatio.y  * 0.25f + forward * other.speed * speedRatio.z + raceMgr.motorCamera.transform.right * speedRatio.x  * (local.x > 0? 1: -1) * 0.25f;
 			barricades[i].rigidbody.angularVelocity = new Vector3(-10, 10, -10);
 	}
 	

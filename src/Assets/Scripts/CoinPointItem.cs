@@ -20,7 +20,7 @@ public class CoinPointItem : ItemBase {
 		public CoinItem(GameObject obj, Transform parent, Vector3 localAngles)
 		{
 			this.obj = obj;
-			obj.layer = 13;
+			obj.layer = RaceConst.LAYER_COIN;
 			collider = obj.GetComponent<BoxCollider>();
 			t = obj.transform.GetChild(0);
 			obj.transform.parent = parent;
@@ -99,11 +99,11 @@ public class CoinPointItem : ItemBase {
 	
 	private int movingCoins;
 	void Start() {
-		int o = RaceManager.levelConfig.direction == RaceConst.RoadDirection.Positive ? waypoint : waypointR;
-		WayPointItem item = RaceManager.instance.Way.GetWayPoint(o);
+		int waypointIndex = RaceManager.levelConfig.direction == RaceConst.RoadDirection.Positive ? waypoint : waypointR;
+		WayPointItem item = RaceManager.instance.Way.GetWayPoint(waypointIndex);
 		//using the parent distance as the position
 		Vector3 localPos = item.t.InverseTransformPoint(transform.position);
-		distance = o == 0? localPos.z : (item.distance + localPos.z);
+		distance = waypointIndex == 0? localPos.z : (item.distance + localPos.z);
 		stepDistance = length / count;
 		if(Vector3.Dot(item.t.forward, transform.forward) < 0)
 			stepDistance = -stepDistance;

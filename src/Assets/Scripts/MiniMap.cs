@@ -86,8 +86,8 @@ public class MiniMap : MonoBehaviour {
 		}
 
 		if(raceMgr.Status != RaceStatus.Stoped){
-            int maicount = raceMgr.PlayerCount;
-            for (int i = 0; i < maicount; i++)
+            int playerCount = raceMgr.PlayerCount;
+            for (int i = 0; i < playerCount; i++)
             {
                 if (i == RaceManager.heroPosition)
 					continue;

@@ -118,8 +118,8 @@ public class MotorCamera22 : MonoBehaviour
         float ang = Mathf.SmoothDampAngle(myTransform.eulerAngles.y, target.eulerAngles.y, ref yVelocity, smooth);
         //pitch
         myTransform.eulerAngles = new Vector3(Angle, ang, 0);
-        Vector3 down = myTransform.rotation * -Vector3.forward;
-        myTransform.position = target.position + new Vector3(0, height, 0) + down * distance;
+        Vector3 back = myTransform.rotation * -Vector3.forward;
+        myTransform.position = target.position + new Vector3(0, height, 0) + back * distance;
     }
 
     public void Elasticity()

@@ -192,13 +192,13 @@ public class RaceWay {
 		return false;
 	}
 	
-	public  Vector3 GetPositionBetween(int f, int t, float pos, int direction, float positionFactor){
+	public  Vector3 GetPositionBetween(int fromIndex, int toIndex, float pos, int direction, float positionFactor){
 		
-		Vector3 f1 = waypoints[f].t.position + waypoints[f].t.right * ((waypoints[f].RightWide - waypoints[f].LeftWide)*0.5f + direction*(waypoints[f].RightWide + waypoints[f].LeftWide - 4) * positionFactor);
-		Vector3 t1 = waypoints[t].t.position + waypoints[t].t.right * ((waypoints[t].RightWide - waypoints[t].LeftWide)*0.5f + direction*(waypoints[t].RightWide + waypoints[t].LeftWide - 4) * positionFactor);
-		float factor = f == 0? pos/waypoints[t].distance: ((pos - waypoints[f].distance)/ (waypoints[t].distance - waypoints[f].distance));
+		Vector3 fromPosition = waypoints[fromIndex].t.position + waypoints[fromIndex].t.right * ((waypoints[fromIndex].RightWide - waypoints[fromIndex].LeftWide)*0.5f + direction*(waypoints[fromIndex].RightWide + waypoints[fromIndex].LeftWide - 4) * positionFactor);
+		Vector3 toPosition = waypoints[toIndex].t.position + waypoints[toIndex].t.right * ((waypoints[toIndex].RightWide - waypoints[toIndex].LeftWide)*0.5f + direction*(waypoints[toIndex].RightWide + waypoints[toIndex].LeftWide - 4) * positionFactor);
+		float factor = fromIndex == 0? pos/waypoints[toIndex].distance: ((pos - waypoints[fromIndex].distance)/ (waypoints[toIndex].distance - waypoints[fromIndex].distance));
 		
-		return Vector3.Lerp(f1, t1, factor);
+		return Vector3.Lerp(fromPosition, toPosition, factor);
 		
 	}
 	
@@ -220,10 +220,10 @@ public class RaceWay {
 	}
 	
 	public void ShowLapPlane(bool show){
-		int l = show ? 0 : 31;
-		lapPlaneObj.layer = l;
+		int layer = show ? 0 : 31;
+		lapPlaneObj.layer = layer;
 		if(lapFontObj != null)
-			lapFontObj.layer = l;
+			lapFontObj.layer = layer;
 	}
 	
 	#endregion

@@ -16,10 +16,7 @@ public class MaterialYiFuFactory
 	
 	private static Dictionary<string,Texture> loadedMaterials_Img = new Dictionary<string, Texture>();
 	
-	private static Texture tempMaterials;
-	
 	private static Texture texture;
-	private static Texture tempMaterials1;
 	
 	private static Texture texture1;
 
@@ -89,14 +86,14 @@ public class MaterialYiFuFactory
 		GameObject head = car.transform.FindChild(HEAD_NAME).gameObject;
 		
 		Renderer renderer = body.renderer;
-		Material tmpHos = renderer.sharedMaterial;
+		Material bodyMaterial = renderer.sharedMaterial;
 		
-		Texture texture = tmpHos.mainTexture;
+		Texture texture = bodyMaterial.mainTexture;
 		
 		
 		Renderer renderer1 = head.renderer;
-		Material tmpHos1 = renderer1.sharedMaterial;
-		Texture texture1 = tmpHos1.mainTexture;
+		Material headMaterial = renderer1.sharedMaterial;
+		Texture texture1 = headMaterial.mainTexture;
 		
 		
 		if (matImage != null && matImage1 != null)
@@ -106,13 +103,13 @@ public class MaterialYiFuFactory
 			SetupMaterial1(texture1, INDEX_IMAGE, matImage1, VIEW_PATH);
 		}
 
-		tmpHos.mainTexture = MaterialYiFuFactory.texture;
-		renderer.sharedMaterial = tmpHos;
+		bodyMaterial.mainTexture = MaterialYiFuFactory.texture;
+		renderer.sharedMaterial = bodyMaterial;
 		
 		
 		
-		tmpHos1.mainTexture = MaterialYiFuFactory.texture1;
-		renderer1.sharedMaterial = tmpHos1;
+		headMaterial.mainTexture = MaterialYiFuFactory.texture1;
+		renderer1.sharedMaterial = headMaterial;
 	}
 
 	public static void SetupForRace(MotorControl motor, YiFuPaintInfo info)
@@ -130,13 +127,13 @@ public class MaterialYiFuFactory
 		//获取身体的渲染
 		Renderer renderer = motor.playerBody.renderer;
 		//获取身体的材质
-		Material tmpHos = renderer.material;
+		Material bodyMaterial = renderer.material;
 		//显示的材质
 		Texture texture = renderer.material.mainTexture;
 		//获取头的渲染
 		Renderer renderer1 = motor.playerHead.renderer;
 		//获取头的材质
-		Material tmpHos1 = renderer1.material;
+		Material headMaterial = renderer1.material;
 		//头的显示材质
 		Texture texture1 = renderer1.material.mainTexture;
 		
@@ -148,18 +145,15 @@ public class MaterialYiFuFactory
 		}
 		else
 		{
-			tempMaterials = texture;
-			tempMaterials1 = texture1;
-			
-			MaterialYiFuFactory.texture = tempMaterials;
-			MaterialYiFuFactory.texture1 = tempMaterials1;
+			MaterialYiFuFactory.texture = texture;
+			MaterialYiFuFactory.texture1 = texture1;
 		}
 
-		tmpHos.mainTexture = MaterialYiFuFactory.texture;
-		motor.playerMaterials = tmpHos;
+		bodyMaterial.mainTexture = MaterialYiFuFactory.texture;
+		motor.playerMaterials = bodyMaterial;
 		
-		tmpHos1.mainTexture = MaterialYiFuFactory.texture1;
-		motor.playerHeadMaterials = tmpHos1;
+		headMaterial.mainTexture = MaterialYiFuFactory.texture1;
+		motor.playerHeadMaterials = headMaterial;
 	}
 	
 	public static void SetupForRace(GameObject car, string matImage, string matImage1, int carid, string path)
@@ -174,13 +168,13 @@ public class MaterialYiFuFactory
 		//获取身体的渲染
 		Renderer renderer = body.renderer;
 		//获取身体的材质
-		Material tmpHos = renderer.sharedMaterial;
+		Material bodyMaterial = renderer.sharedMaterial;
 		//显示的材质
 		Texture texture = renderer.material.mainTexture;
 		//获取头的渲染
 		Renderer renderer1 = head.renderer;
 		//获取头的材质
-		Material tmpHos1 = renderer1.sharedMaterial;
+		Material headMaterial = renderer1.sharedMaterial;
 		//头的显示材质
 		Texture texture1 = renderer1.material.mainTexture;
 
@@ -189,7 +183,7 @@ public class MaterialYiFuFactory
 		string basePath = RACE_PATH + path + "/"; 
 
 
-		Debug.Log("333" + renderer + "///" + tmpHos + "///" + texture + "//%%%%/" + renderer1 + "///" + tmpHos1 + "///" + texture1);
+		Debug.Log("333" + renderer + "///" + bodyMaterial + "///" + texture + "//%%%%/" + renderer1 + "///" + headMaterial + "///" + texture1);
 
 		if (matImage != null && !matImage.Equals("None") && matImage1 != null && !matImage1.Equals("None"))
 		{
@@ -199,11 +193,11 @@ public class MaterialYiFuFactory
 		}
 
 
-		tmpHos = renderer.sharedMaterial;
-		tmpHos.mainTexture = MaterialYiFuFactory.texture;
+		bodyMaterial = renderer.sharedMaterial;
+		bodyMaterial.mainTexture = MaterialYiFuFactory.texture;
 		
-		tmpHos1 = renderer1.sharedMaterial;
-		tmpHos1.mainTexture = MaterialYiFuFactory.texture1;
+		headMaterial = renderer1.sharedMaterial;
+		headMaterial.mainTexture = MaterialYiFuFactory.texture1;
 	}
 
 	private static Material ghostMaterials = null;

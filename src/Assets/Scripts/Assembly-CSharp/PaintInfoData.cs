@@ -38,65 +38,65 @@ public class PaintInfoData
 	{
 		new PaintInfo[]
 		{
-			new PaintInfo(0, 0, "M01_01_01", "null", 11796480, 0, new int?(213), false, null),
-			new PaintInfo(1, 0, "M01_01_03", "null", 1310910, 300, new int?(430), true, new int?(68)),
-			new PaintInfo(2, 0, "M01_01_04", "null", 14237951, 0, new int?(431), true, new int?(68)),
-			new PaintInfo(3, 0, "M01_01_02", "null", 16776960, 300, new int?(451), true, new int?(68))
+			new PaintInfo(0, 0, "M01_01_01", "null", 11796480, 0, 213, false, null),
+			new PaintInfo(1, 0, "M01_01_03", "null", 1310910, 300, 430, true, 68),
+			new PaintInfo(2, 0, "M01_01_04", "null", 14237951, 0, 431, true, 68),
+			new PaintInfo(3, 0, "M01_01_02", "null", 16776960, 300, 451, true, 68)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(4, 1, "M01_02_02", "null", 2550, 25840, new int?(213), false, null),
-			new PaintInfo(5, 1, "M01_02_03", "null", 255206209, 255102000, new int?(432), true, new int?(125)),
-			new PaintInfo(6, 1, "M01_02_01", "null", 300, 16776960, new int?(433), true, new int?(126))
+			new PaintInfo(4, 1, "M01_02_02", "null", 2550, 25840, 213, false, null),
+			new PaintInfo(5, 1, "M01_02_03", "null", 255206209, 255102000, 432, true, 125),
+			new PaintInfo(6, 1, "M01_02_01", "null", 300, 16776960, 433, true, 126)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(7, 2, "M01_03_02", "null", 16776960, 255206209, new int?(213), false, null),
-			new PaintInfo(8, 2, "M01_03_01", "null", 25840, 0, new int?(434), true, new int?(69)),
-			new PaintInfo(9, 2, "M01_03_03", "null", 7326463, 0, new int?(435), true, new int?(69))
+			new PaintInfo(7, 2, "M01_03_02", "null", 16776960, 255206209, 213, false, null),
+			new PaintInfo(8, 2, "M01_03_01", "null", 25840, 0, 434, true, 69),
+			new PaintInfo(9, 2, "M01_03_03", "null", 7326463, 0, 435, true, 69)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(10, 3, "M01_04_02", "null", 2550, 7471826, new int?(213), false, null),
-			new PaintInfo(11, 3, "M01_04_03", "null", 9846860, 255100, new int?(437), true, new int?(125)),
-			new PaintInfo(12, 3, "M01_04_01", "null", 14237951, 7471826, new int?(436), true, new int?(126))
+			new PaintInfo(10, 3, "M01_04_02", "null", 2550, 7471826, 213, false, null),
+			new PaintInfo(11, 3, "M01_04_03", "null", 9846860, 255100, 437, true, 125),
+			new PaintInfo(12, 3, "M01_04_01", "null", 14237951, 7471826, 436, true, 126)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(14, 4, "M01_05_02", "null", 16776960, 255200, new int?(213), false, null),
-			new PaintInfo(15, 4, "M01_05_01", "null", 1310910, 255200, new int?(438), true, new int?(70)),
-			new PaintInfo(16, 4, "M01_05_03", "null", 16711680, 255200, new int?(439), true, new int?(70))
+			new PaintInfo(14, 4, "M01_05_02", "null", 16776960, 255200, 213, false, null),
+			new PaintInfo(15, 4, "M01_05_01", "null", 1310910, 255200, 438, true, 70),
+			new PaintInfo(16, 4, "M01_05_03", "null", 16711680, 255200, 439, true, 70)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(17, 5, "M01_06_01", "null", 7326463, 300, new int?(213), false, null),
-			new PaintInfo(18, 5, "M01_06_02", "null", 16776960, 310, new int?(440), true, new int?(125)),
-			new PaintInfo(19, 5, "M01_06_03", "null", 16711680, 320, new int?(441), true, new int?(126))
+			new PaintInfo(17, 5, "M01_06_01", "null", 7326463, 300, 213, false, null),
+			new PaintInfo(18, 5, "M01_06_02", "null", 16776960, 310, 440, true, 125),
+			new PaintInfo(19, 5, "M01_06_03", "null", 16711680, 320, 441, true, 126)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(20, 6, "M01_07_01", "M07_02", 16777215, 13421772, new int?(213), false, null),
-			new PaintInfo(21, 6, "M01_07_03", "M07_04", 1310910, 300, new int?(442), true, new int?(70)),
-			new PaintInfo(22, 6, "M01_07_02", "M07_03", 16777215, 0, new int?(443), true, new int?(70))
+			new PaintInfo(20, 6, "M01_07_01", "M07_02", 16777215, 13421772, 213, false, null),
+			new PaintInfo(21, 6, "M01_07_03", "M07_04", 1310910, 300, 442, true, 70),
+			new PaintInfo(22, 6, "M01_07_02", "M07_03", 16777215, 0, 443, true, 70)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(24, 7, "M01_08_02", "M08_03", 16776960, 16750848, new int?(214), false, null),
-			new PaintInfo(25, 7, "M01_08_03", "M08_04", 16711680, 2550, new int?(444), true, new int?(127)),
-			new PaintInfo(26, 7, "M01_08_04", "None", 7326463, 2550, new int?(445), true, new int?(130)),
-			new PaintInfo(23, 7, "M01_08_01", "M08_01", 14237951, 0, new int?(446), true, new int?(128))
+			new PaintInfo(24, 7, "M01_08_02", "M08_03", 16776960, 16750848, 214, false, null),
+			new PaintInfo(25, 7, "M01_08_03", "M08_04", 16711680, 2550, 444, true, 127),
+			new PaintInfo(26, 7, "M01_08_04", "None", 7326463, 2550, 445, true, 130),
+			new PaintInfo(23, 7, "M01_08_01", "M08_01", 14237951, 0, 446, true, 128)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(29, 8, "M01_09_03", "null", 7326463, 25840, new int?(214), false, null),
-			new PaintInfo(27, 8, "M01_09_01", "null", 7326463, 255100, new int?(447), true, new int?(127)),
-			new PaintInfo(28, 8, "M01_09_02", "null", 16711680, 0, new int?(448), true, new int?(128))
+			new PaintInfo(29, 8, "M01_09_03", "null", 7326463, 25840, 214, false, null),
+			new PaintInfo(27, 8, "M01_09_01", "null", 7326463, 255100, 447, true, 127),
+			new PaintInfo(28, 8, "M01_09_02", "null", 16711680, 0, 448, true, 128)
 		},
 		new PaintInfo[]
 		{
-			new PaintInfo(30, 9, "M01_10_01", "M010_M01", 14237951, 0, new int?(214), false, null),
-			new PaintInfo(31, 9, "M01_10_02", "M010_M02", 2550, 0, new int?(449), true, new int?(130)),
-			new PaintInfo(32, 9, "M01_10_03", "M010_M04", 16750848, 25840, new int?(450), true, new int?(129))
+			new PaintInfo(30, 9, "M01_10_01", "M010_M01", 14237951, 0, 214, false, null),
+			new PaintInfo(31, 9, "M01_10_02", "M010_M02", 2550, 0, 449, true, 130),
+			new PaintInfo(32, 9, "M01_10_03", "M010_M04", 16750848, 25840, 450, true, 129)
 		}
 	};
 }

@@ -32,12 +32,10 @@ public class PaintInfoModel
 	}
 	public static PaintInfo GetRandomPaint(int carId)
 	{
-		PaintInfo[] paintList = PaintInfoModel.GetPaintList(carId);
-		return PaintInfoModel.GetRandomPaint(paintList);
+		return PaintInfoModel.GetRandomPaint(PaintInfoModel.GetPaintList(carId));
 	}
 	public static PaintInfo GetRandomPaint(PaintInfo[] paintArray)
 	{
-		int num = UnityEngine.Random.Range(0, paintArray.Length);
-		return paintArray[num];
+		return paintArray[UnityEngine.Random.Range(0, paintArray.Length)];
 	}
 }

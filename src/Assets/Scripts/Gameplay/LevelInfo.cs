@@ -103,19 +103,19 @@ public class LevelInfo
 
         if (coinQuantityStr.Equals(CoinQuantityEnum.COIN_NONE.ToString())) //没有金币
         {
-            this.coinQuantity = 1;
+            this.coinQuantity = (int)CoinQuantityEnum.COIN_NONE;
         }
         else if (coinQuantityStr.Equals(CoinQuantityEnum.COIN_FEW.ToString())) //金币少
         {
-            this.coinQuantity = 2;
+            this.coinQuantity = (int)CoinQuantityEnum.COIN_FEW;
         }
         else if (coinQuantityStr.Equals(CoinQuantityEnum.COIN_MUCH.ToString())) //金币多
         {
-            this.coinQuantity = 3;
+            this.coinQuantity = (int)CoinQuantityEnum.COIN_MUCH;
         }
         else
         {
-            this.coinQuantity = 0;
+            this.coinQuantity = (int)CoinQuantityEnum.UNKNOWN;
         }
 
         this.isDirectionPositive = isDirectionPositive;
@@ -271,8 +271,7 @@ public class LevelInfo
                 {
                     if (playerInfo.MotorInfo.PaintCurrent == null)
                     {
-                        int motorId = playerInfo.MotorInfo.Id;
-                        PaintInfo[] paintInfoArray = PaintInfoModel.GetPaintList(motorId);
+                        PaintInfo[] paintInfoArray = PaintInfoModel.GetPaintList(playerInfo.MotorInfo.Id);
                     }
                     playerList.Add(new VehicleInfo(false, i18n.GetString(playerInfo.NameId), "1", playerInfo.MotorInfo, playerInfo.Intelligent));
                 }
@@ -315,7 +314,7 @@ public class LevelInfo
 
     public string GetConditionPassShow()
     {
-        if (modeId == 1)
+        if (modeId == ModeInfoData.MODE_TIME)
             return string.Format(i18n.GetString(ModeInfo.DescId), Utils.convertTime2String(ConditionPass));
         else
             return string.Format(i18n.GetString(ModeInfo.DescId), ConditionPass);
@@ -327,18 +326,18 @@ public class LevelInfo
         {
             switch (modeId)
             {
-                case 0:
-                    return string.Format(i18n.GetString(139), condition);
-                case 1:
-                    return string.Format(i18n.GetString(140), Utils.convertTime2String(condition));
-                case 2:
-                    return string.Format(i18n.GetString(141), condition);
-                case 3:
-                    return string.Format(i18n.GetString(142), condition);
-                case 4:
-                    return string.Format(i18n.GetString(143), condition);
-                case 5:
-                    return string.Format(i18n.GetString(144), condition);
+                case ModeInfoData.MODE_RANK:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_RANK_CONDITION), condition);
+                case ModeInfoData.MODE_TIME:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_TIME_CONDITION), Utils.convertTime2String(condition));
+                case ModeInfoData.MODE_IMPACT:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_IMPACT_CONDITION), condition);
+                case ModeInfoData.MODE_COIN:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_COIN_CONDITION), condition);
+                case ModeInfoData.MODE_SURVIVOR:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_SURVIVOR_CONDITION), condition);
+                case ModeInfoData.MODE_DRIFT:
+                    return string.Format(i18n.GetString(StringData.STR_GAME_MODE_DRIFT_CONDITION), condition);
                 default:
                     return string.Empty;
             }
@@ -371,8 +370,7 @@ public class LevelInfo
 
     public string GetCarLimitShow()
     {
-        string carLimitStr = null;
-        return carLimitStr;
+        return null;
     }
     
 	public int ConditionPass {

@@ -17,7 +17,7 @@ public class PropPointManager : MonoBehaviour {
 	List<Transform> dashTrans = new List<Transform>();
 	
 	void Awake () {
-		gameObject.layer = 12;
+		gameObject.layer = RaceConst.LAYER_PROP;
 		
 		PropPointItem[] nodePointItems = gameObject.GetComponentsInChildren<PropPointItem>();
 		int itemCount = nodePointItems.Length;
@@ -35,26 +35,26 @@ public class PropPointManager : MonoBehaviour {
 				{
 					obj = Instantiate(prefabProperties[0], point, nodePointItems[i].transform.rotation) as GameObject;
 					obj.tag= "PropNitro";
-					obj.layer = 12;
+					obj.layer = RaceConst.LAYER_PROP;
 				}
 				else if(nodePointItems[i].type == RaceConst.PropItemType.MAGNET)
 				{
 						obj = Instantiate(prefabProperties[1], point, nodePointItems[i].transform.rotation) as GameObject;
 					obj.tag= "PropMagnet";
-					obj.layer = 12;
+					obj.layer = RaceConst.LAYER_PROP;
 				}
 				else if(nodePointItems[i].type == RaceConst.PropItemType.DASH)
 				{
 					obj = Instantiate(prefabProperties[2], point, nodePointItems[i].transform.rotation) as GameObject;
 					obj.transform.tag= "PropDash";
-					obj.transform.gameObject.layer = 12;
+					obj.transform.gameObject.layer = RaceConst.LAYER_PROP;
 					dashTrans.Add(obj.transform);
 				}
 				else
 				{					
 					obj = Instantiate(prefabProperties[3], point, nodePointItems[i].transform.rotation) as GameObject;
 					obj.tag= "PropBullet";	
-					obj.layer = 12;
+					obj.layer = RaceConst.LAYER_PROP;
 				}
 				obj.transform.parent = transform;
     			DestroyImmediate(nodePointItems[i].gameObject);

@@ -97,10 +97,10 @@ public class TrafficManager : MonoBehaviour
 	public void SetPosibility (PropCarInfo propCarInfo)
 	{
 		trafficLines = new TrafficInfo[2];
-		if (RaceManager.levelConfig.mode == 2) {
+		if (RaceManager.levelConfig.mode == ModeInfoData.MODE_IMPACT) {
 			trafficLines [0] = new TrafficInfo (-1, 150, 80, propCarInfo.RefreshTime, false);
 			trafficLines [1] = new TrafficInfo (1, 150, 80, propCarInfo.RefreshTime, false);
-		} else if (RaceManager.levelConfig.mode == 4) {
+		} else if (RaceManager.levelConfig.mode == ModeInfoData.MODE_SURVIVOR) {
 			trafficLines [0] = new TrafficInfo (-1, 200, 120, propCarInfo.RefreshTime, true);
 			trafficLines [1] = new TrafficInfo (1, 200, 120, propCarInfo.RefreshTime, true);
 		} else {

@@ -11,7 +11,7 @@ public partial class MotorInfoModel {
     private static MotorInfo fullMotorInfo;
  
     private static List<string> motorShowList = null;
-    private static List<List<MotorInfo>> mototList = new List<List<MotorInfo>>();
+    private static List<List<MotorInfo>> motorList = new List<List<MotorInfo>>();
 
 
     public static void Initialize() {
@@ -30,7 +30,7 @@ public partial class MotorInfoModel {
                     motorInfo.UpdateState();
                     result.Add(motorInfo);
                 }
-                mototList.Add(result);
+                motorList.Add(result);
             }
         }
 		
@@ -93,15 +93,15 @@ public partial class MotorInfoModel {
 
 
     public static int GetClassCount() {
-        return mototList.Count;
+        return motorList.Count;
     }
 
     public static int GetClassSubCount(int index) {
-        return mototList[index].Count;
+        return motorList[index].Count;
     }
  
     public static MotorInfo GetMotorInfo(int indexClass, int indexItem) {
-        return mototList[indexClass][indexItem];
+        return motorList[indexClass][indexItem];
     }
  
     public static MotorInfo GetMotorInfo(int carId) {
