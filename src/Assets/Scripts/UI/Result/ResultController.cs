@@ -13,7 +13,7 @@ public class ResultController : AbstractController
     void Awake()
     {
         resultView = GetComponent<ResultView>();
-        resultView.delGetAward = GetAward1;
+        resultView.delGetAward = BtnGetAward;
         resultView.delRetrun = BtnReturn;
         resultView.delRetry = Retry;
         resultView.contrl = this;
@@ -33,25 +33,25 @@ public class ResultController : AbstractController
     public void GetAward(GameObject button)
     {
 		CarController.showAfterWinTest = true;
-		SceneConstant.ShowCommonScene(3);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Car);
     }
 	private void ShowMainView(GameObject button){
 
-		SceneConstant.ShowCommonScene(2);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
 
 	}
 	private void BtnReturn(GameObject button)
     {
-		SceneConstant.ShowCommonScene(2);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
 		
     }
-	public void BtnReturn1(GameObject button)
+	public void BtnReturnToCar(GameObject button)
 	{
-		SceneConstant.ShowCommonScene (3);
+		SceneConstant.ShowCommonScene ((int)SceneConstant.SceneEnum.Car);
 	}
 	private void BtnFinish(GameObject button)
     {
-		SceneConstant.ShowCommonScene(2);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
 		
     }
 
@@ -64,10 +64,10 @@ public class ResultController : AbstractController
 		SDKManager.Instance.ShowAdMob (eAdMobType.adContinueGame);
     }
 
-	public void Retain(GameObject button)
+	public void RetryTestDrive(GameObject button)
 	{
 		CarController.showAfterWinTest = true;
-		SceneConstant.ShowCommonScene(3);
+		SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Car);
 	}
 
     public void Continue(GameObject button)
@@ -82,25 +82,25 @@ public class ResultController : AbstractController
         {
             if (GameSettings.CountMedal < ChapterInfoData.datas[LevelInfoModel.chapterIdList.IndexOf(levelInfo.ChapterId) - 1].XingXingCount)
             {
-				ComponentConstant.CreateAlert (null, this, i18n.GetString(456), new UIEventListener.VoidDelegate(ShowMainView));
+				ComponentConstant.CreateAlert (null, this, i18n.GetString(StringData.STR_DIALOG_CHAPTER), new UIEventListener.VoidDelegate(ShowMainView));
             }
             else
             {
                 ItemLevelWidget.showAfterWin = true;
-                SceneConstant.ShowCommonScene(2);
+                SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
             }
         }
         else
         {
             ItemLevelWidget.showAfterWin = true;
-            SceneConstant.ShowCommonScene(2);
+            SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
         }
     }
 
-    public void GetAward1(GameObject button)
+    public void BtnGetAward(GameObject button)
     {
         CarController.showAfterWin = true;
-        SceneConstant.ShowCommonScene(3);
+        SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Car);
     }
 
     private void Init(RaceRegister[] registers)
@@ -137,19 +137,19 @@ public class ResultController : AbstractController
         // 根据不同类型添加更新内容
         switch (levelInfo.ModeId)
         {
-            case 0:
+            case ModeInfoData.MODE_RANK:
                 UpdateResult4Rank(levelInfo);
                 break;
-            case 1:
+            case ModeInfoData.MODE_TIME:
                 UpdateResult4Time(levelInfo);
                 break;
-            case 2:
+            case ModeInfoData.MODE_IMPACT:
                 UpdateResult4Impact(levelInfo);
                 break;
-            case 3:
+            case ModeInfoData.MODE_COIN:
                 UpdateResult4Coin(levelInfo);
                 break;
-            case 4:
+            case ModeInfoData.MODE_SURVIVOR:
                 UpdateResult4Survivor(levelInfo);
                 break;
             default:
@@ -287,8 +287,8 @@ public class ResultController : AbstractController
 
         resultView.UpdateResult(
             isPass,
-            string.Format(i18n.GetString(160), hero.Rank),
-            string.Format(i18n.GetString(161), levelInfo.ConditionPass));
+            string.Format(i18n.GetString(StringData.STR_RESULT_RANK), hero.Rank),
+            string.Format(i18n.GetString(StringData.STR_RESULT_RANK_CONDITION), levelInfo.ConditionPass));
     }
 
     private void UpdateResult4Time(LevelInfo levelInfo)
@@ -297,17 +297,17 @@ public class ResultController : AbstractController
         string result;
         if (hero.IsPassSketchy)
         {
-            result = string.Format(i18n.GetString(175), Utils.convertTime2String(hero.Time));
+            result = string.Format(i18n.GetString(StringData.STR_RESULT_TIME), Utils.convertTime2String(hero.Time));
         }
         else
         {
-            result = i18n.GetString(176);
+            result = i18n.GetString(StringData.STR_RESULT_TIME_UNPASS);
         }
 
         resultView.UpdateResult(
             isPass,
             result,
-            string.Format(i18n.GetString(177), Utils.convertTime2String((float)levelInfo.ConditionPass)));
+            string.Format(i18n.GetString(StringData.STR_RESULT_TIME_CONDITION), Utils.convertTime2String(levelInfo.ConditionPass)));
     }
 
     private void UpdateResult4Impact(LevelInfo levelInfo)
@@ -316,8 +316,8 @@ public class ResultController : AbstractController
 
         resultView.UpdateResult(
             isPass,
-            string.Format(i18n.GetString(178), hero.Player.destoryCars),
-            string.Format(i18n.GetString(179), levelInfo.ConditionPass));
+            string.Format(i18n.GetString(StringData.STR_RESULT_IMPACT), hero.Player.destoryCars),
+            string.Format(i18n.GetString(StringData.STR_RESULT_IMPACT_CONDITION), levelInfo.ConditionPass));
     }
 
     private void UpdateResult4Coin(LevelInfo levelInfo)
@@ -326,8 +326,8 @@ public class ResultController : AbstractController
 
         resultView.UpdateResult(
             isPass,
-            string.Format(i18n.GetString(180), hero.Player.coins),
-            string.Format(i18n.GetString(181), levelInfo.ConditionPass));
+            string.Format(i18n.GetString(StringData.STR_RESULT_COIN), hero.Player.coins),
+            string.Format(i18n.GetString(StringData.STR_RESULT_COIN_CONDITION), levelInfo.ConditionPass));
     }
 
     private void UpdateResult4Survivor(LevelInfo levelInfo)
@@ -336,8 +336,8 @@ public class ResultController : AbstractController
 
         resultView.UpdateResult(
             isPass,
-            string.Format(i18n.GetString(160), hero.Rank),
-            string.Format(i18n.GetString(161), levelInfo.ConditionPass));
+            string.Format(i18n.GetString(StringData.STR_RESULT_RANK), hero.Rank),
+            string.Format(i18n.GetString(StringData.STR_RESULT_RANK_CONDITION), levelInfo.ConditionPass));
     }
 
     private void UpdateResult4Drift(LevelInfo levelInfo)

@@ -15,7 +15,7 @@ public class ResultInfo
         {
             if (levelInfo.AwardInfo != null)
             {
-                return levelInfo.AwardInfo.GetAward2Result(3 - countMedal);
+                return levelInfo.AwardInfo.GetAward2Result(LevelInfoModel.COUNT_MEDAL_ONE_LEVEL - countMedal);
             }
             return 0;
         }

@@ -61,10 +61,10 @@ public class ResultView : AbstractView
             Vector3.Scale(viewScroll.transform.localPosition, new Vector3(1, Constant.ratioChanged, 1));
         viewScroll.clipRange = Vector4.Scale(viewScroll.clipRange, new Vector4(1, 1, 1, Constant.ratioChanged));
 
-        btnGetAward.SetLabel(i18n.GetString(165));
-        btnReturn.SetLabel(i18n.GetString(163));
-        btnRetry.SetLabel(i18n.GetString(164));
-        btnFinish.SetLabel(i18n.GetString(453));
+        btnGetAward.SetLabel(i18n.GetString(StringData.STR_BTN_GET_AWARD));
+        btnReturn.SetLabel(i18n.GetString(StringData.STR_BTN_GO_LEVEL));
+        btnRetry.SetLabel(i18n.GetString(StringData.STR_BTN_GO_RETRY));
+        btnFinish.SetLabel(i18n.GetString(StringData.STR_BTN_GO_FINISH));
     }
 
     void Start()
@@ -109,7 +109,7 @@ public class ResultView : AbstractView
     private void UpdateMedal()
     {
         int count = resultInfo.CountMedal;
-		if (count >= 3) { GameObject.Destroy(labelCondition.gameObject); }
+		if (count >= LevelInfoModel.COUNT_MEDAL_ONE_LEVEL) { GameObject.Destroy(labelCondition.gameObject); }
 		else
         {
 			for (int i = count; i < medalList.Count; i++)
@@ -117,7 +117,7 @@ public class ResultView : AbstractView
                 GameObject.Destroy(medalList[i]);
             }
         }
-		if(GameSettings.SoundSwitch == 0)
+		if(GameSettings.SoundSwitch == (int)GameSettings.SwitchEnum.OFF)
 		{
 			for (int i = 0; i < medalList.Count; i++)
 			{
@@ -213,7 +213,7 @@ public class ResultView : AbstractView
         if (isPass)
         {
             imgTitle.spriteName = IMG_WIN;
-            btnRetry.SetLabel(i18n.GetString(279));
+            btnRetry.SetLabel(i18n.GetString(StringData.STR_BTN_GO_CONTINUE));
             labelCondition.color = COLOR_CONDITION_WIN;
 
             // 处理next按钮事件
@@ -223,7 +223,7 @@ public class ResultView : AbstractView
         else
         {
             imgTitle.spriteName = IMG_LOSE;
-            btnRetry.SetLabel(i18n.GetString(164));
+            btnRetry.SetLabel(i18n.GetString(StringData.STR_BTN_GO_RETRY));
             labelCondition.color = COLOR_CONDITION_LOSE;
             // 处理retry按钮事件
             delRetry = contrl.Retry;
@@ -235,11 +235,11 @@ public class ResultView : AbstractView
             labelResult.gameObject.SetActive(true);
             if (itemHero.IsPassSketchy)
             {
-                labelResult.text = i18n.GetString(166) + result;
+                labelResult.text = i18n.GetString(StringData.STR_RESULT_HINT) + result;
             }
             else
             {
-                labelResult.text = i18n.GetString(166) + i18n.GetString(176);
+                labelResult.text = i18n.GetString(StringData.STR_RESULT_HINT) + i18n.GetString(StringData.STR_RESULT_TIME_UNPASS);
             }
         }
 
@@ -256,22 +256,22 @@ public class ResultView : AbstractView
 			labelCondition.pivot = UIWidget.Pivot.Center;
 			labelResult.transform.localPosition=new Vector3(0f,labelResult.transform.localPosition.y,labelResult.transform.localPosition.z);
 			labelCondition.transform.localPosition=new Vector3(0f,labelCondition.transform.localPosition.y,labelCondition.transform.localPosition.z);
-			labelResult.text=i18n.GetString(173);
+			labelResult.text=i18n.GetString(StringData.STR_RESULT_HINT_TEST);
 			CarController.TestMotor=false;
 
 			if(GameSettings.CountTestChance==1)
 			{
 				labelCondition.text="You have another opportunity to test drive";
 				btnRetry.SetLabel("To a game");
-				delRetry=new UIEventListener.VoidDelegate(contrl.Retain);
-				delRetrun=new UIEventListener.VoidDelegate(contrl.BtnReturn1);
+				delRetry=new UIEventListener.VoidDelegate(contrl.RetryTestDrive);
+				delRetrun=new UIEventListener.VoidDelegate(contrl.BtnReturnToCar);
 				btnGetAward.gameObject.SetActive(false);
 			}
 			else
 			{
-				labelCondition.text=i18n.GetString(174);
+				labelCondition.text=i18n.GetString(StringData.STR_RESULT_CONDITION_HINT_TEST);
 				btnGetAward.gameObject.SetActive(false);
-				delRetrun=new UIEventListener.VoidDelegate(contrl.BtnReturn1);
+				delRetrun=new UIEventListener.VoidDelegate(contrl.BtnReturnToCar);
 				btnRetry.gameObject.SetActive(false);
 				TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.inning.ToString(),
 					TaskInfo.ConditionEnum.equal.ToString(),
@@ -333,7 +333,7 @@ public class ResultView : AbstractView
 
     public void PlaySoundWin(float[] timeArray)
     {
-        if (GameSettings.SoundSwitch == 1)
+        if (GameSettings.SoundSwitch == (int)GameSettings.SwitchEnum.ON)
         {
             foreach (float time in timeArray)
             {

@@ -33,12 +33,12 @@ public class SettingController : AbstractController
     }
 	public void ControlKey(GameObject button)
 	{
-		GameSettings.ControlWay = 1;
+		GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
 		WriteSettingInt("control_way", GameSettings.ControlWay);
 	}
 	public void ControlGravity(GameObject button)
 	{
-		GameSettings.ControlWay = 0;
+		GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.GRAVITY;
 		WriteSettingInt("control_way", GameSettings.ControlWay);
 	}
 
@@ -69,7 +69,7 @@ public class SettingController : AbstractController
             AudioUtil.StopBackgroundMusic();
             RaceManager.instance.sound.PlayBackgroundMusic();
         }
-        GameSettings.MusicSwitch=1;
+        GameSettings.MusicSwitch=(int)GameSettings.SwitchEnum.ON;
         WriteSettingInt("music_switch", GameSettings.MusicSwitch);
     }
 
@@ -81,7 +81,7 @@ public class SettingController : AbstractController
             Debug.Log("ddf");
             soundBackground.audio.Stop();
         }
-        GameSettings.MusicSwitch = 0;
+        GameSettings.MusicSwitch = (int)GameSettings.SwitchEnum.OFF;
         WriteSettingInt("music_switch", GameSettings.MusicSwitch);
     }
 
@@ -89,7 +89,7 @@ public class SettingController : AbstractController
     {
         NGUITools.soundVolume = 1f;
 
-        GameSettings.SoundSwitch = 1;
+        GameSettings.SoundSwitch = (int)GameSettings.SwitchEnum.ON;
         WriteSettingInt("sound_switch", GameSettings.SoundSwitch);
     }
 
@@ -97,7 +97,7 @@ public class SettingController : AbstractController
     {
         NGUITools.soundVolume = 0f;
 
-        GameSettings.SoundSwitch = 0;
+        GameSettings.SoundSwitch = (int)GameSettings.SwitchEnum.OFF;
         WriteSettingInt("sound_switch", GameSettings.SoundSwitch);
     }
 

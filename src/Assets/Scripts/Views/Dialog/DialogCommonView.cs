@@ -68,15 +68,15 @@ public class DialogCommonView : AbstractView
     /// <summary>
     /// 标题语言编号.
     /// </summary>
-    private int titleId = 152;
+    private int titleId = StringData.STR_DIALOG_TITLE;
     /// <summary>
     /// 确认按钮语言编号.
     /// </summary>
-    private int confirmId = 153;
+    private int confirmId = StringData.STR_DIALOG_BTN_CONFIRM;
     /// <summary>
     /// 取消按钮语言编号.
     /// </summary>
-    private int cancelId = 154;
+    private int cancelId = StringData.STR_DIALOG_BTN_CANCEL;
     /// <summary>
     /// 字体文件.
     /// </summary>
@@ -153,26 +153,26 @@ public class DialogCommonView : AbstractView
         Transform transMain = null;
         string type = info.TypeCurrency;
 
-        UILabel typeMedal = NGUITools.AddWidget<UILabel>(panMain);
-        typeMedal.trueTypeFont = this.font;
-        typeMedal.fontSize = 35;
-        typeMedal.fontStyle = FontStyle.Italic;
-        typeMedal.text = i18n.GetString(155);
-        typeMedal.overflowMethod = UILabel.Overflow.ResizeFreely;
-        typeMedal.depth = this.mask.depth + 11;
-        transMain = typeMedal.transform;
+        UILabel labelMoney = NGUITools.AddWidget<UILabel>(panMain);
+        labelMoney.trueTypeFont = this.font;
+        labelMoney.fontSize = 35;
+        labelMoney.fontStyle = FontStyle.Italic;
+        labelMoney.text = i18n.GetString(StringData.STR_MONEY);
+        labelMoney.overflowMethod = UILabel.Overflow.ResizeFreely;
+        labelMoney.depth = this.mask.depth + 11;
+        transMain = labelMoney.transform;
         if (null != transMain)
         {
             transMain.localPosition = new Vector3(-20, -41f, 0f);
-            UILabel typeNumber = NGUITools.AddWidget<UILabel>(panMain);
-            typeNumber.trueTypeFont = this.font;
-            typeNumber.fontSize = 35;
-            typeNumber.fontStyle = FontStyle.Italic;
-            typeNumber.text = info.Currency.ToString();
-            typeNumber.overflowMethod = UILabel.Overflow.ResizeFreely;
-            typeNumber.pivot = UIWidget.Pivot.Left;
-            typeNumber.depth = (this.mask.depth + 11);
-            typeNumber.transform.localPosition = new Vector3(0f, -42f, 0f);
+            UILabel labelPrice = NGUITools.AddWidget<UILabel>(panMain);
+            labelPrice.trueTypeFont = this.font;
+            labelPrice.fontSize = 35;
+            labelPrice.fontStyle = FontStyle.Italic;
+            labelPrice.text = info.Currency.ToString();
+            labelPrice.overflowMethod = UILabel.Overflow.ResizeFreely;
+            labelPrice.pivot = UIWidget.Pivot.Left;
+            labelPrice.depth = (this.mask.depth + 11);
+            labelPrice.transform.localPosition = new Vector3(0f, -42f, 0f);
         }
     }
 

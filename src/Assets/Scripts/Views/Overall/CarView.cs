@@ -279,17 +279,17 @@ public class CarView : AbstractView
     private void Awake()
     {
         //性能改装项显示
-        progressMaxspeed.Init(i18n.GetString(56), GameData.VAL_FULL_MAX_SPEED);
-        progressAccele.Init(i18n.GetString(57), GameData.VAL_FULL_ACCELE);
-        progressControl.Init(i18n.GetString(58), GameData.VAL_FULL_CONTROL);
+        progressMaxspeed.Init(i18n.GetString(StringData.STR_CAR_SPD), GameData.VAL_FULL_MAX_SPEED);
+        progressAccele.Init(i18n.GetString(StringData.STR_CAR_ACC), GameData.VAL_FULL_ACCELE);
+        progressControl.Init(i18n.GetString(StringData.STR_CAR_CON), GameData.VAL_FULL_CONTROL);
 
         panClassTab.CreateTabList(MotorInfoModel.GetClassCount(), this.UpdateCarInfo);
-        btnBuyCarPackage.SetLabel(i18n.GetString(50));
-        btnTask.SetLabel(i18n.GetString(270));
-        btnChangePaint.SetLabel(i18n.GetString(51));
-        btnUpgrade.SetLabel(i18n.GetString(52));
-        btnBuyDuoBao.SetLabel(i18n.GetString(223));
-        btnTestDrive.SetLabel(i18n.GetString(349));
+        btnBuyCarPackage.SetLabel(i18n.GetString(StringData.STR_BTN_BUY_CARPACK));
+        btnTask.SetLabel(i18n.GetString(StringData.STR_BTN_TASK));
+        btnChangePaint.SetLabel(i18n.GetString(StringData.STR_BTN_CAR_PAINT));
+        btnUpgrade.SetLabel(i18n.GetString(StringData.STR_BTN_CAR_UPGRADE));
+        btnBuyDuoBao.SetLabel(i18n.GetString(StringData.STR_BTN_BUY_DUOBAO));
+        btnTestDrive.SetLabel(i18n.GetString(StringData.STR_BTN_CAR_SHIJIA));
 
         entry = (int)EntryEnum.normal;
         entryCurrent = entry;
@@ -332,7 +332,7 @@ public class CarView : AbstractView
         }
         //初始化性能品质指标
         performanceScoreRecommend = levelInfo.MotorInfo.PerformanceScoreBase;
-        labelCarRecommend.text = levelInfo.GetCarLimitShow() + i18n.GetString(65) + performanceScoreRecommend + i18n.GetString(66);
+        labelCarRecommend.text = levelInfo.GetCarLimitShow() + i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_LEFT) + performanceScoreRecommend + i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_RIGHT);
         panClassTab.InitTab(GameSettings.IndexCarClass);
         if (entryCurrent != (int)EntryEnum.normal)
         {
@@ -414,7 +414,7 @@ public class CarView : AbstractView
         if (null == effectLine && !this.IsInvoking("ShowEffectLineInvoke"))
         {
             effectLine = ParticleConstant.ShowEffectLine(panProperty, panProperty.transform, imgLine);
-            Invoke("ShowEffectLineInvoke", (float)0.3f);
+            Invoke("ShowEffectLineInvoke", 0.3f);
         }
         labelCarName.text = i18n.GetString(carInfo.NameId);
         UpdatePerformanceScore(carInfo);
@@ -472,11 +472,11 @@ public class CarView : AbstractView
             carInfo = MotorInfoModel.GetSelected();
         }
         int performanceScore = carInfo.PerformanceScore;
-        labelPerformanceScore.text = string.Format(i18n.GetString(54), carInfo.PerformanceScore, carInfo.PerformanceScoreFull);
-        labelCarCurrent.text = i18n.GetString(55) +
+        labelPerformanceScore.text = string.Format(i18n.GetString(StringData.STR_PERFORMANCE), carInfo.PerformanceScore, carInfo.PerformanceScoreFull);
+        labelCarCurrent.text = i18n.GetString(StringData.STR_CAR_CURRENT) +
             i18n.GetString(carInfo.NameId) +
-            i18n.GetString(65) + (performanceScore >= performanceScoreRecommend ? "[00cc00]" : "[ff0000]") + performanceScore + "[-]" +
-            i18n.GetString(66);
+            i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_LEFT) + (performanceScore >= performanceScoreRecommend ? "[00cc00]" : "[ff0000]") + performanceScore + "[-]" +
+            i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_RIGHT);
     }
 
     /// <summary>
@@ -558,7 +558,7 @@ public class CarView : AbstractView
         {
             UnityEngine.Object.Destroy(effectUpgradePerformance01);
         }
-        Invoke("ShowEffectUpgradePerformanceInvoke", (float)0.3f);
+        Invoke("ShowEffectUpgradePerformanceInvoke", 0.3f);
     }
 
     /// <summary>
@@ -567,7 +567,7 @@ public class CarView : AbstractView
     protected void ShowEffectUpgradePerformanceInvoke()
     {
         effectUpgradePerformance01 = ParticleConstant.ShowEffectUpgradePerformance01(panSymbol, labelPerformanceScore.transform, labelPerformanceScore);
-        if (GameSettings.SoundSwitch == 1)
+        if (GameSettings.SoundSwitch == (int)GameSettings.SwitchEnum.ON)
         {
             soundUpgrade.Play();
         }

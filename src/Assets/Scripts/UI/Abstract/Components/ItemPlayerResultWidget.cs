@@ -66,15 +66,15 @@ public class ItemPlayerResultWidget : AbstractWidget
 		}
 		else
 		{
-			timeStr = i18n.GetString(162);
+			timeStr = i18n.GetString(StringData.STR_RESULT_UNFINISHED);
 		}
-		if (r.currentLap >= info.Round && (info.ModeId == 0 || info.ModeId == 4) || time <= info.TimeLimit)
+		if (r.currentLap >= info.Round && (info.ModeId == ModeInfoData.MODE_RANK || info.ModeId == ModeInfoData.MODE_SURVIVOR) || time <= info.TimeLimit)
         {
 			timeStr = Utils.convertTime2String(time);
 			this.isPassSketchy = true;
         } else
         {
-			timeStr = i18n.GetString(162);
+			timeStr = i18n.GetString(StringData.STR_RESULT_UNFINISHED);
 			this.isPassSketchy = false;
         }
 		labelTime.text = timeStr;

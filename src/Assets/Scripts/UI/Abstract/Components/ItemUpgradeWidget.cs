@@ -102,7 +102,7 @@ public class ItemUpgradeWidget : AbstractWidget
 		{
 			UnityEngine.Object.Destroy(imgArrow);
 			UnityEngine.Object.Destroy(labelValueNext);
-			btnUpgrade.ShowLabelContent(i18n.GetString(159));
+			btnUpgrade.ShowLabelContent(i18n.GetString(StringData.STR_UPGRADE_MAX));
 			btnUpgrade.Disabled(false);
 		}
 		for (int i = 0; i < level + 1; i++)
