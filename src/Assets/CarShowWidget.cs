@@ -101,7 +101,7 @@ public class CarShowWidget : AbstractWidget
 
         MaterialFactory.SetupForView(car, motorInfo.PaintCurrent);
 
-        YiFuPaintInfo info = YiFuPaintInfoModel.GetTaskInfoById(GameSettings.YiFuPaint);
+        YiFuPaintInfo info = YiFuPaintInfoModel.GetPaintInfoByIndex(GameSettings.YiFuPaint);
 
         MaterialYiFuFactory.SetupForView(PlayerBody, info);
 

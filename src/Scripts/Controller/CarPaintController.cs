@@ -63,7 +63,7 @@ public class CarPaintController : AbstractController
 				if(myMotorInfo.Locked)
 				{
 						ComponentConstant.CreateDialog(commonController, parentController, 
-																		i18n.GetString(151), delBuyCar, null);
+																		i18n.GetString(StringData.STR_DIALOG_PAINT_CAR_LOCKED), delBuyCar, null);
 				}
 				else
 				{
@@ -124,7 +124,7 @@ public class CarPaintController : AbstractController
 				GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().UpdateCarPaint(MotorInfoModel.GetSelected().PaintCurrent);
 				GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().Hide4Paint();
 
-				GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().UpdateCarYiFuPaint(YiFuPaintInfoModel.GetTaskInfoById(GameSettings.YiFuPaint));
+				GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().UpdateCarYiFuPaint(YiFuPaintInfoModel.GetPaintInfoByIndex(GameSettings.YiFuPaint));
 				MoveOut();
 				Invoke("BackInvoke", 0.1f);
 		}

@@ -9,7 +9,7 @@ public class YiFuPaintInfoModel
     {
 
     }
-    public static YiFuPaintInfo GetTaskInfoById(int id)
+    public static YiFuPaintInfo GetPaintInfoByIndex(int id)
     {
         if (id < YiFuPaintInfoData.datas.Length)
         {
@@ -20,17 +20,17 @@ public class YiFuPaintInfoModel
     /// <summary>
     /// count of all paints
     /// </summary>
-    public static int GetCountWaitToGet()
+    public static int GetPaintCount()
     {
-        int unlockCount = 0;
+        int count = 0;
 
         foreach (YiFuPaintInfo info in YiFuPaintInfoData.datas)
         {
-            ++unlockCount;
+            ++count;
         }
 
 
-        return unlockCount;
+        return count;
     }
 
 	public static YiFuPaintInfo GetPaintList(int carId)
@@ -59,23 +59,21 @@ public class YiFuPaintInfoModel
 
     public static YiFuPaintInfo getrandom()
     {
-        int id;
-        id = UnityEngine.Random.Range(0, YiFuPaintInfoData.datas.Length);
-        return YiFuPaintInfoData.datas[id];
+        return YiFuPaintInfoData.datas[UnityEngine.Random.Range(0, YiFuPaintInfoData.datas.Length)];
 
     }
 
     public static YiFuPaintInfo GetRandomPaint(int carId)
     {
 
-        YiFuPaintInfo info = YiFuPaintInfoModel.GetTaskInfoById(carId);
+        YiFuPaintInfo info = YiFuPaintInfoModel.GetPaintInfoByIndex(carId);
         info.Id = carId;
         return GetRandomPaint(YiFuPaintInfoData.datas);
     }
 
     public static YiFuPaintInfo GetRandomPaint(YiFuPaintInfo[] paintArray)
     {
-        int index = UnityEngine.Random.Range(0, GetCountWaitToGet());
+        int index = UnityEngine.Random.Range(0, GetPaintCount());
         return paintArray[index];
     }
     public static void UnlockAll()

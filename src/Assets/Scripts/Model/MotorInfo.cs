@@ -450,7 +450,7 @@ public class MotorInfo
         {
             if (withHeroYiFu)
             {
-                return YiFuPaintInfoModel.GetTaskInfoById(GameSettings.YiFuPaint);
+                return YiFuPaintInfoModel.GetPaintInfoByIndex(GameSettings.YiFuPaint);
             }
             return null;
         }

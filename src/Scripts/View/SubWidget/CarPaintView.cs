@@ -83,7 +83,7 @@ public class CarPaintView : AbstractView {
 			
 				YiFuList = new List<ItemPaintYiFuWidget>();
 				
-				for (int i = 0; i < 10; i++) {
+				for (int i = 0; i < YiFuPaintInfoData._ID_MAX; i++) {
 			
 				var item = ItemPaintYiFuWidget.Create(panPaintYiFuList, i, n, ResetBtnBuyYiFu, Player);
 				YiFuList.Add(item);
@@ -162,9 +162,7 @@ public class CarPaintView : AbstractView {
 		public int GetYiFuPaintBuyId()
 		{
 				var motorInfo = MotorInfoModel.GetSelected();
-				var YiFuPaintInfo = YiFuPaintInfoModel.GetPaintInfo(index);//涂装的数值
-			
-				return YiFuPaintInfo.BuyId;
+				return YiFuPaintInfoModel.GetPaintInfo(index).BuyId;//涂装的数值
 		}
 		
 		public void UnlockPaint()
@@ -193,7 +191,7 @@ public class CarPaintView : AbstractView {
 						GameSettings.YiFuPaint = YiFuInfo.Id;
 						GameSettings.SetIndexCarYiFuPaint(YiFuInfo, index);
 
-						GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().UpdateCarYiFuPaint(YiFuPaintInfoModel.GetTaskInfoById(GameSettings.YiFuPaint));
+						GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().UpdateCarYiFuPaint(YiFuPaintInfoModel.GetPaintInfoByIndex(GameSettings.YiFuPaint));
 						btnBuyPaintYiFu.Hide();
 						index = -1;
 				}

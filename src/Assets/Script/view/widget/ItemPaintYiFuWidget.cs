@@ -35,7 +35,7 @@ public class ItemPaintYiFuWidget : AbstractWidget
         {
             
             MotorInfo carInfo = MotorInfoModel.GetSelected();
-            YiFuPaintInfo YiFuInfo = YiFuPaintInfoModel.GetTaskInfoById(index);
+            YiFuPaintInfo YiFuInfo = YiFuPaintInfoModel.GetPaintInfoByIndex(index);
             GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().UpdateCarYiFuPaint(YiFuInfo);          
 
             if (!YiFuInfo.Locked)
