@@ -88,8 +88,8 @@ public class RaceManager : MonoBehaviour
 		
 		RaceUIBase raceUIController = gameObject.GetComponent<RaceUIBase>();
 		if(raceUIController == null) { //说明不是TEST模式运行
-            GameObject aaa = GameObject.Instantiate(prefabRaceUI) as GameObject;
-            raceUIController = aaa.GetComponent<RaceUIBase>();
+            GameObject raceUIObject = GameObject.Instantiate(prefabRaceUI) as GameObject;
+            raceUIController = raceUIObject.GetComponent<RaceUIBase>();
         }
 		
 		racer.userInput = raceUIController;
@@ -151,7 +151,7 @@ public class RaceManager : MonoBehaviour
 		Quaternion rotation = way.StartPoint.rotation;
 		
         //创建所有比赛着
-		for(int i = 0, p_level; i < playerCount; i++) {
+		for(int i = 0, aiIndex; i < playerCount; i++) {
 			position = way.GetStartPosition(playerCount, i);
 			
 			VehicleInfo vehicle;
@@ -160,11 +160,11 @@ public class RaceManager : MonoBehaviour
 			} else {
 			
 				if(i < heroPosition) {
-					p_level = i;
+					aiIndex = i;
 				} else {
-					p_level = i - 1;
+					aiIndex = i - 1;
 				}
-				vehicle = levelConfig.AIs[p_level];
+				vehicle = levelConfig.AIs[aiIndex];
 			}
 			
 			motors.Add(CreateVehicle(i, vehicle, position, rotation, (i != heroPosition), true));
@@ -184,12 +184,12 @@ public class RaceManager : MonoBehaviour
     }
     public MotorControl GetPreMotor()
     {
-        int curstd = racer.register.standing - 1;
+        int aheadStanding = racer.register.standing - 1;
         if (racer.register.standing != 0)
         {
             for (int i = 0; i < motors.Count; i++)
             {
-                if (motors[i].register.standing == curstd)
+                if (motors[i].register.standing == aheadStanding)
                 {
                     return motors[i];
 
@@ -212,14 +212,14 @@ public class RaceManager : MonoBehaviour
     /// <returns></returns>
     public MotorControl RemoveMotor()
     {
-        foreach (MotorControl aaa in motors)
+        foreach (MotorControl motor in motors)
         {
-            if (aaa.register.standing + 1 == PlayerCount)
+            if (motor.register.standing + 1 == PlayerCount)
             {
-                motors.Remove(aaa);
+                motors.Remove(motor);
                 playerCount--;
-                StartCoroutine("DestroyMotor", aaa);
-                return aaa;
+                StartCoroutine("DestroyMotor", motor);
+                return motor;
             }
         }
         return null;
@@ -242,9 +242,9 @@ public class RaceManager : MonoBehaviour
         if (isAI)
         {
             mc = go.AddComponent<MotorAI>();
-            MotorInfo color = MotorInfoModel.GetSelected();
+            MotorInfo selectedMotor = MotorInfoModel.GetSelected();
             info.YiFupaintInfo = YiFuPaintInfoModel.getrandom();
-            info.paintInfo = PaintInfoModel.GetRandomPaint(color.Id);
+            info.paintInfo = PaintInfoModel.GetRandomPaint(selectedMotor.Id);
 
             MaterialYiFuFactory.SetupForRace(mc, info.YiFupaintInfo);
             MaterialFactory.SetupForRace(mc, info.paintInfo);
@@ -258,7 +258,7 @@ public class RaceManager : MonoBehaviour
 				MaterialFactory.SetupForRace(mc, TestDrivecontroller.vehicleinfo.paintInfo);
             }
 			else {
-                MaterialYiFuFactory.SetupForRace(mc, YiFuPaintInfoModel.GetTaskInfoById(GameSettings.YiFuPaint));
+                MaterialYiFuFactory.SetupForRace(mc, YiFuPaintInfoModel.GetPaintInfoByIndex(GameSettings.YiFuPaint));
 				MaterialFactory.SetupForRace(mc, MotorInfoModel.GetSelected().PaintCurrent);
 			}
         }
@@ -389,7 +389,7 @@ public class RaceManager : MonoBehaviour
 	}
 	
 	void SendMessageAll(string msg)	{
-		UnityEngine.Object[] objects = GameObject.FindObjectsOfType(typeof(GameObject)) as UnityEngine.Object[];
+		UnityEngine.Object[] objects = GameObject.FindObjectsOfType(typeof(GameObject));
 		
 		foreach (GameObject go in objects) {	
 			go.SendMessage(msg, SendMessageOptions.DontRequireReceiver);

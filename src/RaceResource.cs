@@ -39,8 +39,8 @@ public class RaceResource : MonoBehaviour
 		GameObject go = GameObject.Instantiate(raceSound, this.transform.position, this.transform.rotation) as GameObject;
 		SoundController sc;
 		sc = go.GetComponent<SoundController>();
-        int iii = Random.Range(0, backgroundMusics.Length);
-        music = Resources.Load(backgroundMusics[iii], typeof(AudioClip)) as AudioClip;
+        int musicIndex = Random.Range(0, backgroundMusics.Length);
+        music = Resources.Load(backgroundMusics[musicIndex], typeof(AudioClip)) as AudioClip;
 
 
         GameObject camObj;
@@ -57,7 +57,7 @@ public class RaceResource : MonoBehaviour
 		} else {
             print("nosound!!!!");
 		}
-		if (RaceManager.levelConfig.propId == 0) {
+		if (RaceManager.levelConfig.propId == PropItemInfoData.PROP_NONE) {
 			propPointContainer.gameObject.SetActive(false);
 		}
 
@@ -80,7 +80,7 @@ public class RaceResource : MonoBehaviour
         
         }
 
-        if (RaceManager.levelConfig.coinId != 3) {
+        if (RaceManager.levelConfig.coinId != (int)LevelInfo.CoinQuantityEnum.COIN_MUCH) {
 			if (coinPointContainer2 != null) {
 				GameObject.DestroyImmediate(coinPointContainer2.gameObject);
                 coinPointContainer2 = null;
@@ -88,14 +88,14 @@ public class RaceResource : MonoBehaviour
         }else if(coinPointContainer2!=null){
             coinPointContainer2.gameObject.SetActive(true);
         }
-		if (RaceManager.levelConfig.coinId != 2) {
+		if (RaceManager.levelConfig.coinId != (int)LevelInfo.CoinQuantityEnum.COIN_FEW) {
 			
 			GameObject.DestroyImmediate(coinPointContainer.gameObject);
 			coinPointContainer=null;
 		} else {
 			coinPointContainer.gameObject.SetActive(true);
 		}
-        if (RaceManager.levelConfig.mode == 0 || RaceManager.levelConfig.mode == 4)
+        if (RaceManager.levelConfig.mode == ModeInfoData.MODE_RANK || RaceManager.levelConfig.mode == ModeInfoData.MODE_SURVIVOR)
         {
             barricadeManager.SetActive(true);
         }

@@ -151,9 +151,7 @@ public class RaceStatusPreview : RaceStatusItem
 		}
 		
 		if(previewTime<2.2f || previewTime>5f) {
-			float d = t - previewLastTime;
-			
-			previewTime += d;
+			previewTime += t - previewLastTime;
 
 			if (previewTime > previewTimeStep) {
 				MoveStatusNext();

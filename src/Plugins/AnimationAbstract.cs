@@ -41,7 +41,7 @@ public class AnimationAbstract {
 		}
 	}
 	
-	public virtual void Translate(float deltaTime){}
+	public virtual void Translate(float progress){}
 	
 	
 }

@@ -8,10 +8,10 @@ public class AnimationColor : AnimationAbstract {
 	public float alphaFrom;
 	public float alphaTo;
 
-	public override void Translate (float deltaTime)
+	public override void Translate (float progress)
 	{
 		foreach (UIWidget target in targets) {
-			target.alpha = Mathf.Lerp (alphaFrom, alphaTo, deltaTime);
+			target.alpha = Mathf.Lerp (alphaFrom, alphaTo, progress);
 		}
 	}
 

@@ -10,10 +10,10 @@ public class AnimationTransform  : AnimationAbstract{
 	public Vector3 scaleFrom;
 	public Vector3 scaleTo;
 
-	public override void Translate (float deltaTime)
+	public override void Translate (float progress)
 	{
-		target.localPosition = Vector3.Lerp (positionFrom , positionTo , deltaTime);
-		target.localScale = Vector3.Lerp (scaleFrom , scaleTo , deltaTime);
+		target.localPosition = Vector3.Lerp (positionFrom , positionTo , progress);
+		target.localScale = Vector3.Lerp (scaleFrom , scaleTo , progress);
 	}
 
 

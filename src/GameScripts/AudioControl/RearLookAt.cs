@@ -8,7 +8,6 @@ public class RearLookAt : MonoBehaviour
     private void Update()
     {
         Vector3 relPoint = transform.localPosition - target.localPosition;
-        Quaternion rotation = Quaternion.LookRotation(relPoint);
-        transform.localRotation = rotation;
+        transform.localRotation = Quaternion.LookRotation(relPoint);
     }
 }

@@ -180,7 +180,7 @@ public class SoundController : MonoBehaviour
     {
         switch(layer)
         {
-            case 27:
+            case RaceConst.LAYER_Barricade:
             Debug.Log("1232443");
             PlaySoundOneShot(SoundType.AUDIO_CRASHROADBLOCK, 1, 0);
             break;
@@ -215,10 +215,10 @@ public class SoundController : MonoBehaviour
     {
         switch(RaceManager.levelConfig.mode)
         {
-            case 1:
+            case ModeInfoData.MODE_TIME:
                 audioMode = PlaySoundLoop(SoundType.AUDIO_MODETIME, 0.3f);
                 break;
-            case 4:
+            case ModeInfoData.MODE_SURVIVOR:
                 audioMode = PlaySoundLoop(SoundType.AUDIO_MODESURVIVOR, 0.3f);
                 break;
         }

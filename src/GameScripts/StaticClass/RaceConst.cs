@@ -121,7 +121,7 @@ public class RaceConst
     
     private static readonly int[] raceModeNames = new int[]
     {
-        87,88,89,90,91
+        StringData.STR_GAME_MODE_RANK, StringData.STR_GAME_MODE_TIME, StringData.STR_GAME_MODE_IMPACT, StringData.STR_GAME_MODE_COIN, StringData.STR_GAME_MODE_SURVIVOR
     };
 
     public const int RACE_FINISHED_SUCCESS = 0;
@@ -133,7 +133,7 @@ public class RaceConst
         //这里判断是不是测试关卡
         if (RaceManager.levelConfig.info.IsTestLevel)
         {
-            return i18n.GetString(93);
+            return i18n.GetString(StringData.STR_GAME_MODE_TEST);
         }
 
         return i18n.GetString(raceModeNames[id]);
@@ -153,7 +153,7 @@ public class RaceConst
     {
         get
         {
-            return LevelInfoModel.GetSelected().Id == 0;
+            return LevelInfoModel.GetSelected().Id == NEWER_GUIDE_LEVEL;
         }
     }
     

@@ -67,7 +67,7 @@ public class TrafficInfo  {
 	public void StartAgressiveTraffic(bool enable)
 	{
 		if(enable)
-			agressiveFactor = 0.2f;
+			agressiveFactor = RaceConst.TRAFFIC_AGRESSIVE_FACTOR_NORMAL_ROAD;
 		else
 			agressiveFactor = 1;
 	}
@@ -75,7 +75,7 @@ public class TrafficInfo  {
 	float AggressiveFactor
 	{
 		get{
-			return moreAgressive ? 0.1f : agressiveFactor;
+			return moreAgressive ? RaceConst.TRAFFIC_AGRESSIVE_FACTOR_MOST : agressiveFactor;
 		}
 	}
 	
@@ -99,18 +99,18 @@ public class TrafficInfo  {
 	
 	
 	
-	public bool CouldCreateCar(float position, float total)
+	public bool CouldCreateCar(float distance, float total)
 	{
 		if(carCount >= MAX_CARS)
 			return false;
-		position += createDistance;
-		if(position > total)
+		distance += createDistance;
+		if(distance > total)
 		{
-			position-=total;
+			distance-=total;
 		}
 		for(int i=0; i < carCount;i++)
 		{
-			float d = RaceManager.instance.Way.DiffDistance(position, cars[i].currentDistance);
+			float d = RaceManager.instance.Way.DiffDistance(distance, cars[i].currentDistance);
 			if((Mathf.Abs(d) < (stepDistance * AggressiveFactor)))
 				return false;
 		}

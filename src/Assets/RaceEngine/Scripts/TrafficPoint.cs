@@ -35,7 +35,7 @@ public class TrafficPoint : ItemBase {
 		{
 			Gizmos.DrawIcon(transform.position, "icon_distancepoint.tif", false);
 			Gizmos.color = Color.yellow;
-			Gizmos.DrawLine(transform.position, transform.position + transform.forward * (float) length);
+			Gizmos.DrawLine(transform.position, transform.position + transform.forward * length);
 		}
 	}
 	

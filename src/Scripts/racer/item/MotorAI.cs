@@ -6,7 +6,7 @@ public class MotorAI : MotorControl
 {
     public LayerMask AIRacerDedectionLayer = 65536;
 
-    private List<Transform> ThreadRivals = new List<Transform>();
+    private List<Transform> ThreatRivals = new List<Transform>();
 
     public float DedectionRadius = 30f;
 
@@ -105,8 +105,8 @@ public class MotorAI : MotorControl
 		{
 			return;
 		}
-		float num = Vector3.Distance(racer.transform.position, base.transform.position);
-		if (num > 30f && register.standing > racer.register.standing)
+		float distanceToRacer = Vector3.Distance(racer.transform.position, base.transform.position);
+		if (distanceToRacer > 30f && register.standing > racer.register.standing)
 		{
 			torque += Time.deltaTime * 5f;
 			if (torque >= racer.torque * 1.5f)
@@ -146,12 +146,12 @@ public class MotorAI : MotorControl
 		myRigidbody.angularDrag = 0f;
 		myRigidbody.drag = 0f;
 		myRigidbody.maxAngularVelocity = 100f;
-		Vector3 normalized = raceMgr.motorCamera.myTransform.forward;
-		normalized.y = 0f;
+		Vector3 forward = raceMgr.motorCamera.myTransform.forward;
+		forward.y = 0f;
 		Debug.Log(string.Concat(other,"    ",bodyTransform));
-		Vector3 vector = other.bodyTransform.InverseTransformPoint(bodyTransform.position);
-		Vector3 vector2 = RaceConst.Strike_Speed_Ratio_Power3 * 0.5f;
-		myRigidbody.velocity = Vector3.up * vector2.y + normalized * other.speed * vector2.z + raceMgr.motorCamera.myTransform.right * vector2.x * (float)((!(vector.x > 0f)) ? (-1) : 1);
+		Vector3 local = other.bodyTransform.InverseTransformPoint(bodyTransform.position);
+		Vector3 ratio = RaceConst.Strike_Speed_Ratio_Power3 * 0.5f;
+		myRigidbody.velocity = Vector3.up * ratio.y + forward * other.speed * ratio.z + raceMgr.motorCamera.myTransform.right * ratio.x * ((!(local.x > 0f)) ? (-1) : 1);
 		myRigidbody.angularVelocity = new Vector3(-10f, 10f, -10f);
 	}
 }

@@ -7,7 +7,7 @@ public class Bullet : MonoBehaviour {
 	public float speed = 10000;
 	private bool move = true;
 	GameObject BaoZha;
-	float time;
+	float strikeCount;
 
 	// Use this for initialization
 	void Start () {
@@ -36,17 +36,17 @@ public class Bullet : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){	
         transform.Find("smokeObj").particleSystem.emissionRate = 0;
-		if (other.attachedRigidbody == AItarget.rigidbody && time < 1) {
+		if (other.attachedRigidbody == AItarget.rigidbody && strikeCount < 1) {
 			BaoZha.SetActive(true);
 			if(RaceManager.instance.sound){
 				RaceManager.instance.sound.PlayToolSound(SoundController.SoundType.AUDIO_EXPLODE);
 			}
 			int moveFlag = 1;
-			if(RaceManager.levelConfig.mode == 0 || RaceManager.levelConfig.mode == 4){
+			if(RaceManager.levelConfig.mode == ModeInfoData.MODE_RANK || RaceManager.levelConfig.mode == ModeInfoData.MODE_SURVIVOR){
 				moveFlag = 0;
 			}
             StartCoroutine("DestroyBaoZha",moveFlag);
-			time ++;
+			strikeCount ++;
 		}	
 	}
 
@@ -57,15 +57,15 @@ public class Bullet : MonoBehaviour {
 		BaoZha.SetActive(false);
 	}
 	
-	private IEnumerator DestroyBaoZha(int index){												
-				if(index == 0){
+	private IEnumerator DestroyBaoZha(int moveFlag){												
+				if(moveFlag == 0){
 					AItarget.GetComponent<MotorAI> ().FlyAwayByStrike(RaceManager.instance.GetWatchMotor(),false);
-				}else if(index == 1){
+				}else if(moveFlag == 1){
 					AItarget.GetComponent<TCarTest>().FlyAwayByStrike(RaceManager.instance.GetWatchMotor(),true,false);
 				}
                 yield return new WaitForSeconds(1.0f);
 				Destroy(BaoZha);
-				if(index == 0){
+				if(moveFlag == 0){
 					RaceManager.instance.raceUI.BiBi(null,true);
 					AItarget.GetComponent<MotorAI> ().RecoverFromCrashed();
 				}else{
@@ -74,7 +74,7 @@ public class Bullet : MonoBehaviour {
 				Debug.Log("-------------------" + name);
 				if(AItarget && AItarget.activeInHierarchy)
 		    		AItarget.transform.GetComponentInChildren<Collider>().enabled = false;
-				time = 0;
+				strikeCount = 0;
 				Destroy(gameObject);
 	}
 }

@@ -34,8 +34,8 @@ public class MotorPlayer : MotorControl
     string[] bibiWords = { "Wow, you're a wind rider~~", "Hey Charming, you are awesome~~乀(ˉεˉ乀)" };
 
     //Attack 
-    public LayerMask PlayerDedectionLayer = 1 << 16;
-    private List<Transform> ThreadRivals = new List<Transform>();
+    public LayerMask PlayerDedectionLayer = 1 << RaceConst.LAYER_TRAFFICCAR;
+    private List<Transform> ThreatRivals = new List<Transform>();
 
     // 检测周围汽车的半径
     public float DedectionRadius = 50f;
@@ -212,19 +212,19 @@ public class MotorPlayer : MotorControl
     {
         stockAttack = new Prop_Attack(attackCD);
 
-        stockNitro = new Prop_Nitro(5f);
+        stockNitro = new Prop_Nitro(RaceConst.PROP_NITRO_CD);
 
         stockBullet = new Prop_Bullet(
-			2f,
-			(RaceConst.IsNewGuideLevel && !GameSettings.GuideFinished4Key) ? 1 : GameSettings.CountBullet);
+			RaceConst.PROP_BULLET_CD,
+			(RaceConst.IsNewGuideLevel && !GameSettings.GuideFinished4Key) ? RaceConst.NEWER_GUIDE_PROP_COUNT : GameSettings.CountBullet);
 
         stockSuper = new Prop_Super(
-			5f,
-			(RaceConst.IsNewGuideLevel && !GameSettings.GuideFinished4Key) ? 1 : GameSettings.CountSuper);
+			RaceConst.PROP_SUPER_CD,
+			(RaceConst.IsNewGuideLevel && !GameSettings.GuideFinished4Key) ? RaceConst.NEWER_GUIDE_PROP_COUNT : GameSettings.CountSuper);
 
         stockMagnet = new Prop_Magnet(
-			15f,
-			(RaceConst.IsNewGuideLevel && !GameSettings.GuideFinished4Key) ? 1 : GameSettings.CountMagnet);
+			RaceConst.PROP_MAGNET_CD,
+			(RaceConst.IsNewGuideLevel && !GameSettings.GuideFinished4Key) ? RaceConst.NEWER_GUIDE_PROP_COUNT : GameSettings.CountMagnet);
 
     }
 
@@ -370,8 +370,7 @@ public class MotorPlayer : MotorControl
     private int GetBiBiWords()
     {
         float chance = UnityEngine.Random.Range(0, bibiWords.Length);
-        int chance1 = Mathf.RoundToInt(chance);
-        return chance1;
+        return Mathf.RoundToInt(chance);
     }
 
     protected override void ShowSuperNitro()
@@ -420,19 +419,19 @@ public class MotorPlayer : MotorControl
 
         DedectedRacerCount = DedectedObjects.Length;
 
-        ThreadRivals.Clear();
+        ThreatRivals.Clear();
 
         for (int i = 0; i < DedectedRacerCount; i++)
         {
-            if (!ThreadRivals.Contains(DedectedObjects[i].transform.parent))
+            if (!ThreatRivals.Contains(DedectedObjects[i].transform.parent))
             {
-                ThreadRivals.Add(DedectedObjects[i].transform.parent);
+                ThreatRivals.Add(DedectedObjects[i].transform.parent);
             }
         }
 
-        DedectedRacerCount = ThreadRivals.Count;
+        DedectedRacerCount = ThreatRivals.Count;
 
-        foreach (Transform dedectionRival in ThreadRivals)
+        foreach (Transform dedectionRival in ThreatRivals)
         {
             Debug.DrawLine(transform.position, dedectionRival.transform.position, Color.yellow);
         }
@@ -450,7 +449,7 @@ public class MotorPlayer : MotorControl
         threat = null;
 
         float minDistance = 50f;
-        foreach (Transform rival in ThreadRivals)
+        foreach (Transform rival in ThreatRivals)
         {
             float rivalDistance = Vector3.Distance(transform.position, rival.position);
             if (rivalDistance < minDistance)
@@ -480,18 +479,18 @@ public class MotorPlayer : MotorControl
         //威胁车辆的当前速度
         Vector3 B = threat.velocity;
 
-        Vector3 BdotA = B - A;
-        float Magnitude = BdotA.magnitude;
+        Vector3 relativeVelocity = B - A;
+        float Magnitude = relativeVelocity.magnitude;
         if (Magnitude == 0.0f)
         {
             return 0;
         }
-        Vector3 relVelDivRelVel = BdotA / Magnitude;
+        Vector3 relativeDirection = relativeVelocity / Magnitude;
 
         //获得当前位置的偏移矢量，就是他们位置的差
         Vector3 RelPosition = transform.position - threat.transform.position;
 
-        float proj = Vector3.Dot(relVelDivRelVel, RelPosition);
+        float proj = Vector3.Dot(relativeDirection, RelPosition);
 
         return proj / Magnitude;
     }
@@ -539,8 +538,7 @@ public class MotorPlayer : MotorControl
         }
         if (targetMotor != null)
         {
-            float dis = Vector3.Distance(transform.position, targetMotor.transform.position);
-            return dis;
+            return Vector3.Distance(transform.position, targetMotor.transform.position);
         }
         else
         {

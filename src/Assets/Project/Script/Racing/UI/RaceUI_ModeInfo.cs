@@ -78,14 +78,14 @@ public class RaceUI_ModeInfo : MonoBehaviour
 		string iconSpName = null;
 		switch(RaceManager.levelConfig.mode)
 		{
-		case 3:
-			strCodition = string.Format(i18n.GetString(98), RaceManager.levelConfig.conditionPass);
+		case ModeInfoData.MODE_COIN:
+			strCodition = string.Format(i18n.GetString(StringData.STR_GAME_MODE_COIN_DESC), RaceManager.levelConfig.conditionPass);
 			propType = RaceConst.RandomProperty.MANGENT;
 			iconSpName = "Motor_Ico_Level03";
 			spriteSuggest.spriteName = "Motor_Race_08";
-			labelSuggest.text = i18n.GetString(128);
+			labelSuggest.text = i18n.GetString(StringData.STR_ITEM_MAGNET);
 			ADIMAGE.spriteName = "Loading_01";
-			ADTILLE.text = i18n.GetString(427);
+			ADTILLE.text = i18n.GetString(StringData.STR_RACEMODEINFO_TILLE_01);
 			
 			TipDaoJu1.SetActive(false);
 			Clicktip.gameObject.SetActive(false);
@@ -93,14 +93,14 @@ public class RaceUI_ModeInfo : MonoBehaviour
 			ImgRoadGuide.gameObject.SetActive(false);
             
 			break;
-		case 2:
-			strCodition = string.Format(i18n.GetString(97), RaceManager.levelConfig.conditionPass);
+		case ModeInfoData.MODE_IMPACT:
+			strCodition = string.Format(i18n.GetString(StringData.STR_GAME_MODE_IMPACT_DESC), RaceManager.levelConfig.conditionPass);
 			propType = RaceConst.RandomProperty.POWER;
 			spriteSuggest.spriteName = "Motor_Race_10";
-			labelSuggest.text = i18n.GetString(127);
+			labelSuggest.text = i18n.GetString(StringData.STR_ITEM_DASH);
 			iconSpName = "Motor_Ico_Level05";
 			ADIMAGE.spriteName = "Loading_02";
-			ADTILLE.text = i18n.GetString(428);
+			ADTILLE.text = i18n.GetString(StringData.STR_RACEMODEINFO_TILLE_02);
 			
 			TipDaoJu1.SetActive(false);
 			Clicktip.gameObject.SetActive(false);
@@ -108,14 +108,14 @@ public class RaceUI_ModeInfo : MonoBehaviour
 			ImgRoadGuide.gameObject.SetActive(false);
 			
 			break;
-		case 4:
-			strCodition = string.Format(i18n.GetString(99), RaceManager.levelConfig.conditionPass);
+		case ModeInfoData.MODE_SURVIVOR:
+			strCodition = string.Format(i18n.GetString(StringData.STR_GAME_MODE_SURVIVOR_DESC), RaceManager.levelConfig.conditionPass);
 			propType = RaceConst.RandomProperty.POWER;
 			spriteSuggest.spriteName = "Motor_Race_10";
 			iconSpName = "Motor_Ico_Level04"; 
-			labelSuggest.text = i18n.GetString(127);
+			labelSuggest.text = i18n.GetString(StringData.STR_ITEM_DASH);
 			ADIMAGE.spriteName = "Loading_02";
-			ADTILLE.text = i18n.GetString(428);
+			ADTILLE.text = i18n.GetString(StringData.STR_RACEMODEINFO_TILLE_02);
 			
 			TipDaoJu1.SetActive(false);
 			Clicktip.gameObject.SetActive(false);
@@ -123,14 +123,14 @@ public class RaceUI_ModeInfo : MonoBehaviour
 			ImgRoadGuide.gameObject.SetActive(false);
 			
 			break;
-		case 0:
-			strCodition = string.Format(i18n.GetString(95), RaceManager.levelConfig.conditionPass);
+		case ModeInfoData.MODE_RANK:
+			strCodition = string.Format(i18n.GetString(StringData.STR_GAME_MODE_RANK_DESC), RaceManager.levelConfig.conditionPass);
 			propType = RaceConst.RandomProperty.NITRO;
 			spriteSuggest.spriteName = "Motor_Race_07";
 			iconSpName = "Motor_Ico_Level01";
-			labelSuggest.text = i18n.GetString(126);
+			labelSuggest.text = i18n.GetString(StringData.STR_ITEM_N2O);
 			ADIMAGE.spriteName = "Loading_03";
-			ADTILLE.text = i18n.GetString(429);
+			ADTILLE.text = i18n.GetString(StringData.STR_RACEMODEINFO_TILLE_03);
 			
 			TipDaoJu1.SetActive(false);
 			Clicktip.gameObject.SetActive(false);
@@ -138,11 +138,11 @@ public class RaceUI_ModeInfo : MonoBehaviour
 			ImgRoadGuide.gameObject.SetActive(false);
 			
 			break;
-		case 1:
+		case ModeInfoData.MODE_TIME:
 			if( RaceConst.IsNewGuideLevel )
 		    {
 			    ADIMAGE.spriteName = "Motor_Race_07";
-			    ADTILLE.text = i18n.GetString(429);
+			    ADTILLE.text = i18n.GetString(StringData.STR_RACEMODEINFO_TILLE_03);
 			    
 			    Guide.SetActive(true);
 			    Suggest.SetActive(false);
@@ -162,14 +162,14 @@ public class RaceUI_ModeInfo : MonoBehaviour
 			    DaoJu.SetActive(false);
 			    ImgRoadGuide.gameObject.SetActive(false);
 			    
-			    strCodition = string.Format(i18n.GetString(96), Utils.convertTime2String((float)RaceManager.levelConfig.conditionPass));
+			    strCodition = string.Format(i18n.GetString(StringData.STR_GAME_MODE_TIME_DESC), Utils.convertTime2String(RaceManager.levelConfig.conditionPass));
 			    propType = RaceConst.RandomProperty.NITRO;
 			    spriteSuggest.spriteName = "Motor_Race_07";
 			    iconSpName = "Motor_Ico_Level02";
-			    labelSuggest.text = i18n.GetString(126);
+			    labelSuggest.text = i18n.GetString(StringData.STR_ITEM_N2O);
 			    
 			    ADIMAGE.spriteName = "Loading_03";
-			    ADTILLE.text = i18n.GetString(429);
+			    ADTILLE.text = i18n.GetString(StringData.STR_RACEMODEINFO_TILLE_03);
 		    }
 			break;
 		}

@@ -1016,7 +1016,7 @@ public class Help0_WelCome : HelpStepBase
 		tutorial.ShowControl_Bullet(false);
 		tutorial.ShowControl_Turn(false);
 		
-		tutorial.EnableScreenCollider(true, 0);
+		tutorial.EnableScreenCollider(true, HelpStepBase.ALPHA_NOMASK);
 	}
 }
 

@@ -16,7 +16,7 @@ public class AutoAttack : MonoBehaviour
 
 	public Vector3 scale2 = new Vector3(0.4f, 0.4f, 1f);
 
-	private RaceUI_NGUI r_n;
+	private RaceUI_NGUI raceUI;
 
 	public bool disabelAttack = false;
 
@@ -47,17 +47,17 @@ public class AutoAttack : MonoBehaviour
 
 	private void Attack(GameObject other)
 	{
-		if (r_n == null)
+		if (raceUI == null)
 		{
-			GameObject gameObject = GameObject.Find("_RaceUI(Clone)");
-			if (gameObject != null)
+			GameObject raceUIObject = GameObject.Find("_RaceUI(Clone)");
+			if (raceUIObject != null)
 			{
-				r_n = gameObject.GetComponent<RaceUI_NGUI>();
+				raceUI = raceUIObject.GetComponent<RaceUI_NGUI>();
 			}
 		}
 		try
 		{
-			if (r_n.itemAttackLeft.ItemProgress > 0f || r_n.itemAttackRight.ItemProgress > 0f)
+			if (raceUI.itemAttackLeft.ItemProgress > 0f || raceUI.itemAttackRight.ItemProgress > 0f)
 			{
 				return;
 			}
@@ -73,14 +73,14 @@ public class AutoAttack : MonoBehaviour
 			isAttack = false;
 			if (Vector3.Cross(base.transform.forward, from).y > 0f)
 			{
-				if (r_n != null)
+				if (raceUI != null)
 				{
-					r_n.AttackRight();
+					raceUI.AttackRight();
 				}
 			}
-			else if (r_n != null)
+			else if (raceUI != null)
 			{
-				r_n.AttackLeft();
+				raceUI.AttackLeft();
 			}
 		}
 	}
@@ -96,76 +96,76 @@ public class AutoAttack : MonoBehaviour
 				collimator.SetActive(false);
 			}
 		}
-		GameObject[] array = GameObject.FindGameObjectsWithTag("enemy");
-		float num = 0f;
-		GameObject gameObject = null;
-		bool flag = true;
-		for (int i = 0; i < array.Length; i++)
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy");
+		float nearestDistance = 0f;
+		GameObject nearestEnemy = null;
+		bool isFirst = true;
+		for (int i = 0; i < enemies.Length; i++)
 		{
-			GameObject gameObject2 = array[i];
-			Vector3 vector = -base.transform.position + gameObject2.transform.position;
-			if (vector.z * base.transform.forward.z > 0f)
+			GameObject enemy = enemies[i];
+			Vector3 toEnemy = -base.transform.position + enemy.transform.position;
+			if (toEnemy.z * base.transform.forward.z > 0f)
 			{
-				float magnitude = vector.magnitude;
-				if (flag)
+				float magnitude = toEnemy.magnitude;
+				if (isFirst)
 				{
-					flag = false;
-					num = magnitude;
-					gameObject = gameObject2;
-					select_v = vector;
+					isFirst = false;
+					nearestDistance = magnitude;
+					nearestEnemy = enemy;
+					select_v = toEnemy;
 				}
-				else if (magnitude < num)
+				else if (magnitude < nearestDistance)
 				{
-					gameObject = gameObject2;
-					num = magnitude;
-					select_v = vector;
+					nearestEnemy = enemy;
+					nearestDistance = magnitude;
+					select_v = toEnemy;
 				}
 			}
 		}
-		if (gameObject != null)
+		if (nearestEnemy != null)
 		{
-			if (aimed_distance >= num)
+			if (aimed_distance >= nearestDistance)
 			{
 				if (!isAttack)
 				{
 					isAttack = true;
-					aimed_go = gameObject;
+					aimed_go = nearestEnemy;
 					collimator.SetActive(true);
-					collimator.transform.parent = gameObject.transform;
+					collimator.transform.parent = nearestEnemy.transform;
 					collimator.transform.localPosition = offset;
 					collimator.transform.localScale = scale1;
-					collimator.transform.rotation = gameObject.transform.rotation;
+					collimator.transform.rotation = nearestEnemy.transform.rotation;
 				}
-				else if (aimed_go != gameObject)
+				else if (aimed_go != nearestEnemy)
 				{
 					isAttack = true;
-					aimed_go = gameObject;
+					aimed_go = nearestEnemy;
 					collimator.SetActive(true);
-					collimator.transform.parent = gameObject.transform;
+					collimator.transform.parent = nearestEnemy.transform;
 					collimator.transform.localPosition = offset;
 					collimator.transform.localScale = scale1;
-					collimator.transform.rotation = gameObject.transform.rotation;
+					collimator.transform.rotation = nearestEnemy.transform.rotation;
 				}
-				if (pre_attack_distance >= num)
+				if (pre_attack_distance >= nearestDistance)
 				{
 					if (isAttack && !isRun)
 					{
 						collimator.SetActive(true);
-						collimator.transform.parent = gameObject.transform;
+						collimator.transform.parent = nearestEnemy.transform;
 						collimator.transform.localPosition = offset;
 						collimator.transform.localScale = scale1;
-						StartCoroutine(ScaleAmim(gameObject));
+						StartCoroutine(ScaleAmim(nearestEnemy));
 					}
-					if (gameObject.name.StartsWith("TCar"))
+					if (nearestEnemy.name.StartsWith("TCar"))
 					{
-						if (start_attack_distance + 20f >= num && isAttack)
+						if (start_attack_distance + 20f >= nearestDistance && isAttack)
 						{
-							Attack(gameObject.gameObject);
+							Attack(nearestEnemy.gameObject);
 						}
 					}
-					else if (start_attack_distance >= num && isAttack)
+					else if (start_attack_distance >= nearestDistance && isAttack)
 					{
-						Attack(gameObject.gameObject);
+						Attack(nearestEnemy.gameObject);
 					}
 				}
 			}
