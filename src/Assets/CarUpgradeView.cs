@@ -29,17 +29,17 @@ public class CarUpgradeView : AbstractView
 
     private void Awake()
     {
-        this.labelTitle.text = i18n.GetString(186);
+        this.labelTitle.text = i18n.GetString(StringData.STR_UPGRADE_TITLE);
 
-        this.itemMaxspeed.Init(i18n.GetString(56), i18n.GetString(187), delUpgradeMaxspeed);
-        this.itemAccele.Init(i18n.GetString(57), i18n.GetString(188), delUpgradeAccele);
-        this.itemControl.Init(i18n.GetString(58), i18n.GetString(189), delUpgradeControl);
-        this.itemCrash.Init(i18n.GetString(59), i18n.GetString(190), delUpgradeCrash);
+        this.itemMaxspeed.Init(i18n.GetString(StringData.STR_CAR_SPD), i18n.GetString(StringData.STR_UPGRADE_SPD_INFO), delUpgradeMaxspeed);
+        this.itemAccele.Init(i18n.GetString(StringData.STR_CAR_ACC), i18n.GetString(StringData.STR_UPGRADE_ACC_INFO), delUpgradeAccele);
+        this.itemControl.Init(i18n.GetString(StringData.STR_CAR_CON), i18n.GetString(StringData.STR_UPGRADE_CON_INFO), delUpgradeControl);
+        this.itemCrash.Init(i18n.GetString(StringData.STR_CAR_IMP), i18n.GetString(StringData.STR_UPGRADE_IMP_INFO), delUpgradeCrash);
     }
 
     private void Update()
     {
-        this.MAX.text = this.RemainUpgradeBuyInfo.ToString();
+        this.MAX.text = this.RemainUpgradeCost.ToString();
     }
 
     // Use this for initialization
@@ -60,7 +60,7 @@ public class CarUpgradeView : AbstractView
         this.UpdateControl(this.motorInfo);
     }
 
-    public int RemainUpgradeBuyInfo
+    public int RemainUpgradeCost
     {
         get
         {
@@ -122,7 +122,7 @@ public class CarUpgradeView : AbstractView
         {
             this.btnUpgradeMax.Remove();
             // 激活极限改装进度
-            TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.overall.ToString(), TaskInfo.ConditionEnum.equal.ToString(), TaskInfo.TypeEnum.car_upgrade.ToString(), (float)info.Id);
+            TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.overall.ToString(), TaskInfo.ConditionEnum.equal.ToString(), TaskInfo.TypeEnum.car_upgrade.ToString(), info.Id);
         }
     }
 }

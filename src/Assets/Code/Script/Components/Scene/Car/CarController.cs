@@ -67,21 +67,21 @@ public class CarController : AbstractController
 		}
 		else {
 			carView.btnTestDrive.Hide();
-			ComponentConstant.CreateAlert(commonController,this,i18n.GetString(348));
+			ComponentConstant.CreateAlert(commonController,this,i18n.GetString(StringData.STR_TEST_DRIVE_USED));
 		}
 	}
 	
 	protected void TestDirveInvoke()
 	{
        if(LevelInfoModel.PlayLevelTest()){
-		    CarView.entry=2;
+		    CarView.entry=(int)CarView.EntryEnum.test;
 	   		commonController.HideCarView();
 			MotorInfo info;
 			LevelInfo level;
 			LevelInfoModel.Test(out info,out level);
 			VehicleInfo data = new VehicleInfo(true,GameSettings.HeroName,GameSettings.HeroHead,info);
 			GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>().HidePanMain();
-			AbstractController controller=TestDrivecontroller.Create(level,info,delShowCarSelect,commonController);
+			TestDrivecontroller.Create(level,info,delShowCarSelect,commonController);
 		}
 			 
 	}
@@ -186,8 +186,7 @@ public class CarController : AbstractController
 	
 	protected void UpgradeInvoke()
 	{
-		GameObject carUpgrade =(GameObject)CarUpgradeController.Create(carView.UpdateCarInfo,carView.ShowEffectUpgradePerformance);
-		carView.ObjCarUpgrade = carUpgrade;
+		carView.ObjCarUpgrade = CarUpgradeController.Create(carView.UpdateCarInfo,carView.ShowEffectUpgradePerformance);
 	}
 	
 	public void Continue(GameObject button)
@@ -205,7 +204,7 @@ public class CarController : AbstractController
 			LevelInfoModel.PlayLevelGuide(true);
 			GameSettings.GuideFinished4Key=true;
 		}else{
-		     SceneConstant.ReplaceScene(this,SceneIdentity.Loading,SceneIdentity.Car);
+		     SceneConstant.ReplaceScene(this,SceneIdentity.Primary,SceneIdentity.Level);
 		}
 		
 	}
@@ -217,22 +216,22 @@ public class CarController : AbstractController
 	}
 	protected void ShowMainInvoke()
 	{
-			SceneConstant.ReplaceScene(this,SceneIdentity.Main,SceneIdentity.Car);
+			SceneConstant.ReplaceScene(this,SceneIdentity.Car,SceneIdentity.Level);
 	}
 	
 	private bool CheckPerformance()
 	{
 		LevelInfo levelInfo = LevelInfoModel.GetSelected();
-		if(levelInfo.ModeInfo.Id== 5)
+		if(levelInfo.ModeInfo.Id== ModeInfoData.MODE_DRIFT)
 		{
 			MotorInfo motorInfo = MotorInfoModel.GetSelected();
-			if(motorInfo.Control >= 70)
+			if(motorInfo.Control >= GameData.VAL_MIN_CONTROL)
 			{
 				return true;
 			}
 			return false;
 		}
-		else if(levelInfo.ModeInfo.Id == 2)
+		else if(levelInfo.ModeInfo.Id == ModeInfoData.MODE_IMPACT)
 		{
 			return true;
 		}
@@ -264,7 +263,7 @@ public class CarController : AbstractController
 		 	LevelInfo levelTest;
 			MotorInfo info;
 			LevelInfoModel.Test(out info,out levelTest);
-			AbstractController controller2=TestDrivecontroller.Create(levelTest,info,delShowCarSelect,commonController);
+			TestDrivecontroller.Create(levelTest,info,delShowCarSelect,commonController);
 		   }
 		
 		if(showAfterWin)
@@ -281,11 +280,11 @@ public class CarController : AbstractController
 	}
 	void ShowTask(GameObject button)
 	{
-		TaskController.Create(this,0,CarView.UpdateTaskCount);
+		TaskController.Create(this,(int)TaskController.TaskEnum.DEFAULT,CarView.UpdateTaskCount);
 	}
 	void ShowShop(GameObject button)
 	{
-		StoreController.Create(this,0,commonController);
+		StoreController.Create(this,(int)StoreController.StoreEnum.DEFAULT,commonController);
 	}
 	void ShowCarPackage(GameObject button)
 	{
@@ -300,7 +299,7 @@ public class CarController : AbstractController
 	
 	protected void BackInvoke()
 	{
-		SceneConstant.ReplaceScene(this,SceneIdentity.Main,SceneIdentity.Loading);
+		SceneConstant.ReplaceScene(this,SceneIdentity.Car,SceneIdentity.Primary);
 	}
 	
 	public static void Create(CommonController commonController)

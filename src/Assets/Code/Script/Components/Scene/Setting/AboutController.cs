@@ -21,12 +21,12 @@ public class AboutView : AbstractView
 	public UILabel Lable3_1;
 	
 	void Awake(){
-		Lable1.text=i18n.GetString(8);
-		Lable2.text=i18n.GetString(15);
-		Lable2_1.text=i18n.GetString(16);
-		Lable2_2.text=i18n.GetString(17);
-		Lable3.text=i18n.GetString(13);
-		Lable3_1.text=i18n.GetString(14);
+		Lable1.text=i18n.GetString(StringData.STR_ABOUT_TABLE1_1);
+		Lable2.text=i18n.GetString(StringData.STR_ABOUT_TABLE5);
+		Lable2_1.text=i18n.GetString(StringData.STR_ABOUT_TABLE5_1);
+		Lable2_2.text=i18n.GetString(StringData.STR_ABOUT_TABLE6);
+		Lable3.text=i18n.GetString(StringData.STR_ABOUT_TABLE4);
+		Lable3_1.text=i18n.GetString(StringData.STR_ABOUT_TABLE4_1);
 	}
 	
 	void Start () {

@@ -48,7 +48,7 @@ public class TestDrivecontroller : AbstractController
 			RaceManager.StartLevel(RaceConfig.GetLevelConfig(levelInfo), vehicleinfo, levelInfo.PlayerArray.Length);
 		}
 		else {
-			ComponentConstant.CreateAlert(commonController, this, i18n.GetString(348));
+			ComponentConstant.CreateAlert(commonController, this, i18n.GetString(StringData.STR_TEST_DRIVE_USED));
 		}
 	}
 
