@@ -74,7 +74,7 @@ public class GameData {
 	public static float AccelRatioBase(float accel){
 		float value = 0.0f;
 		if(accel <= accelratios[0 , 0]){
-			value = (float)accelratios[0 , 1];
+			value = accelratios[0 , 1];
 		}
 		else if(accel >= accelratios[3 ,0]){
 			value = accelratios[3 , 1];

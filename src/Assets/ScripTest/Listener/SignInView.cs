@@ -30,7 +30,7 @@ public class SignInView : AbstractView
 
 	public ItemSignInWidget ShowItemSignIn(int signInCount, bool isNeedSignIn) {
         item2SignIn = null;
-		for(int i = 0; i < 7; i++) {
+		for(int i = 0; i < DailyInfoData._ID_MAX; i++) {
             ItemSignInWidget itemSignIn = ItemSignInWidget.Create(panItem, i, delSignIn, signInCount, isNeedSignIn);
 			if(null != itemSignIn) {
                 item2SignIn = itemSignIn;

@@ -53,7 +53,7 @@ public class ItemTaskWidget : AbstractWidget
 		}
 		
 		// 已得到
-		labelGot.text = i18n.GetString(267);
+		labelGot.text = i18n.GetString(StringData.STR_MISSION_GOT);
 		labelGot.gameObject.SetActive(true);
 		
 		imgGot.SetActive(true);
@@ -106,7 +106,7 @@ public class ItemTaskWidget : AbstractWidget
 		if(taskInfo.IsGot) {
 			Show4Got();
 		} else {
-			labelAward.text = i18n.GetString(268);
+			labelAward.text = i18n.GetString(StringData.STR_MISSION_REWARD);
 			imgAward.spriteName = GameData.ITEM_IMG_PRE + taskInfo.TypeAward;
 			labelAwardCount.text = taskInfo.CountAward.ToString();
 			
@@ -114,7 +114,7 @@ public class ItemTaskWidget : AbstractWidget
 			imgAward.gameObject.SetActive(true);
 			labelAwardCount.gameObject.SetActive(true);
 			
-			btnGet.SetLabel(269);
+			btnGet.SetLabel(StringData.STR_MISSION_GET_REWARD);
 			btnGet.Hide();
 			
 			labelGot.gameObject.SetActive(false);

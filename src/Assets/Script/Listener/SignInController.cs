@@ -50,16 +50,16 @@ public class SignInController : AbstractController
 		
 		if(itemType.Equals(GameData.ItemTypeEnum.coin.ToString())) {
 			GameSettings.AddCountCoin(itemCount);
-			itemName = i18n.GetString(219);
+			itemName = i18n.GetString(StringData.STR_ITEM_COIN);
 		} else if(itemType.Equals(GameData.ItemTypeEnum.magnet.ToString())) {
 			GameSettings.AddCountMagnet(itemCount);
-			itemName = i18n.GetString(128);
+			itemName = i18n.GetString(StringData.STR_ITEM_MAGNET);
 		} else if(itemType.Equals(GameData.ItemTypeEnum.n2o.ToString())) {
 			GameSettings.AddCountN2O(itemCount);
-			itemName = i18n.GetString(126);
+			itemName = i18n.GetString(StringData.STR_ITEM_N2O);
 		} else if(itemType.Equals(GameData.ItemTypeEnum.dash.ToString())) {
 			GameSettings.AddCountDash(itemCount);
-			itemName = i18n.GetString(127);
+			itemName = i18n.GetString(StringData.STR_ITEM_DASH);
 		} else if(itemType.Equals("bullet")) {
 			GameSettings.AddCountBullet(itemCount);
 			itemName = i18n.GetString(dailyInfo.AwardDescId);
@@ -73,7 +73,7 @@ public class SignInController : AbstractController
 
 		float delay = 0.5f;
 		if(itemName != null) {
-			delay = ToastWidget.Toast(string.Format(i18n.GetString(125), itemName, itemCount));
+			delay = ToastWidget.Toast(string.Format(i18n.GetString(StringData.STR_NOTICE_GET_AWARD), itemName, itemCount));
 		}
 
 		isSignIned = true;
@@ -161,7 +161,7 @@ public class SignInController : AbstractController
 				result = true;
 				signInCount = GameSettings.CountSignIn + 1;
 				signInCountContinue = GameSettings.CountSigninContinue + 1;
-				if(signInCount >= 7) {
+				if(signInCount >= DailyInfoData._ID_MAX) {
 					signInCount = 0;
 				}
 			}

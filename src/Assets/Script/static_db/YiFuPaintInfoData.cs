@@ -15,7 +15,7 @@ public class YiFuPaintInfoData
     public const int _ID_MAX = 10;
     public static readonly YiFuPaintInfo[] datas = new YiFuPaintInfo[]
 	{
-		new YiFuPaintInfo(PAINT_YIFU_1,"MA_A_1","MA_A_1_1",  255000	, 0		, (int?)417			, false	, (int?)null	),
+		new YiFuPaintInfo(PAINT_YIFU_1,"MA_A_1","MA_A_1_1",  255000	, 0		, 417			, false	, null	),
 		new YiFuPaintInfo(PAINT_YIFU_2,"MA_A_2","MA_A_2_1",  16777215	, 0		, 418			, true	, 116	),
 		new YiFuPaintInfo(PAINT_YIFU_3,"MA_A_3","MA_A_3_1",  255206209	, 0		, 419			, true	, 117	),
 		new YiFuPaintInfo(PAINT_YIFU_4,"MA_A_4","MA_A_4_1",  25525580	, 0		, 420			, true	, 118	),

@@ -239,7 +239,6 @@ public class RotateWithMouse : UnityEngine.MonoBehaviour
 						ratio = maxView / carCamera.GetComponent<UnityEngine.Camera>().fieldOfView;
 					}
 					carCamera.GetComponent<UnityEngine.Camera>().fieldOfView = carCamera.GetComponent<UnityEngine.Camera>().fieldOfView * ratio;
-					// self-section-a
 					lightCamera.GetComponent<UnityEngine.Camera>().fieldOfView = carCamera.GetComponent<UnityEngine.Camera>().fieldOfView;
 				}
 				
@@ -275,7 +274,6 @@ public class RotateWithMouse : UnityEngine.MonoBehaviour
 				{
 					random4ViewField = 0;
 				}
-				// self-section-c
 				lightCamera.GetComponent<UnityEngine.Camera>().fieldOfView = carCamera.GetComponent<UnityEngine.Camera>().fieldOfView;
 				// ä¸Šä¸‹æ—‹è½¬
 				float nowAngle = UnityEngine.Mathf.Asin(carCamera.transform.position.y / UnityEngine.Vector3.Distance(carCamera.transform.position, this.transform.position)) / (UnityEngine.Mathf.PI / 180);
@@ -341,7 +339,6 @@ public class RotateWithMouse : UnityEngine.MonoBehaviour
 		}
 		// è§†é‡ŽèŒƒå›´åˆå§‹åŒ–è®¾å®šå€¼
 		carCamera.GetComponent<UnityEngine.Camera>().fieldOfView = UnityEngine.Random.Range(minView - 5f * Constant.ratioWidth, maxView);
-		// self-section-b
 		lightCamera.GetComponent<UnityEngine.Camera>().fieldOfView = carCamera.GetComponent<UnityEngine.Camera>().fieldOfView;
 	}
 	

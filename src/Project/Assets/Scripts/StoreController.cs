@@ -24,9 +24,9 @@ public class StoreController : AbstractController
     private int index;
 	
 	public static int[] TAB_TITLE_ARRAY = new int[]{
-           		156,
-        		157,
-        		158};
+           		StringData.STR_SHOP_TAB_1,
+        		StringData.STR_SHOP_TAB_2,
+        		StringData.STR_SHOP_TAB_3};
 
 	private void Awake()
 	{
@@ -109,8 +109,7 @@ public class StoreController : AbstractController
 		// ç‚¹æœ‰æ•ˆæ»™æ‰èƒ½åˆ¤æ–­æŒ‰é’®
 		if(posClickXBegin != 0 && posClickXEnd != 0)
 		{
-			float tmpPosX = UnityEngine.Mathf.Abs(posClickXEnd - posClickXBegin);
-			if(tmpPosX > 100f * Constant.ratioWidth)
+			if(UnityEngine.Mathf.Abs(posClickXEnd - posClickXBegin) > 100f * Constant.ratioWidth)
 			{
 				// æ–°é€»è¾‘åˆ¤æ–­ç‚¹æŒ‡æ–¹å‘æ¥è®¾å®šæŒ‰é’®é€»è¾‘
 				if(posClickXEnd > posClickXBegin)
@@ -136,21 +135,21 @@ public class StoreController : AbstractController
 
 	private void ShowDiamond(UnityEngine.GameObject button)
 	{
-        index = 0;
+        index = (int)StoreEnum.DIAMOND;
         storeView.SwitchStorePage(index);
 	}
 
     // æ˜¾ç¤ºé’»çŸ³å…‘æ¢å•†åº—
     private void ShowExchange(UnityEngine.GameObject button)
     {
-        index = 1;
+        index = (int)StoreEnum.EXCHANGE;
         storeView.SwitchStorePage(index);
     }
 
 	// æ˜¾ç¤ºèµ›è½¦å•†åº—
 	private void ShowCarPack(UnityEngine.GameObject button)
 	{
-		index = 2;
+		index = (int)StoreEnum.CAR_PACK;
 		storeView.SwitchStorePage(index);
 	}
 
@@ -179,7 +178,7 @@ public class StoreController : AbstractController
 		ShopInfo[] shopInfoList = ShopInfoModel.GetShopInfoArray(ShopInfo.TypeEnum.diamond.ToString());
 		for (int i = 0; i < shopInfoList.Length; i++)
 		{
-            ItemStoreGoodsWidget tmpItemStoreGoodsWidget = ItemStoreGoodsWidget.Create4Scroll(parentController, storeView.panStorePage[i], shopInfoList[i]);
+            ItemStoreGoodsWidget.Create4Scroll(parentController, storeView.panStorePage[i], shopInfoList[i]);
 		}
 		storeView.SetDelegate((int)StoreEnum.DIAMOND, ShowDiamond);
         storeView.SetDelegate((int)StoreEnum.EXCHANGE, ShowExchange);

@@ -12,8 +12,8 @@ public class TaskController : AbstractController
 	}
 	public static int[] TAB_TITLE_TASK = new int[(int)TaskEnum.STORY + 1] 
 		{ 
-		271,		// 日常任务
-		272			// 剧情任务
+		StringData.STR_BTN_DAILY_TASK,		// 日常任务
+		StringData.STR_BTN_STORY_TASK			// 剧情任务
 	};
 	
 	private int index;
@@ -84,25 +84,25 @@ public class TaskController : AbstractController
 		this.parentController = controller;
 		
 		this.index = index;
-		taskView.SetDelegate( 0, ShowDailyTask );
-		taskView.SetDelegate( 1, ShowStoryTask );
+		taskView.SetDelegate( (int)TaskEnum.DAILY, ShowDailyTask );
+		taskView.SetDelegate( (int)TaskEnum.STORY, ShowStoryTask );
 		
 		// 实例化全部每日任务项
 		TaskInfo[] infos = TaskInfoModel.GetTaskInfoArray(TaskInfo.BtnTypeEnum.DailyTask.ToString());
 		infos = ResortCompleteInfos(infos);
 		for (int i=0, length = infos.Length; i<length; i++) {
-			ItemTaskWidget.Create(taskView.panTaskPage[0], i, infos[i], delGet);
+			ItemTaskWidget.Create(taskView.panTaskPage[(int)TaskEnum.DAILY], i, infos[i], delGet);
 		}
 		
 		// 实例化全部剧情任务项
 		infos = TaskInfoModel.GetTaskInfoArray(TaskInfo.BtnTypeEnum.StoryTask.ToString());
 		infos = ResortCompleteInfos(infos);
 		for (int i=0, length = infos.Length; i<length; i++) {
-			ItemTaskWidget.Create(taskView.panTaskPage[1], i, infos[i], delGet);
+			ItemTaskWidget.Create(taskView.panTaskPage[(int)TaskEnum.STORY], i, infos[i], delGet);
 		}
 
-        taskView.SetDelegate(0, ShowDailyTask);
-        taskView.SetDelegate(1, ShowStoryTask);
+        taskView.SetDelegate((int)TaskEnum.DAILY, ShowDailyTask);
+        taskView.SetDelegate((int)TaskEnum.STORY, ShowStoryTask);
 		
 		taskView.SetSelected(index);
 	}

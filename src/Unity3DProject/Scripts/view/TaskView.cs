@@ -35,8 +35,8 @@ public class TaskView : AbstractView
         {
             return;
         }
-		btnDailyTask.SetLabel(i18n.GetString(271));
-		btnStoryTask.SetLabel(i18n.GetString(272));
+		btnDailyTask.SetLabel(i18n.GetString(StringData.STR_BTN_DAILY_TASK));
+		btnStoryTask.SetLabel(i18n.GetString(StringData.STR_BTN_STORY_TASK));
 		viewScroll.transform.localPosition = Vector3.Scale(viewScroll.transform.localPosition, new Vector3(1, Constant.ratioChanged, 1));
 		viewScroll.clipRange = Vector4.Scale(viewScroll.clipRange, new Vector4(1, 1, 1, Constant.ratioChanged));
     }
@@ -68,10 +68,10 @@ public class TaskView : AbstractView
 			switchScale.Out();
 		}
 		
-		TweenAlpha comp1 = gameObject.AddComponent<TweenAlpha>();
-		((TweenAlpha) comp1).from = 1f;
-		((TweenAlpha) comp1).to = 1f;
-		((TweenAlpha) comp1).duration = 0.2f;
+		TweenAlpha ta = gameObject.AddComponent<TweenAlpha>();
+		ta.from = 1f;
+		ta.to = 1f;
+		ta.duration = 0.2f;
 	}
 	
 	public void SwitchTaskPage(int index)

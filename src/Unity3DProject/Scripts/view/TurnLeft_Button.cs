@@ -7,7 +7,7 @@ public class TurnLeft_Button : AbstractWidget
 	public override void Start()
 	{
 		base.Start();
-		float rate = Screen.height / 540f; // 当前分辨率的比例
+		float rate = Screen.height / Constant.designHeight; // 当前分辨率的比例
 		
 		float x = 0;
 		float size = 180 * rate * Constant.ratioChanged;

@@ -439,7 +439,7 @@ public class Help7_InputBack : HelpStepBase
         if (!showTip)
         {
             showTip = true;
-            tutorial.EnableScreenCollider(false, 0f);
+            tutorial.EnableScreenCollider(false, ALPHA_NOMASK);
             tutorial.HideAssistant();
             tutorial.Show(true);
             tutorial.ShowTip(i18n.GetString(497));
@@ -478,7 +478,7 @@ public class Help8_CameraView : HelpStepBase
         if (showTip)
         {
             showTip = false;
-            tutorial.EnableScreenCollider(false, 0f);
+            tutorial.EnableScreenCollider(false, ALPHA_NOMASK);
             tutorial.HideAssistant();
             tutorial.Show(true);
             tutorial.ShowTip(i18n.GetString(307));

@@ -344,7 +344,7 @@ public class TutorialView : MonoBehaviour
     public void SkipTutorial()
     {
         ComponentConstant.CreateDialog(null,
-                        null, i18n.GetString(273),
+                        null, i18n.GetString(StringData.STR_DIALOG_SKIP_TIP),
                         SkipTutorialImp, null);
     }
 
@@ -352,6 +352,6 @@ public class TutorialView : MonoBehaviour
     {
         GameSettings.FinishGuideOne();
         GuideConstant.FinishGuideSimpleMain();
-        SceneConstant.ShowCommonScene(0);
+        SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Primary);
     }
 }

@@ -46,9 +46,9 @@ public class StoreInfoModel
 			{
 				return 7;
 			}
-			int t1 = (int)(((float)buyInfo.Currency/buy.Currency)*buy.Item);
-			int sum = buyInfo.Item;
-			return Mathf.RoundToInt(((float)t1/sum)*10);
+			int itemsAtBaseRate = (int)(((float)buyInfo.Currency/buy.Currency)*buy.Item);
+			int itemCount = buyInfo.Item;
+			return Mathf.RoundToInt(((float)itemsAtBaseRate/itemCount)*10);
 		}
 		else
 		{

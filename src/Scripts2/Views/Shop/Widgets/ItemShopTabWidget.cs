@@ -83,7 +83,7 @@ public class ItemShopTabWidget : AbstractWidget
 		}
 		else
 		{
-			message = string.Format(i18n.GetString(125),buyInfo.ItemName,buyInfo.ItemCount);
+			message = string.Format(i18n.GetString(StringData.STR_NOTICE_GET_AWARD),buyInfo.ItemName,buyInfo.ItemCount);
 		}
 		
 		TitleBarInfoWidget.UpdateDataAfterGetReward();

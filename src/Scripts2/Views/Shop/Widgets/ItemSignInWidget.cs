@@ -22,9 +22,9 @@ public class ItemSignInWidget : AbstractWidget
             int index, int signInCount , bool isNeedSignIn)
     {
         DailyInfo info = DailyInfoData.datas[index];
-        labelTitle.text = string.Format(i18n.GetString(221),index+1);
+        labelTitle.text = string.Format(i18n.GetString(StringData.STR_DAILY_NUM),index+1);
         imgItem.spriteName = info.AwardImg;
-        labelItem.text = string.Format(i18n.GetString(222),
+        labelItem.text = string.Format(i18n.GetString(StringData.STR_DAILY_DESC),
                     i18n.GetString(info.AwardDescId),info.AwardCount);
         if(index<signInCount)
         {

@@ -40,7 +40,7 @@ public class ItemTabWidget : AbstractWidget
 	}
 	
 	//OnChange 改变
-	// ＵＩToogle中的method
+	// UIToggle中的method
 	public void OnChange()
 	{
 		if(toggle.value)

@@ -16,10 +16,10 @@ public class SettingView : AbstractView
 
 	void Awake()
 	{
-		titleBar.SetTitle(i18n.GetString(38));
-		btnControl.InitLabel(i18n.GetString(39),i18n.GetString(44),i18n.GetString(45));
-		btnMusic.InitLabel(i18n.GetString(41),i18n.GetString(48),i18n.GetString(49));
-		btnSound.InitLabel(i18n.GetString(42),i18n.GetString(48),i18n.GetString(49));
+		titleBar.SetTitle(i18n.GetString(StringData.STR_SETTING_TITLE));
+		btnControl.InitLabel(i18n.GetString(StringData.STR_SETTING_CONTRL),i18n.GetString(StringData.STR_SETTING_OPTION_KEY),i18n.GetString(StringData.STR_SETTING_OPTION_GRAVITY));
+		btnMusic.InitLabel(i18n.GetString(StringData.STR_SETTING_BGM),i18n.GetString(StringData.STR_SETTING_OPTION_ON),i18n.GetString(StringData.STR_SETTING_OPTION_OFF));
+		btnSound.InitLabel(i18n.GetString(StringData.STR_SETTING_SFX),i18n.GetString(StringData.STR_SETTING_OPTION_ON),i18n.GetString(StringData.STR_SETTING_OPTION_OFF));
         btnGuide.SetLabel(281);
 	}
 	
@@ -40,7 +40,7 @@ public class SettingView : AbstractView
 	{
 		btnControl.InitDelegate(delKey,delGravity);
 		if(!GameSettings.GravitySensorEnable){
-			GameSettings.ControlWay = 1;
+			GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.KEY;
 		}
 		int controlWay = GameSettings.ControlWay;
 		if(controlWay>0)
