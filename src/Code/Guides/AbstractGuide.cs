@@ -25,7 +25,7 @@ public class AbstractGuide : MonoBehaviour
 
 	private void Skip (GameObject button)
 	{
-		ComponentConstant.CreateDialog (null, null, i18n.GetString (273), delConfirm, null);
+		ComponentConstant.CreateDialog (null, null, i18n.GetString (StringData.STR_DIALOG_SKIP_TIP), delConfirm, null);
 	}
 	
 	public void SkipOne (GameObject button)

@@ -39,12 +39,10 @@ public class AbstractWidget : MonoBehaviour
 		if (needAdapt) {
 			SwitchWidget switchWidget = gameObject.GetComponent<SwitchWidget> ();
 			if (null == switchWidget || !switchWidget.isPosFix) {
-				Vector3 v = transform.localPosition;
-				transform.localPosition = Vector3.Scale (v, new Vector3 (Constant.ratioWidth, Constant.ratioHeight, 1));
+				transform.localPosition = Vector3.Scale (transform.localPosition, new Vector3 (Constant.ratioWidth, Constant.ratioHeight, 1));
 			} else if (switchWidget.isPosFix) {
 				transform.localPosition = switchWidget.posOut;
-				Vector3 v = switchWidget.posFix;
-				switchWidget.posFix = Vector3.Scale (v, new Vector3 (Constant.ratioWidth, Constant.ratioHeight, 1));
+				switchWidget.posFix = Vector3.Scale (switchWidget.posFix, new Vector3 (Constant.ratioWidth, Constant.ratioHeight, 1));
 			}
 		}
 		

@@ -50,10 +50,10 @@ public class CarLightRotation : MonoBehaviour
 
 		private void Update () 
 		{
-				var xxxTarget = myTransform.InverseTransformDirection(myTarget.forward);
+				var targetForward = myTransform.InverseTransformDirection(myTarget.forward);
 				
-				xxxTarget.y = 0f;
-				var angle = Vector3.Angle(myTransform.forward, myTransform.TransformDirection (xxxTarget));
+				targetForward.y = 0f;
+				var angle = Vector3.Angle(myTransform.forward, myTransform.TransformDirection (targetForward));
 
 				for(int i = 0; i < lightsFCount; ++i)
 				{

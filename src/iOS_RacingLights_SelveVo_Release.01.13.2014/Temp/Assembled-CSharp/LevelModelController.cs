@@ -12,7 +12,7 @@ public class LevelModelController : AbstractController
 
     public void Init(CommonController commonController)
     {
-        if ((bool)commonController)
+        if (commonController)
         {
             commonController.HideCarView();
         }
@@ -20,7 +20,7 @@ public class LevelModelController : AbstractController
 
     override public void Back(GameObject button)
     {
-        SceneConstant.ReplaceScene(this, 1, 0);
+        SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.LevelModel, (int)SceneConstant.SceneEnum.Primary);
     }
 
     public static void Create(CommonController commonController)

@@ -24,9 +24,9 @@ public class SimpleMainGuide : AbstractGuide
 
     public static void Create(GameObject parent, int depth, PrimaryView primaryView)
     {
-        GameObject gameObject = AbstractGuide.Create(parent, depth);
-        gameObject.AddComponent<SimpleMainGuide>();
-        gameObject.GetComponent<SimpleMainGuide>().Init(primaryView);
+        GameObject objItem = AbstractGuide.Create(parent, depth);
+        objItem.AddComponent<SimpleMainGuide>();
+        objItem.GetComponent<SimpleMainGuide>().Init(primaryView);
     }
 
     private void Step01()

@@ -60,12 +60,12 @@ public class SwitchScaleWidget : AbstractWidget
 
             if (elapsed < time)
             {
-                Vector3 ten1 = new Vector3();
-                ten1.x = Easing.OutCubic(elapsed, scaleStart.Value.x, scaleOffset.x, time);
-                ten1.y = Easing.OutCubic(elapsed, scaleStart.Value.y, scaleOffset.y, time);
-                ten1.z = Easing.OutCubic(elapsed, scaleStart.Value.z, scaleOffset.z, time);
+                Vector3 easedScale = new Vector3();
+                easedScale.x = Easing.OutCubic(elapsed, scaleStart.Value.x, scaleOffset.x, time);
+                easedScale.y = Easing.OutCubic(elapsed, scaleStart.Value.y, scaleOffset.y, time);
+                easedScale.z = Easing.OutCubic(elapsed, scaleStart.Value.z, scaleOffset.z, time);
 
-                transform.localScale = ten1;
+                transform.localScale = easedScale;
             }
             else
             {

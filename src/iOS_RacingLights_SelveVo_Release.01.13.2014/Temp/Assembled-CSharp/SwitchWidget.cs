@@ -73,12 +73,12 @@ public class SwitchWidget : AbstractWidget
 
             if (elapsed < time)
             {
-                Vector3 ten1 = new Vector3();
-                ten1.x = Easing.OutCubic(elapsed, posStart.Value.x, posOffset.x, time);
-                ten1.y = Easing.OutCubic(elapsed, posStart.Value.y, posOffset.y, time);
-                ten1.z = Easing.OutCubic(elapsed, posStart.Value.z, posOffset.z, time);
+                Vector3 position = new Vector3();
+                position.x = Easing.OutCubic(elapsed, posStart.Value.x, posOffset.x, time);
+                position.y = Easing.OutCubic(elapsed, posStart.Value.y, posOffset.y, time);
+                position.z = Easing.OutCubic(elapsed, posStart.Value.z, posOffset.z, time);
 
-                transform.localPosition = ten1;
+                transform.localPosition = position;
             }
             else
             {

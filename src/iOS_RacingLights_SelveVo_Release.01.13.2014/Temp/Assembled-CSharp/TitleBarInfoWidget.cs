@@ -128,9 +128,9 @@ public class TitleBarInfoWidget : AbstractWidget
 
         DateTime lasttime = new DateTime(new DateTime().Ticks).AddSeconds(lastDataTime);
 
-        int starSubTaskDataTime = (currentTime - new DateTime(new DateTime().Ticks)).Days - (lasttime - new DateTime(new DateTime().Ticks)).Days;
+        int dayOffset = (currentTime - new DateTime(new DateTime().Ticks)).Days - (lasttime - new DateTime(new DateTime().Ticks)).Days;
 
-        if (starSubTaskDataTime < 1)
+        if (dayOffset < 1)
         {
             if (subDiamond >= 20)
             {
@@ -151,33 +151,28 @@ public class TitleBarInfoWidget : AbstractWidget
         int subDiamond=GameSettings.subcountdiamond;
         if (subDiamond>=100&&subDiamond<200)
         {
-            int subDiamond100 = 100;
             TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.inning.ToString(), TaskInfo.ConditionEnum.more.ToString(), TaskInfo.TypeEnum.subdiamond.ToString(),
-                                subDiamond100);
+                                100);
         }
         else if (subDiamond >= 200 && subDiamond < 250)
         {
-            int subDiamond200 = 200;
             TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.inning.ToString(), TaskInfo.ConditionEnum.more.ToString(), TaskInfo.TypeEnum.subdiamond.ToString(),
-                                subDiamond200);
+                                200);
         }
         else if (subDiamond>= 250&& subDiamond < 350)
         {
-            int subDiamond250 = 250;
             TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.inning.ToString(), TaskInfo.ConditionEnum.more.ToString(), TaskInfo.TypeEnum.subdiamond.ToString(),
-                                subDiamond250);
+                                250);
         }
         else if (subDiamond >= 350 && subDiamond < 500)
         {
-            int subDiamond350 = 350;
             TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.inning.ToString(), TaskInfo.ConditionEnum.more.ToString(), TaskInfo.TypeEnum.subdiamond.ToString(),
-                                subDiamond350);
+                                350);
         }
         else if (subDiamond >= 500)
         {
-            int subDiamond500 = 500;
             TaskInfoModel.CompleteTask(TaskInfo.ScopeEnum.inning.ToString(), TaskInfo.ConditionEnum.more.ToString(), TaskInfo.TypeEnum.subdiamond.ToString(),
-                                subDiamond500);
+                                500);
         }
 
         int subCoin = GameSettings.subcountcoin;
@@ -291,24 +286,24 @@ public class TitleBarInfoWidget : AbstractWidget
 
     public static void Create(GameObject panelRoot, AbstractController controller, CommonController commonController)
     {
-        GameObject gameObject = (GameObject)Instantiate(Resources.Load("Prefabs/View/TitleBarInfo"));
-        gameObject.transform.parent = panelRoot.transform;
-        gameObject.transform.localPosition = new Vector3(0f, 240f, 0f);
-        gameObject.transform.localScale = panelRoot.transform.localScale;
-        gameObject.transform.localEulerAngles = panelRoot.transform.localEulerAngles;
+        GameObject objItem = (GameObject)Instantiate(Resources.Load("Prefabs/View/TitleBarInfo"));
+        objItem.transform.parent = panelRoot.transform;
+        objItem.transform.localPosition = new Vector3(0f, 240f, 0f);
+        objItem.transform.localScale = panelRoot.transform.localScale;
+        objItem.transform.localEulerAngles = panelRoot.transform.localEulerAngles;
 
-        gameObject.GetComponent<TitleBarInfoWidget>().Init(controller, commonController);
+        objItem.GetComponent<TitleBarInfoWidget>().Init(controller, commonController);
     }
 
     public static void UpdateDataAfterGetReward()
     {
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("TitleBarInfo");
+        GameObject[] titleBars = GameObject.FindGameObjectsWithTag("TitleBarInfo");
 
-        if (null != gameObjects && gameObjects.Length > 0)
+        if (null != titleBars && titleBars.Length > 0)
         {
-            foreach (GameObject gameObject in gameObjects)
+            foreach (GameObject titleBar in titleBars)
             {
-                gameObject.GetComponent<TitleBarInfoWidget>().UpdateData();
+                titleBar.GetComponent<TitleBarInfoWidget>().UpdateData();
             }
         }
     }

@@ -92,7 +92,7 @@ public class ItemLevelWidget : AbstractWidget
 
     protected void ShowDetailInvoke()
     {
-        AbstractController temp = LevelDetailController.Create(info, delShowCarSelect);
+        LevelDetailController.Create(info, delShowCarSelect);
     }
 
     public void Unlock()
@@ -157,7 +157,7 @@ public class ItemLevelWidget : AbstractWidget
             showAfterWin = false;
             GameObject.FindGameObjectWithTag("UIRoot").GetComponent<LevelView>().HidePanMain();
             info = LevelInfoModel.GetSelected();
-            AbstractController temp = LevelDetailController.Create(info, this.delShowCarSelect);
+            LevelDetailController.Create(info, this.delShowCarSelect);
         }
 
         return this;

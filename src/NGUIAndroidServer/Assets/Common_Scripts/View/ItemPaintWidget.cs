@@ -28,19 +28,19 @@ public class ItemPaintWidget : AbstractWidget
     {
         if(toggle.value)
         {
-            MotorInfo temp = MotorInfoModel.GetSelected();
-            PaintInfo paintInfo = temp.PaintArray[index];
+            MotorInfo motorInfo = MotorInfoModel.GetSelected();
+            PaintInfo paintInfo = motorInfo.PaintArray[index];
             CarView carView = GameObject.FindGameObjectWithTag("UIRoot").GetComponent<CarView>();
             carView.UpdateCarPaint(paintInfo);
 
             if(!paintInfo.Locked)
             {
-                GameSettings.SetIndexCarPaint(temp, index);
+                GameSettings.SetIndexCarPaint(motorInfo, index);
             }
 
             if (null != levelInfo && levelInfo.IsTestLevel)
             {
-                temp.UpdatePaintCurrent(index);
+                motorInfo.UpdatePaintCurrent(index);
             }
             delResetBtnBuy(paintInfo, index, transform.localPosition.x);
 

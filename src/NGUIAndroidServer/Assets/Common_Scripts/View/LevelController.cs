@@ -141,8 +141,7 @@ public class LevelController : AbstractController
 
     private void CheckLevelNew()
     {
-        ItemChapterWidget IChapterWidget = levelView.GetItemChapterWidget(GameSettings.IndexLevelPage);
-        IChapterWidget.HighlightLevel();
+        levelView.GetItemChapterWidget(GameSettings.IndexLevelPage).HighlightLevel();
     }
 
     private void ShowCarSelect(GameObject button)
@@ -160,7 +159,7 @@ public class LevelController : AbstractController
     public void Init(CommonController controller)
     {
         this.commonController = controller;
-        if((bool)this.commonController)
+        if(this.commonController)
         {
             this.commonController.HideCarView();
         }

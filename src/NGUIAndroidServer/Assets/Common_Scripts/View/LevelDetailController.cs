@@ -23,7 +23,7 @@ public class LevelDetailController : AbstractController
 
         levelDetailView.parentController = this;
         levelDetailView.SetLevelInfo(info);
-        levelDetailView.labelDirectionAndRound.text = i18n.GetString(info.IsDirectionPositive ? 145 : 146) + " " + string.Format(i18n.GetString(147), info.Round);
+        levelDetailView.labelDirectionAndRound.text = i18n.GetString(info.IsDirectionPositive ? StringData.STR_MAP_FORWARD : StringData.STR_MAP_BACKWARD) + " " + string.Format(i18n.GetString(StringData.STR_MAP_LAP), info.Round);
         levelDetailView.SetDelSelectCar(Choose);
     }
 

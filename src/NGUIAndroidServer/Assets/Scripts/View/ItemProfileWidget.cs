@@ -71,10 +71,10 @@ public class ItemProfileWidget : AbstractController
                 temp.GetComponent<TitleBarInfoWidget>().UpdateHeroInfo(null);
             }
 
-            GameObject temp1 = GameObject.FindGameObjectWithTag("ViewLevelDetail");
-            if (null != temp1)
+            GameObject viewLevelDetail = GameObject.FindGameObjectWithTag("ViewLevelDetail");
+            if (null != viewLevelDetail)
             {
-                temp1.GetComponent<LevelDetailView>().UpdateHeroInfo();
+                viewLevelDetail.GetComponent<LevelDetailView>().UpdateHeroInfo();
             }
         }
     }
@@ -83,17 +83,17 @@ public class ItemProfileWidget : AbstractController
     {
         OnNameSubmit();
 
-        GameObject temp = GameObject.FindGameObjectWithTag("UIRoot");
-        if (null != temp)
+        GameObject uiRoot = GameObject.FindGameObjectWithTag("UIRoot");
+        if (null != uiRoot)
         {
-            if (null == temp.GetComponent<LevelView>())
+            if (null == uiRoot.GetComponent<LevelView>())
             {
-                temp.GetComponent<CarView>().UpdateHeroInfo();
+                uiRoot.GetComponent<CarView>().UpdateHeroInfo();
             }
 
-            if (null == temp.GetComponent<CarView>())
+            if (null == uiRoot.GetComponent<CarView>())
             {
-                temp.GetComponent<LevelView>().UpdateHeroInfo();
+                uiRoot.GetComponent<LevelView>().UpdateHeroInfo();
             }
         }
        
@@ -105,14 +105,12 @@ public class ItemProfileWidget : AbstractController
     public static ItemProfileWidget Create(GameObject parent)
     {
         GameObject go = (GameObject)GameObject.Instantiate(Resources.Load("Prefabs/View/ItemProfile"));
-        GameObject temp = GameObject.FindGameObjectWithTag("PanelRoot");
+        GameObject panelRoot = GameObject.FindGameObjectWithTag("PanelRoot");
 
-        go.transform.parent = temp.transform.parent;
+        go.transform.parent = panelRoot.transform.parent;
         go.transform.localPosition = new Vector3(0, 40, 0);
         go.transform.localScale = new Vector3(2.2f, 2.2f, 1f);
         go.transform.localEulerAngles = parent.transform.localEulerAngles;
-        ItemProfileWidget ret = go.GetComponent<ItemProfileWidget>();
-
-        return ret;
+        return go.GetComponent<ItemProfileWidget>();
     }  
 }

@@ -97,13 +97,13 @@ public class ItemChapterWidget : AbstractWidget
     {
         List<LevelInfo> levelInfoList = LevelInfoModel.GetLevelPageList(index);
         int count = levelInfoList.Count;
-        for (int iter = 0; iter < 6; iter++)
+        for (int iter = 0; iter < LevelInfoModel.CHAPTER_CAPACITY; iter++)
         {
-            LevelInfo temp = null;
+            LevelInfo levelInfo = null;
             if (iter < count)
             {
-                temp = levelInfoList[iter];
-                ItemLevelWidget levelWidget = ItemLevelWidget.Create(gameObject, iter, temp, delShowCarSelect);
+                levelInfo = levelInfoList[iter];
+                ItemLevelWidget levelWidget = ItemLevelWidget.Create(gameObject, iter, levelInfo, delShowCarSelect);
                 itemLevelList.Add(levelWidget);
                 if (index == 2 || index == 4 || index == 6 || index == 8 || index == 10 || index == 12 || index == 14 || index == 16 || index == 18)
                 {
@@ -142,10 +142,10 @@ public class ItemChapterWidget : AbstractWidget
     {
         TitleBarInfoWidget.UpdateDataAfterGetReward();
 
-        LevelInfo[] temp = LevelInfoModel.GetChapterArray(chapterInfo.Id);
-        foreach (LevelInfo info in temp)
+        LevelInfo[] levels = LevelInfoModel.GetChapterArray(chapterInfo.Id);
+        foreach (LevelInfo info in levels)
         {
-            GameSettings.UnlockLevel(temp[0]);         
+            GameSettings.UnlockLevel(levels[0]);         
         }
 
         view.UnlockChapter(chapterInfo.Id);
@@ -236,7 +236,7 @@ public class ItemChapterWidget : AbstractWidget
     {
         GameObject go = (GameObject)GameObject.Instantiate(Resources.Load("Prefabs/View/ItemChapter"));
         go.transform.parent = parent.transform;
-        go.transform.localPosition = new Vector3(960 * index * Constant.ratioWidth, 0f, 0f);
+        go.transform.localPosition = new Vector3(Constant.designWidth * index * Constant.ratioWidth, 0f, 0f);
         go.transform.localScale = parent.transform.localScale;
         go.transform.localEulerAngles = parent.transform.localEulerAngles;
         go.GetComponent<ItemChapterWidget>().Init(parent.transform.parent.gameObject, view, index, delShowCarSelect);

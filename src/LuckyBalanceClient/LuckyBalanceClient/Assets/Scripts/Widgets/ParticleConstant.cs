@@ -73,8 +73,8 @@ public class ParticleConstant : MonoBehaviour{
 			item.widget=widget;
 		}
 		
-		ParticleWidget[] items2=obj.GetComponentsInChildren<ParticleWidget>();
-		foreach(ParticleWidget item in items2){
+		ParticleWidget[] particleWidgets=obj.GetComponentsInChildren<ParticleWidget>();
+		foreach(ParticleWidget item in particleWidgets){
 			item.parent=adaptParent;
 		}
 		return obj;
@@ -133,8 +133,8 @@ public class ParticleConstant : MonoBehaviour{
 			item.widget=widget;
 		}
 		
-		ParticleWidget[] items2=obj.GetComponentsInChildren<ParticleWidget>();
-		foreach(ParticleWidget item in items2){
+		ParticleWidget[] particleWidgets=obj.GetComponentsInChildren<ParticleWidget>();
+		foreach(ParticleWidget item in particleWidgets){
 			item.parent=adaptParent;
 		}
 		return obj;
@@ -153,8 +153,8 @@ public class ParticleConstant : MonoBehaviour{
 			item.widget=widget;
 		}
 		
-		ParticleWidget[] items2=obj.GetComponentsInChildren<ParticleWidget>();
-		foreach(ParticleWidget item in items2){
+		ParticleWidget[] particleWidgets=obj.GetComponentsInChildren<ParticleWidget>();
+		foreach(ParticleWidget item in particleWidgets){
 			item.parent=adaptParent;
 		}
 		return obj;
@@ -172,8 +172,8 @@ public class ParticleConstant : MonoBehaviour{
 			item.widget=widget;
 		}
 		
-		ParticleWidget[] items2=obj.GetComponentsInChildren<ParticleWidget>();
-		foreach(ParticleWidget item in items2){
+		ParticleWidget[] particleWidgets=obj.GetComponentsInChildren<ParticleWidget>();
+		foreach(ParticleWidget item in particleWidgets){
 			item.parent=adaptParent;
 		}
 		return obj;
@@ -192,13 +192,13 @@ public class ParticleConstant : MonoBehaviour{
 			item.widget=widget;
 		}
 		
-		ParticleWidget[] items2=obj.GetComponentsInChildren<ParticleWidget>();
-		foreach(ParticleWidget item in items2){
+		ParticleWidget[] particleWidgets=obj.GetComponentsInChildren<ParticleWidget>();
+		foreach(ParticleWidget item in particleWidgets){
 			item.parent=adaptParent;
 		}
 		
-		ParticleEmitter[] items3=obj.GetComponentsInChildren<ParticleEmitter>();
-		foreach(ParticleEmitter item in items3){
+		ParticleEmitter[] emitters=obj.GetComponentsInChildren<ParticleEmitter>();
+		foreach(ParticleEmitter item in emitters){
 			item.emit=true;
 		}
 		return obj;

@@ -11,7 +11,6 @@ public class StartLoadingView : MonoBehaviour
 
     public void RefreshProgress(int progress)
     {
-        float tempW = progress / 100f * 220.1f;
-        foreground.transform.localScale = new Vector3(tempW, 1, 1);
+        foreground.transform.localScale = new Vector3(progress / 100f * 220.1f, 1, 1);
     }
 }

@@ -44,8 +44,7 @@ public class PauseController : AbstractController
     void Setting(GameObject button)
     {
         UMengConstant.Resume();
-        UIPanel viewTByThirds = FindObjectOfType<UIPanel>() as UIPanel;
-        viewTByThirds.depth = -100;
+        FindObjectOfType<UIPanel>().depth = -100;
         RaceManager.instance.raceUI.ShowSettingWindow();
     }
 
@@ -53,7 +52,7 @@ public class PauseController : AbstractController
     {
         UMengConstant.Resume();
 
-        SceneConstant.ShowCommonScene(3);
+        SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Car);
         SDKManager.Instance.ShowAdMob(eAdMobType.adPauseBackToHall);
     }
 

@@ -15,10 +15,10 @@ public class PauseView : AbstractView
 
     void Awake()
     {
-        btnResume.SetLabel(i18n.GetString(225));
-        btnRestart.SetLabel(i18n.GetString(226));
-        btnSetting.SetLabel(i18n.GetString(227));
-        btnQuit.SetLabel(i18n.GetString(228));
+        btnResume.SetLabel(i18n.GetString(StringData.STR_BTN_RESUME));
+        btnRestart.SetLabel(i18n.GetString(StringData.STR_BTN_RESTART));
+        btnSetting.SetLabel(i18n.GetString(StringData.STR_BTN_SETTING));
+        btnQuit.SetLabel(i18n.GetString(StringData.STR_BTN_QUIT));
     }
 
     void Start()

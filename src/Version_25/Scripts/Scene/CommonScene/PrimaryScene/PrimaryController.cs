@@ -177,7 +177,7 @@ public class PrimaryController : AbstractController
 
     protected void ShowStartInvoke()
     {
-        SceneConstant.ReplaceScene(this, 0, 3);
+        SceneConstant.ReplaceScene(this, (int)SceneConstant.SceneEnum.Primary, (int)SceneConstant.SceneEnum.Car);
     }
 
     public void CancelDeadline(GameObject button)
@@ -221,7 +221,7 @@ public class PrimaryController : AbstractController
 
     public override void Back(GameObject button)
     {
-        DialogCommonController dialog = ComponentConstant.CreateDialog(commonController, this, i18n.GetString(416),
+        ComponentConstant.CreateDialog(commonController, this, i18n.GetString(StringData.STR_DIALOG_EXIT_GAME),
                 new UIEventListener.VoidDelegate(ConfirmExit), null);
         SDKManager.Instance.ShowAdMob(eAdMobType.adQuitGame);
     }

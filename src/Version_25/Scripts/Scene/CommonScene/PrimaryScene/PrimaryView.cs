@@ -50,11 +50,11 @@ public class PrimaryView : AbstractView
     public void Init(AbstractController controller, CommonController commonController)
     {
         this.commonController = commonController;
-        btnSignIn.SetLabel(5);
-        btnExit.SetLabel(0);
-        btnAbout.SetLabel(1);
-        btnHelp.SetLabel(2);
-        btnSteUp.SetLabel(3);
+        btnSignIn.SetLabel(StringData.STR_PRIMARY_SIGNIN);
+        btnExit.SetLabel(StringData.STR_PRIMARY_EXIT);
+        btnAbout.SetLabel(StringData.STR_PRIMARY_ABOUT);
+        btnHelp.SetLabel(StringData.STR_PRIMARY_HELP);
+        btnSteUp.SetLabel(StringData.STR_PRIMARY_STEUP);
     }
 
     public void EnableView()

@@ -120,7 +120,7 @@ public class MainGuide : AbstractGuide {
 
 		signInView.delAfterClose=Step04Event01;
 		signInView.btnSignIn.ShowGuide(null, mask.depth,3, 507, Step04Event02);
-		if ((bool)signInView.Item2SignIn){
+		if (signInView.Item2SignIn){
 			signInView.Item2SignIn.ShowGuide(null, mask.depth);
 		}
 	}
@@ -131,7 +131,7 @@ public class MainGuide : AbstractGuide {
 
 	private void Step04Event02(GameObject button){
 		
-		if ((bool)signInView.Item2SignIn){
+		if (signInView.Item2SignIn){
 			signInView.Item2SignIn.HideGuide(null, mask.depth);
 		}
 		signInView.btnSignIn.HideGuide(null, mask.depth);

@@ -26,7 +26,7 @@ public class LevelDetailView : AbstractView {
 	private List<ItemEquipmentWidget> itemEquipList=new List<ItemEquipmentWidget>();
 
 	void Awake () {
-		this.btnChoose.SetLabel(i18n.GetString(64));
+		this.btnChoose.SetLabel(i18n.GetString(StringData.STR_BTN_CONTINUE));
 	}
 	
 	void Start () {
@@ -46,14 +46,14 @@ public class LevelDetailView : AbstractView {
 		if (info.Belong.Equals(LevelInfo.LevelModeEnum.career.ToString())){
 			this.labelChapter.text=i18n.GetString(info.ChapterId)+" "+info.SerialNum;
 		}else if (info.Belong.Equals(LevelInfo.LevelModeEnum.zombie.ToString())){
-			this.labelChapter.text=i18n.GetString(94)+i18n.GetString(65)+i18n.GetString(info.MotorInfo.NameId)+i18n.GetString(66);
+			this.labelChapter.text=i18n.GetString(StringData.STR_LEVEL_SPECIAL)+i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_LEFT)+i18n.GetString(info.MotorInfo.NameId)+i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_RIGHT);
 		}
 
 		this.labelMap.text=i18n.GetString(info.NameMapId);
 		this.imgMap.spriteName=info.ModeInfo.Img1;
 		this.labelMode.text=i18n.GetString(info.ModeInfo.NameId);
 		this.labelModeDesc.transform.localPosition=	new Vector3(0f, this.labelModeDesc.transform.localPosition.y, this.labelModeDesc.transform.localPosition.z)+new Vector3( this.labelMode.transform.localPosition.x+this.labelMode.width/4 , 0f,0f);
-		this.labelModeDesc.text=i18n.GetString(65)+info.GetConditionPassShow() +i18n.GetString(66);
+		this.labelModeDesc.text=i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_LEFT)+info.GetConditionPassShow() +i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_RIGHT);
 
 		int totalEquip=EquipInfoModel.GetTotalCount();
 		for (int i=0;i<totalEquip;i++){

@@ -51,7 +51,7 @@ public class ItemEquipmentWidget : AbstractWidget {
 	private void BuySuccess(GameObject button){
 		UpdateInfo();
 		TitleBarInfoWidget.UpdateDataAfterGetReward();
-		ToastWidget.Toast(string.Format(i18n.GetString(125), buyInfo.ItemName, buyInfo.ItemCount));
+		ToastWidget.Toast(string.Format(i18n.GetString(StringData.STR_NOTICE_GET_AWARD), buyInfo.ItemName, buyInfo.ItemCount));
 	}
 
 	public static ItemEquipmentWidget Create(AbstractController parentController, GameObject parent, int index, int total){

@@ -46,8 +46,7 @@ public class ItemMaskWidget : AbstractWidget {
 		obj.transform.localScale=parent.transform.localScale;
 		obj.transform.localEulerAngles=parent.transform.localEulerAngles;
 		
-		ItemMaskWidget comp=obj.GetComponent<ItemMaskWidget>();
-		return comp.Init(initAlpha, depth, isStatic);
+		return obj.GetComponent<ItemMaskWidget>().Init(initAlpha, depth, isStatic);
 	}
 
 	public float LifeTime{

@@ -32,12 +32,12 @@ public class ResultAfterWinController : AbstractController
 
     void ShowMainView(GameObject button)
     {
-        SceneConstant.ShowCommonScene(0);
+        SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Primary);
     }
 
     void Continue(GameObject button)
     {
-        SceneConstant.ShowCommonScene(2);
+        SceneConstant.ShowCommonScene((int)SceneConstant.SceneEnum.Level);
     }
 
     public override void Back(GameObject button)

@@ -45,11 +45,11 @@ public class ResultAfterWinView : AbstractView
 
     void Awake()
     {
-        labelTitle.text = i18n.GetString(168);
-        labelItemMedal.text = i18n.GetString(169);
-        labelItemCoin.text = i18n.GetString(170);
-        btnMain.SetLabel(171);
-        btnContinue.SetLabel(i18n.GetString(172));
+        labelTitle.text = i18n.GetString(StringData.STR_GET_AWARD_TITLE);
+        labelItemMedal.text = i18n.GetString(StringData.STR_GET_MEDAL_HINT);
+        labelItemCoin.text = i18n.GetString(StringData.STR_GET_COIN_HINT);
+        btnMain.SetLabel(StringData.STR_BTN_GET_AWARD_MAIN);
+        btnContinue.SetLabel(i18n.GetString(StringData.STR_BTN_GET_AWARD_CONTINUE));
         if (GameSettings.SoundSwitch == 0)
         {
             foreach (GameObject go in medalList)
