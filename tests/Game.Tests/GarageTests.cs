@@ -38,7 +38,7 @@ public class GarageTests : GameTest
         // Next: the locked second bike with its price, standing in the garage
         Click("BtnNext");
         Assert.Equal(i18n.GetString(second.NameId), Text(Garage + "PanSymbol/LabelCarName"));
-        Assert.Equal(NGUIText.StripSymbols(string.Format(i18n.GetString(54), second.PerformanceScore, second.PerformanceScoreFull)), Text(Garage + "LabelPerformanceScore"));
+        Assert.Equal(NGUIText.StripSymbols(string.Format(i18n.GetString(StringData.STR_PERFORMANCE), second.PerformanceScore, second.PerformanceScoreFull)), Text(Garage + "LabelPerformanceScore"));
         Assert.Equal(BuyInfoModel.GetInfo(second.BuyId).Currency.ToString(), Text(Garage + "PanLock/BtnBuyCar/Label"));
         Assert.NotNull(GameObject.Find(second.Alias + "(Clone)"));
         Assert.Null(GameObject.Find(first.Alias + "(Clone)"));

@@ -83,8 +83,8 @@ public class LevelTests : GameTest, IDisposable
         GameSettings.SetLevelMedal(LevelInfoModel.GetLevelInfoById(1), 2);
         OpenLevels();
 
-        Assert.Equal(i18n.GetString(79), Text("PanMain/LabelChapter"));
-        Assert.Equal("1-1 " + i18n.GetString(340), Text(Page + "ItemLevel(Clone)/LabelSerialNum"));
+        Assert.Equal(i18n.GetString(StringData.STR_CHAPTER_1), Text("PanMain/LabelChapter"));
+        Assert.Equal("1-1 " + i18n.GetString(StringData.STR_NAMELEVELMAP_1), Text(Page + "ItemLevel(Clone)/LabelSerialNum"));
         Assert.True(OnScreen(Page + "ItemLevel(Clone)/PanMedal/Medal2/ImgMedal"));
         Assert.True(OnScreen(Page + "ItemLevel(Clone)/PanMedal/Medal3/Background"));
         Assert.False(OnScreen(Page + "ItemLevel(Clone)/PanMask"));
@@ -92,11 +92,11 @@ public class LevelTests : GameTest, IDisposable
         Assert.Equal("02 / 264", Text("TitleBar/PanHero/LabelMedal"));
 
         Swipe(-400f);
-        Assert.Equal("1-7 " + i18n.GetString(343), Text(Page + "ItemLevel(Clone)/LabelSerialNum"));
+        Assert.Equal("1-7 " + i18n.GetString(StringData.STR_NAMELEVELMAP_4), Text(Page + "ItemLevel(Clone)/LabelSerialNum"));
         Swipe(-400f);
-        Assert.Equal(i18n.GetString(80), Text("PanMain/LabelChapter"));
+        Assert.Equal(i18n.GetString(StringData.STR_CHAPTER_2), Text("PanMain/LabelChapter"));
         Assert.Equal(2, PlayerPrefs.GetInt("index_level_page", -1));
-        Assert.Equal(NGUIText.StripSymbols(string.Format(i18n.GetString(86), 22)), Text(Page + "PanLock/LabelDesc"));
+        Assert.Equal(NGUIText.StripSymbols(string.Format(i18n.GetString(StringData.STR_CHAPTER_UNLOCK_DESC), 22)), Text(Page + "PanLock/LabelDesc"));
         Assert.Equal("20", Text(Page + "PanLock/BtnBuyChapter/Label"));
 
         Click("TitleBar/BtnBack");
@@ -113,11 +113,11 @@ public class LevelTests : GameTest, IDisposable
 
         LevelInfo level = LevelInfoModel.GetLevelInfoById(1);
         Assert.False(OnScreen(Page + "ItemLevel(Clone)"));
-        Assert.Equal(i18n.GetString(79) + " 1-1", Text(Detail + "LabelChapter"));
+        Assert.Equal(i18n.GetString(StringData.STR_CHAPTER_1) + " 1-1", Text(Detail + "LabelChapter"));
         Assert.Equal(i18n.GetString(level.NameMapId), Text(Detail + "LabelMap"));
-        Assert.Equal(i18n.GetString(145) + " " + string.Format(i18n.GetString(147), 1), Text(Detail + "LabelDirectionAndRound"));
+        Assert.Equal(i18n.GetString(StringData.STR_MAP_FORWARD) + " " + string.Format(i18n.GetString(StringData.STR_MAP_LAP), 1), Text(Detail + "LabelDirectionAndRound"));
         Assert.Equal(i18n.GetString(level.ModeInfo.NameId), Text(Detail + "LabelMode"));
-        Assert.Equal(i18n.GetString(65) + level.GetConditionPassShow() + i18n.GetString(66), Text(Detail + "LabelModeDesc"));
+        Assert.Equal(i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_LEFT) + level.GetConditionPassShow() + i18n.GetString(StringData.STR_COMMON_SEPARATOR_BRACKET_RIGHT), Text(Detail + "LabelModeDesc"));
 
         Click("TitleBar/BtnBack");
         Assert.False(OnScreen("ViewLevelDetail(Clone)"));
@@ -145,7 +145,7 @@ public class LevelTests : GameTest, IDisposable
         Click(Page + "PanLock");
 
         Assert.True(IsOpen("DialogCommon"));
-        Assert.Equal(NGUIText.StripSymbols(string.Format(i18n.GetString(StringData.STR_DIALOG_NO_ENOUGH_DIAMOND), 10, i18n.GetString(80))), Text("DialogCommon(Clone)/PanMain/Content"));
+        Assert.Equal(NGUIText.StripSymbols(string.Format(i18n.GetString(StringData.STR_DIALOG_NO_ENOUGH_DIAMOND), 10, i18n.GetString(StringData.STR_CHAPTER_2))), Text("DialogCommon(Clone)/PanMain/Content"));
         Assert.Equal(10, GameSettings.CountDiamond);
         Assert.True(OnScreen(Page + "PanLock"));
         Assert.Equal(1, PlayerPrefs.GetInt(Constant.GetKeyChapterLocked(80), 1));
@@ -169,7 +169,7 @@ public class LevelTests : GameTest, IDisposable
         Assert.Equal(-1, PlayerPrefs.GetInt(Constant.GetKeyLevelLocked(10), 1));
 
         Click(Page + "ItemLevel(Clone)");
-        Assert.Equal(i18n.GetString(80) + " 2-1", Text(Detail + "LabelChapter"));
+        Assert.Equal(i18n.GetString(StringData.STR_CHAPTER_2) + " 2-1", Text(Detail + "LabelChapter"));
         NoErrors();
     }
 
@@ -235,7 +235,7 @@ public class LevelTests : GameTest, IDisposable
         Click("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive");
 
         Assert.False(OnScreen("ViewCar(Clone)/PanelRoot/PanMain/BtnTestDrive"));
-        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(348)), Text("DialogCommon(Clone)/PanMain/Content"));
+        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(StringData.STR_TEST_DRIVE_USED)), Text("DialogCommon(Clone)/PanMain/Content"));
         Assert.False(OnScreen("ViewLevelHao(Clone)"));
         NoErrors();
     }
@@ -251,7 +251,7 @@ public class LevelTests : GameTest, IDisposable
         Click("BtnStart");
         Click(TestDrive + "BtnChoose");
 
-        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(348)), Text("DialogCommon(Clone)/PanMain/Content"));
+        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(StringData.STR_TEST_DRIVE_USED)), Text("DialogCommon(Clone)/PanMain/Content"));
         Assert.Null(Constant.SceneName2Load);
         Assert.Equal(2, PlayerPrefs.GetInt("count_chance", -1));
         NoErrors();

@@ -11,7 +11,7 @@ public class MainMenuTests : GameTest
         Click("PanFoot/BtnAbout");
 
         Assert.True(IsOpen("ViewAbout"));
-        Assert.Equal(i18n.GetString(8), Text("AboutScene(Clone)/PanMain/Lable1"));
+        Assert.Equal(i18n.GetString(StringData.STR_ABOUT_TABLE1_1), Text("AboutScene(Clone)/PanMain/Lable1"));
         Click("AboutScene(Clone)/TitleBar/BtnBack");
         Assert.False(IsOpen("ViewAbout"));
         NoErrors();
@@ -24,9 +24,9 @@ public class MainMenuTests : GameTest
         Click("PanFoot/BtnHelp");
 
         Assert.True(IsOpen("ViewHelp"));
-        Assert.Equal(i18n.GetString(25), Text("helpScene(Clone)/TitleBar/Title"));
-        Assert.Equal(i18n.GetString(26), Text("helpScene(Clone)/PanMain/Label1"));
-        Assert.Equal(i18n.GetString(37), Text("helpScene(Clone)/PanMain/Label12"));
+        Assert.Equal(i18n.GetString(StringData.STR_HELP_TITLE), Text("helpScene(Clone)/TitleBar/Title"));
+        Assert.Equal(i18n.GetString(StringData.STR_HELP_TABLE1), Text("helpScene(Clone)/PanMain/Label1"));
+        Assert.Equal(i18n.GetString(StringData.STR_HELP_TABLE3_3), Text("helpScene(Clone)/PanMain/Label12"));
         Click("helpScene(Clone)/TitleBar/BtnBack");
         Assert.False(IsOpen("ViewHelp"));
         NoErrors();
@@ -74,7 +74,7 @@ public class MainMenuTests : GameTest
     {
         StartGame();
         Click("PanFoot/BtnExit");
-        Assert.Equal(i18n.GetString(416), Text("DialogCommon(Clone)/PanMain/Content"));
+        Assert.Equal(i18n.GetString(StringData.STR_DIALOG_EXIT_GAME), Text("DialogCommon(Clone)/PanMain/Content"));
         Click("DialogCommon(Clone)/PanMain/BtnCancel");
         Assert.False(IsOpen("DialogCommon"));
         Assert.False(World.QuitRequested);

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Pause (J24) and the race result (J25): the pause screen's four ways on, the result's standings, medals, coins,
+// Pause and the race result: the pause screen's four ways on, the result's standings, medals, coins,
 // record, next level and tasks, and the rules the result rests on.
 public class PauseResultTests : GameTest
 {
@@ -82,8 +82,8 @@ public class PauseResultTests : GameTest
         Assert.False(engine.isPlaying);
         Assert.Equal(0f, Time.timeScale);
         Assert.False(OnScreen("_RaceUI(Clone)/BtnPause"));
-        Assert.Equal(i18n.GetString(225), Text(Pause + "BtnResume/Label"));
-        Assert.Equal(i18n.GetString(228), Text(Pause + "BtnQuit/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_BTN_RESUME), Text(Pause + "BtnResume/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_BTN_QUIT), Text(Pause + "BtnQuit/Label"));
         float clock = race.racer.register.timeRecords[0];
         Vector3 place = race.racer.transform.position;
         World.RunSeconds(3f);
@@ -92,7 +92,7 @@ public class PauseResultTests : GameTest
 
         // the race's settings open over the pause, and back returns to it
         Click(Pause + "BtnSetting");
-        Assert.Equal(i18n.GetString(41), Text("ViewPause(Clone)/SettingScene(Clone)/PanMain/BtnMusic/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_SETTING_BGM), Text("ViewPause(Clone)/SettingScene(Clone)/PanMain/BtnMusic/Label"));
         Click("SettingScene(Clone)/TitleBar/BtnBack");
         Assert.False(OnScreen("SettingScene(Clone)"));
         Assert.True(OnScreen(Pause + "BtnResume"));
@@ -132,7 +132,7 @@ public class PauseResultTests : GameTest
         // with no steering the hero rides round to the finish first
         RunUntil(() => OnScreen("ViewResult(Clone)"), 150f);
         World.RunSeconds(5f);
-        Assert.Equal(i18n.GetString(166) + string.Format(i18n.GetString(160), 1), Text(Result + "LabelResult"));
+        Assert.Equal(i18n.GetString(StringData.STR_RESULT_HINT) + string.Format(i18n.GetString(StringData.STR_RESULT_RANK), 1), Text(Result + "LabelResult"));
         Assert.Equal(race.PlayerCount, Program.Find(Result + "ViewScroll/ItemGrid").transform.childCount);
         Assert.Equal("1.", Text(Hero + "LabelOrder"));
         Assert.Equal(GameSettings.HeroName, Text(Hero + "LabelName"));
@@ -156,7 +156,7 @@ public class PauseResultTests : GameTest
         Assert.True(GameSettings.GetTaskCompleted(TaskInfoModel.GetTaskInfo(TaskInfoData.MISSION_10)));
 
         // Next: the level screen with the next level's detail
-        Assert.Equal(i18n.GetString(279), Text(Result + "BtnRetry/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_BTN_GO_CONTINUE), Text(Result + "BtnRetry/Label"));
         Click(Result + "BtnRetry");
         Assert.Equal("PrimaryScene", Application.loadedLevelName);
         Assert.EndsWith(" 1-2", Text("ViewLevelDetail(Clone)/PanMain/LabelChapter"));
@@ -170,7 +170,7 @@ public class PauseResultTests : GameTest
 
         // ended at the start, the hero at the back of the grid
         Finish(race);
-        Assert.Equal(i18n.GetString(166) + string.Format(i18n.GetString(160), race.PlayerCount), Text(Result + "LabelResult"));
+        Assert.Equal(i18n.GetString(StringData.STR_RESULT_HINT) + string.Format(i18n.GetString(StringData.STR_RESULT_RANK), race.PlayerCount), Text(Result + "LabelResult"));
         Assert.Equal(0, Medals());
         Assert.Equal(0, PlayerPrefs.GetInt(Constant.GetKeyLevelMedal(1), 0));
         Assert.Equal(-1f, GameSettings.GetLevelRecord(1));
@@ -178,7 +178,7 @@ public class PauseResultTests : GameTest
         Assert.Equal(1, LevelInfoModel.GetSelected().Id);
         Assert.Equal(0, PlayerPrefs.GetInt(Constant.KEY_COUNT_DAILY_LEVEL, 0));
 
-        Assert.Equal(i18n.GetString(164), Text(Result + "BtnRetry/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_BTN_GO_RETRY), Text(Result + "BtnRetry/Label"));
         Click(Result + "BtnRetry");
         World.RunSeconds(1f);
         Assert.Equal("M01_A", Application.loadedLevelName);
@@ -196,7 +196,7 @@ public class PauseResultTests : GameTest
         Finish(race);
         Assert.Equal(2, Medals());
         Assert.Equal(2, PlayerPrefs.GetInt(Constant.GetKeyLevelMedal(2), 0));
-        Assert.StartsWith(i18n.GetString(166) + "02:1", Text(Result + "LabelResult"));
+        Assert.StartsWith(i18n.GetString(StringData.STR_RESULT_HINT) + "02:1", Text(Result + "LabelResult"));
 
         // impact: the cars wrecked, enough for one medal
         race = Race(4, false);
@@ -204,7 +204,7 @@ public class PauseResultTests : GameTest
         Finish(race);
         Assert.Equal(1, Medals());
         Assert.Equal(1, PlayerPrefs.GetInt(Constant.GetKeyLevelMedal(4), 0));
-        Assert.Equal(i18n.GetString(166) + string.Format(i18n.GetString(178), 12), Text(Result + "LabelResult"));
+        Assert.Equal(i18n.GetString(StringData.STR_RESULT_HINT) + string.Format(i18n.GetString(StringData.STR_RESULT_IMPACT), 12), Text(Result + "LabelResult"));
 
         // Get award: the garage
         Click(Result + "BtnGetAward");
@@ -245,7 +245,7 @@ public class PauseResultTests : GameTest
         Assert.Equal(61, LevelInfoModel.GetSelected().Id);
 
         Click(Result + "BtnRetry");
-        Assert.Equal(i18n.GetString(456), Text("ViewResult(Clone)/DialogCommon(Clone)/PanMain/Content"));
+        Assert.Equal(i18n.GetString(StringData.STR_DIALOG_CHAPTER), Text("ViewResult(Clone)/DialogCommon(Clone)/PanMain/Content"));
         Click("DialogCommon(Clone)/PanMain/BtnConfirm");
         Assert.True(OnScreen("ViewLevel(Clone)"));
         NoErrors();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Props (J22) and traffic and barricades (J23) in the race: pick-ups on the road, the stocked props and their refill, traffic cars struck or hit, barricades struck.
+// Props and traffic and barricades in the race: pick-ups on the road, the stocked props and their refill, traffic cars struck or hit, barricades struck.
 public class PropTrafficTests : GameTest
 {
     const string Hud = "_RaceUI(Clone)/";

@@ -49,7 +49,7 @@ public class RaceStartTests : GameTest
 
         // the circuit's intro waits for Skip
         Assert.Equal(RaceStatus.Idle, RaceManager.instance.Status);
-        Assert.Equal(i18n.GetString(87), Text("RaceInfo(Clone)/RootPanel/Title/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_GAME_MODE_RANK), Text("RaceInfo(Clone)/RootPanel/Title/Label"));
         World.RunSeconds(5f);
         Assert.Equal(RaceStatus.Idle, RaceManager.instance.Status);
         Click("RaceInfo(Clone)/BtnSkip");

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The race itself (J21): riding the road under the stand-in's physics, steering, laps, standings, and the five modes' rules.
+// The race itself: riding the road under the stand-in's physics, steering, laps, standings, and the five modes' rules.
 public class RideTests : GameTest, IDisposable
 {
     const string Hud = "_RaceUI(Clone)/";
@@ -118,8 +118,8 @@ public class RideTests : GameTest, IDisposable
         LevelInfo level = RaceManager.levelConfig.info;
         Assert.Equal(0, race.finishedStatus);
         RunUntil(() => OnScreen("ViewResult(Clone)"), 5f);
-        Assert.Equal(i18n.GetString(279), Text("ViewResult(Clone)/PanelRoot/BtnRetry/Label"));
-        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(166) + string.Format(i18n.GetString(words), figure)), Text("ViewResult(Clone)/PanelRoot/LabelResult"));
+        Assert.Equal(i18n.GetString(StringData.STR_BTN_GO_CONTINUE), Text("ViewResult(Clone)/PanelRoot/BtnRetry/Label"));
+        Assert.Equal(NGUIText.StripSymbols(i18n.GetString(StringData.STR_RESULT_HINT) + string.Format(i18n.GetString(words), figure)), Text("ViewResult(Clone)/PanelRoot/LabelResult"));
         Assert.True(figure >= level.ConditionThreeStar);
         Assert.Equal(3, PlayerPrefs.GetInt(Constant.GetKeyLevelMedal(level.Id), 0));
         NoErrors();
@@ -187,7 +187,7 @@ public class RideTests : GameTest, IDisposable
     [Fact]
     public void WithGravityControlTheTiltSteersAndTheKeysDoNot()
     {
-        GameSettings.ControlWay = 0;
+        GameSettings.ControlWay = (int)GameSettings.ControlWayEnum.GRAVITY;
         RaceManager race = Race(1);
         MotorPlayer hero = race.racer;
         World.RunSeconds(1f);
@@ -359,7 +359,7 @@ public class RideTests : GameTest, IDisposable
                 Key(KeyCode.M);
             }
         });
-        WonWithThreeMedals(race, hero.register.coins, 180);
+        WonWithThreeMedals(race, hero.register.coins, StringData.STR_RESULT_COIN);
     }
 
     [Fact]
@@ -379,7 +379,7 @@ public class RideTests : GameTest, IDisposable
                 Key(KeyCode.N);
             }
         });
-        WonWithThreeMedals(race, hero.register.destoryCars, 178);
+        WonWithThreeMedals(race, hero.register.destoryCars, StringData.STR_RESULT_IMPACT);
     }
 
     [Fact]
@@ -401,7 +401,7 @@ public class RideTests : GameTest, IDisposable
         Assert.Equal(2, hero.register.currentLap);
         Assert.True(hero.register.totalTime < level.ConditionPass);
         RunUntil(() => OnScreen("ViewResult(Clone)"), 5f);
-        Assert.Equal(i18n.GetString(279), Text("ViewResult(Clone)/PanelRoot/BtnRetry/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_BTN_GO_CONTINUE), Text("ViewResult(Clone)/PanelRoot/BtnRetry/Label"));
         Assert.InRange(PlayerPrefs.GetInt(Constant.GetKeyLevelMedal(level.Id), 0), 1, 3);
         NoErrors();
     }

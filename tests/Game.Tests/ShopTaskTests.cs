@@ -67,7 +67,7 @@ public class ShopTaskTests : GameTest, IDisposable
         Assert.Equal("1", Text(Garage + "PanMain/BtnTask/MarkCorner/Label"));
 
         Click(Garage + "PanMain/BtnTask");
-        Assert.Equal(i18n.GetString(271), Text(Tasks + "BtnDaily/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_BTN_DAILY_TASK), Text(Tasks + "BtnDaily/Label"));
         Assert.Equal(TaskInfoData.datas[0].Length, Program.Find(Tasks + "ViewScroll/Grid/PanDaily").transform.childCount);
         Assert.False(OnScreen(Tasks + "ViewScroll/Grid/PanStory"));
         Assert.False(Row("PanDaily", 0).Find("BtnGet").gameObject.activeSelf);
@@ -77,14 +77,14 @@ public class ShopTaskTests : GameTest, IDisposable
         Transform row = Row("PanStory", 0);
         Assert.Equal(i18n.GetString(finished.TitleId), RowText(row, "LabelTitle"));
         Assert.Equal("Get 20 stars in total", RowText(row, "LabelDesc").Replace("  ", " "));
-        Assert.Equal(i18n.GetString(269), RowText(row, "BtnGet/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_MISSION_GET_REWARD), RowText(row, "BtnGet/Label"));
         Assert.False(Row("PanStory", 1).Find("BtnGet").gameObject.activeSelf);
 
         int dash = GameSettings.CountDash;
         Tap(row);
         Assert.Equal(dash + 2, GameSettings.CountDash);
-        Assert.Equal(string.Format(i18n.GetString(125), i18n.GetString(127), 2), Text(Garage + "ItemToast(Clone)/Label"));
-        Assert.Equal(i18n.GetString(267), RowText(row, "LabelGot"));
+        Assert.Equal(string.Format(i18n.GetString(StringData.STR_NOTICE_GET_AWARD), i18n.GetString(StringData.STR_ITEM_DASH), 2), Text(Garage + "ItemToast(Clone)/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_MISSION_GOT), RowText(row, "LabelGot"));
         Assert.Equal(1, PlayerPrefs.GetInt("TASK_GOT_" + finished.Id, -1));
         Assert.False(OnScreen(Garage + "PanMain/BtnTask/MarkCorner"));
 

@@ -62,7 +62,7 @@ public class TutorialTests : GameTest, IDisposable
         Shows(288, 304);
 
         Click(Help + "BtnSkip");
-        Assert.Equal(i18n.GetString(273), Text("DialogCommon(Clone)/PanMain/Content"));
+        Assert.Equal(i18n.GetString(StringData.STR_DIALOG_SKIP_TIP), Text("DialogCommon(Clone)/PanMain/Content"));
         Click("DialogCommon(Clone)/PanMain/BtnConfirm");
         World.RunSeconds(1f);
         Assert.Equal("PrimaryScene", Application.loadedLevelName);

@@ -86,7 +86,7 @@ public class UpgradePaintTests : GameTest, IDisposable
         Assert.Equal(4, PlayerPrefs.GetInt(Constant.GetKeyLevelMaxspeed(bike.Id)));
         Assert.Equal(4, PlayerPrefs.GetInt(Constant.GetKeyLevelAccele(bike.Id)));
         Assert.Equal(4, PlayerPrefs.GetInt(Constant.GetKeyLevelControl(bike.Id)));
-        Assert.Equal(i18n.GetString(159), Text(UPGRADE + "ItemControl/BtnUpgrade/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_UPGRADE_MAX), Text(UPGRADE + "ItemControl/BtnUpgrade/Label"));
         Assert.Equal(5, Lit("ItemControl"));
         Assert.False(OnScreen(UPGRADE + "BtnUpgradeMax"));
         Assert.Equal("140", Text("PanMain/ProgressMaxspeed/LabelValue"));
@@ -102,7 +102,7 @@ public class UpgradePaintTests : GameTest, IDisposable
         int coins = GameSettings.CountCoin;
         OpenFromTheGarage("BtnUpgrade");
 
-        Assert.Equal(i18n.GetString(159), Text(UPGRADE + "ItemMaxspeed/BtnUpgrade/Label"));
+        Assert.Equal(i18n.GetString(StringData.STR_UPGRADE_MAX), Text(UPGRADE + "ItemMaxspeed/BtnUpgrade/Label"));
         Click(UPGRADE + "ItemMaxspeed/BtnUpgrade");
 
         Assert.Equal(coins, GameSettings.CountCoin);
